@@ -1,0 +1,9 @@
+using Android.App;
+
+namespace Base
+{
+	public abstract class ISpeakActivity : Activity
+	{
+		public abstract DialogSpeechText GetSpeechText ();
+	}
+}

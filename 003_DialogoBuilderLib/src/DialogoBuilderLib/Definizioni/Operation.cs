@@ -1,0 +1,11 @@
+using Base;
+
+namespace DialogoBuilderLib
+{
+    public struct Operation
+    {
+        public OperationType tipo;
+        public object mainParams;
+        public object[] otherParams;
+    }
+}
