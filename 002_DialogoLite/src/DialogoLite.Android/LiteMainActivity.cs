@@ -11,18 +11,19 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using System.Threading;
-using Dialogo;
+//using Dialogo;
 using System.IO;
-using DialogoWeb;
+//using DialogoWeb;
 using DraveBex;
 using DialogoBuilderLib;
 
 using Android.Content.PM;
 using Android.Preferences;
 using Android.Net;
-using DraveBex.Dialogo_R;
+//using DraveBex.Dialogo_R;
 using Android.Gms.Ads;
 using Base;
+using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the editor state is Base's
 using Android.Graphics;
 
 namespace DialogoLite

@@ -20,11 +20,11 @@ using DraveBex;
 
 namespace DialogoBuilderLib
 {
-	public static class GrigliaUtils
+	public static partial class GrigliaUtils
 	{
 		public static GrigliaActivity parent;
 		public static ShareInfo shareInfoOfGrid;
-		public static DraveBex.LiveViewFragment.CameraSurfaceView attualeCSV;
+		public static CameraSurfaceView attualeCSV;
 
 		public static string GetServerResponse (Dictionary<string, string> info, string url)
 		{

@@ -10,7 +10,7 @@ using Android.Graphics.Drawables;
 using Android.Util;
 using System.IO;
 using Base;
-using static DialogoBuilderLib.BackgroundSettingsActivity;
+using static DialogoBuilderLib.SfondoGrigliaActivity;
 using LicenseVerificationLibrary;
 using System.Text;
 using Android.Views.Animations;

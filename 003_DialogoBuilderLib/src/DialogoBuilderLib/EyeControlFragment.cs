@@ -10,7 +10,7 @@ using Android.Content;
 using Com.Eyetechds.Quicklink;
 using Android.Widget;
 using Android.Graphics;
-using Android.Hardware.Display;
+//using Android.Hardware.Display;
 using Android.Util;
 using Base;
 

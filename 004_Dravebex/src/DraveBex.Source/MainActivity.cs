@@ -14,8 +14,8 @@ using Base;
 using Java.IO;
 using Android.Content;
 using Android.Graphics;
-using Com.Udojava.Evalex;
-using TraducibleResources;
+//using Com.Udojava.Evalex;
+//using TraducibleResources;
 using Android;
 
 namespace DraveBex

@@ -1,5 +1,5 @@
 using System;
-using Android.Support.V7.App;
+//using Android.Support.V7.App;
 using Android.Widget;
 using Android.Preferences;
 using Android.Content;
@@ -7,7 +7,7 @@ using Android.Util;
 using Android.OS;
 using Android.Views;
 using AlertDialog = Android.App.AlertDialog;
-using Android.Paging.Keyboard;
+//using Android.Paging.Keyboard;
 using System.Collections.Generic;
 
 using Base;

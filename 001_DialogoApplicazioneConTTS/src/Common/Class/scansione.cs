@@ -606,7 +606,7 @@ namespace Base
             Context context;
             ISpeakActivity parent;
             bool scanning = true;
-            public ScansioneSequenzialeTask(ISpeakActivity par, int IdScanView, int max)
+            public ScansioneSequenzialeTask(ISpeakActivity par, int IdScanView = 0, int max = 0)
                 : base()
             {
                 context = par;
@@ -736,7 +736,7 @@ namespace Base
             List<ScanView> svlist = new List<ScanView>();
             bool blocco = true;
             bool scanning = true;
-            public ScansioneSequenzialeABlocchiTask(ISpeakActivity par, int IdScanView)
+            public ScansioneSequenzialeABlocchiTask(ISpeakActivity par, int IdScanView = 0)
             {
                 context = par;
                 parent = par;
@@ -977,7 +977,7 @@ namespace Base
             List<ScanView> svlist = new List<ScanView>();
             bool blocco = true;
             bool scanning = true;
-            public ScansioneRigheColonneTask(ISpeakActivity par, int NumeroRiga)
+            public ScansioneRigheColonneTask(ISpeakActivity par, int NumeroRiga = 0)
             {
                 context = par;
                 parent = par;
@@ -1285,7 +1285,7 @@ namespace Base
             List<ScanView> svlist = new List<ScanView>();
             bool blocco = true;
             bool scanning = true;
-            public ScansioneRigheColonneABlocchiTask(ISpeakActivity par, int NumeroRiga)
+            public ScansioneRigheColonneABlocchiTask(ISpeakActivity par, int NumeroRiga = 0)
             {
                 context = par;
                 parent = par;
@@ -1802,7 +1802,7 @@ namespace Base
             ISpeakActivity parent;
             public bool scanning;
             private int whatToDo = -1;
-            public ScansioneSequenzialeTaskM(ISpeakActivity par, int IdScanView)
+            public ScansioneSequenzialeTaskM(ISpeakActivity par, int IdScanView = 0)
                 : base()
             {
                 context = par;
@@ -1912,7 +1912,7 @@ namespace Base
             bool scanning = true;
             bool unique = false;
             private int whatToDo = -1;
-            public ScansioneSequenzialeABlocchiTaskM(ISpeakActivity par, int IdScanView)
+            public ScansioneSequenzialeABlocchiTaskM(ISpeakActivity par, int IdScanView = 0)
             {
                 context = par;
                 parent = par;
@@ -2133,7 +2133,7 @@ namespace Base
             ISpeakActivity parent;
             List<ScanView> svlist = new List<ScanView>();
             bool scanning = true;
-            public ScansioneRigheColonneTaskM(ISpeakActivity par, int NumeroRiga)
+            public ScansioneRigheColonneTaskM(ISpeakActivity par, int NumeroRiga = 0)
             {
                 context = par;
                 parent = par;
@@ -2345,7 +2345,7 @@ namespace Base
             ISpeakActivity parent;
             List<ScanView> svlist = new List<ScanView>();
             bool scanning = true;
-            public ScansioneRigheColonneABlocchiTaskM(ISpeakActivity par, int NumeroRiga)
+            public ScansioneRigheColonneABlocchiTaskM(ISpeakActivity par, int NumeroRiga = 0)
             {
                 context = par;
                 parent = par;
@@ -2812,7 +2812,10 @@ namespace Base
             Su,
             Avanti,
             Giu,
-            Indietro
+            Indietro,
+            // nomi usati da ScansioneActivity e LatoUtente (il valore e' il codice di getCurrentSelection)
+            NONE = Nothing, OK = Esegui, UP = Su, NEXT = Avanti, DOWN = Giu, BACK = Indietro,
+            Avanzamento = Esegui, Ritorna = Su, Selezione = Avanti, RitornaAInizioScansione = Giu, Esci = Indietro
         }
     }
 }

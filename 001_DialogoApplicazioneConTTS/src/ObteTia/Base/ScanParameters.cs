@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Scansione;
+using static Base.Scansione;
 using Android.Graphics;
 using Android.Content;
 using System.IO;

@@ -16,7 +16,6 @@ using Android;
 using Java.Util.Zip;
 using Java.Net;
 using Android.Telecom;
-using StructureHelper;
 using Android.Gestures;
 using Android.App;
 

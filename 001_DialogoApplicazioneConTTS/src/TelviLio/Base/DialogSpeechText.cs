@@ -12,7 +12,7 @@ namespace Base
 {
 	public class DialogSpeechText : TextToSpeech
 	{
-		public enum SpeakState { Ready, Speaking, NotSpeaking }
+		public enum SpeakState { Ready, Speaking, NotSpeaking, Stopped = NotSpeaking, Closed = NotSpeaking }
 		
 		public static string language = string.Empty;
 

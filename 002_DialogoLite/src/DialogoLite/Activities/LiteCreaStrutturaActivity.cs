@@ -11,6 +11,7 @@ using DraveBex;
 using DialogoBuilderLib;
 using Android.Views.InputMethods;
 using Base;
+using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the editor state is Base's
 
 namespace DialogoLite
 {

@@ -12,6 +12,7 @@ using Android.Widget;
 using System.Threading;
 using Android.Media;
 using Base;
+using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the editor state is Base's
 
 namespace DialogoLite
 {

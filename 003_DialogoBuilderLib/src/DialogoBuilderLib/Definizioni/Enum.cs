@@ -44,7 +44,14 @@ namespace DialogoBuilderLib
     {
         SaltaAStruttura,
         SaltaAGrigliaConLink,
-        SaltaAGrigliaSenzaLink
+        SaltaAGrigliaSenzaLink,
+        // names used by the Lite app (002) for the same jumps
+        Struttura = SaltaAStruttura,
+        GrigliaCollegamenti = SaltaAGrigliaConLink,
+        Griglia = SaltaAGrigliaSenzaLink,
+        JumpToStruct = SaltaAStruttura,
+        JumpToGridLinked = SaltaAGrigliaConLink,
+        JumpToGridNoLinked = SaltaAGrigliaSenzaLink
     }
 
     public enum TipoComandi
@@ -53,6 +60,9 @@ namespace DialogoBuilderLib
         Griglia
     }
 
+#if DUPLICATI_DI_DRAVEBEX
+    // MultimediaType, SheetBenchMode, MediaBenchMode e UpperCases sono gli stessi enum di DraveBex
+    // (SheetBenchView.cs, MultimediaBench.cs), che DialogoBuilderLib usa con "using DraveBex": questa copia resta fuori.
     public enum MultimediaType
     {
         NoMedia, Audio, Video,Flash, Image,DialogoStruct
@@ -69,17 +79,21 @@ namespace DialogoBuilderLib
         Choosing,
         Playing
     }
+#endif
 
     public enum StructExplorerOperation
     {
         Importa,
-        Esporta
+        Esporta,
+        Import = Importa // name used by the Lite app (002)
     }
 
+#if DUPLICATI_DI_DRAVEBEX
     public enum UpperCases
     {
         ToUpper,
         ToLower,
         Undefined
     }
+#endif
 }

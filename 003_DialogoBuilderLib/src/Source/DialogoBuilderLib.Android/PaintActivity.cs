@@ -16,22 +16,22 @@ using DraveBex;
 using static Base.DialogUtils;
 using static Base.BitmapUtil;
 using static Base.DActivityManager;
-using static Base.DActivityManager.Transizione;
+//using static Base.DActivityManager.Transizione;
 using static Base.DialogUtils;
-using static Base.ValidUtils;
-using static Base.InputManager;
-using static Base.AppSettingsManager.SchedaSettings;
-using static Base.JsonManager.Componente.Contenuto;
+//using static Base.ValidUtils;
+//using static Base.InputManager;
+//using static Base.AppSettingsManager.SchedaSettings;
+//using static Base.JsonManager.Componente.Contenuto;
 using static Base.GrigliaUtils;
-using static Base.JsonManager;
-using static Base.JsonUtils;
-using static Base.ButtonManager;
+//using static Base.JsonManager;
+//using static Base.JsonUtils;
+//using static Base.ButtonManager;
 using Base;
-using Android.Hardware.Display;
+//using Android.Hardware.Display;
 
-using DraveBex.Resources;
-using static DraveBex.ResourceManager;
-using Com.Eyetechds.Eyelibrary;
+//using DraveBex.Resources;
+//using static DraveBex.ResourceManager;
+//using Com.Eyetechds.Eyelibrary;
 
 namespace DialogoBuilderLib
 {

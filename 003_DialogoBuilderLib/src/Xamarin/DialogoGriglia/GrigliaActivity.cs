@@ -16,7 +16,7 @@ using Console = System.Diagnostics.Debug;
 namespace DialogoBuilderLib
 {
 	//crea una griglia iniziale
-    [Activity(Label = "Dialogo AAC", ScreenOrientation = Android.Content.PM.ScreenOrientation.SensorLandscape)]
+    //[Activity(Label = "Dialogo AAC", ScreenOrientation = Android.Content.PM.ScreenOrientation.SensorLandscape)]
     public partial class GrigliaActivity : IGrigliaActivity, View.IOnTouchListener, ILicenseCheckerCallback
 	{
 		protected override void OnCreate(Bundle bundle)

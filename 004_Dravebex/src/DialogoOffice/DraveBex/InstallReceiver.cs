@@ -9,7 +9,7 @@ using Android.Webkit;
 using Java.Lang;
 using Java.Net;
 using Android.Net;
-using Android.Icu.Text;
+//using Android.Icu.Text;
 using Java.Util;
 using System.Resources;
 using Java.IO;

@@ -5,8 +5,8 @@ using Android.Graphics;
 using System.Xml.Serialization;
 using System.IO;
 using Android.Text.Style;
-using Android.Icu.Util;
-using Android.Nfc;
+//using Android.Icu.Util;
+//using Android.Nfc;
 using Android.Views;
 using Base;
 

@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Graphics;
 using Android.Content;
 using Android.OS;
-using Android.Support.V4.Print;
+//using Android.Support.V4.Print;
 using System.IO;
 using Base;
 using System.Threading;

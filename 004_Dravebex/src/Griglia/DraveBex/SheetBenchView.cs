@@ -1,5 +1,5 @@
 using Android.Content;
-using Android.Support.V7.App;
+//using Android.Support.V7.App;
 using Android.Text.Method;
 using Android.Util;
 using Android.Views;

@@ -2,7 +2,7 @@ using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
 using Android.OS;
-using Android.Support.V7.App;
+//using Android.Support.V7.App;
 using Android.Text;
 using Android.Text.Style;
 using Android.Util;

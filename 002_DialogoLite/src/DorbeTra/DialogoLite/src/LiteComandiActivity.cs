@@ -7,6 +7,7 @@ using Android.OS;
 using Android.Widget;
 using Android.Graphics;
 using Base;
+using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the editor state is Base's
 using System.Linq;
 using DraveBex;
 using DialogoBuilderLib;

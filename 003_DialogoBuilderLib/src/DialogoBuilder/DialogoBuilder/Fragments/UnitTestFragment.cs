@@ -13,7 +13,7 @@ using Android.Runtime;
 using Com.Eyetechds.Quicklink;
 using Java.Text;
 using Java.Util;
-using Android.Telephony;
+//using Android.Telephony;
 using Android.Annotation;
 using Android.Text;
 using Android.Text.Method;

@@ -7,7 +7,7 @@ using Android.Media;
 using Android.Gestures;
 using System.Collections.Generic;
 using Android.Widget;
-using Android.Locations;
+//using Android.Locations;
 using System.IO;
 using Base;
 using Android.Graphics.Drawables;

@@ -7,7 +7,7 @@ using Android.Views;
 using Android.Widget;
 using Base;
 using Java.Security;
-using static Android.Widget.GridLayout;
+//using static Android.Widget.GridLayout;
 using System.Collections.Generic;
 
 using System.Threading.Tasks;

@@ -16,15 +16,15 @@ using Org.Json;
 using Android.Content.PM;
 using Android.Content.Res;
 using System.Resources;
-using LicenseVerificationLibrary.Util;
+//using LicenseVerificationLibrary.Util;
 using Base;
-using EyeTechDroid;
+//using EyeTechDroid;
 using System.Threading;
 using System.Net.NetworkInformation;
 
 namespace DialogoBuilderLib
 {
-	public partial class CreaStrutturaActivity : LibroABC, ICreaStrutturaActivity, View.IOnTouchListener
+	public partial class CreaStrutturaActivity : ICreaStrutturaActivity, View.IOnTouchListener
 	{
         public void ImpostaBottoni(bool DxPresente, bool modificaFiglio)
         {

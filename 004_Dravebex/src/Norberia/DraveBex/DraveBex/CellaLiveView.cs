@@ -5,7 +5,7 @@ using Android.Content.Res;
 using Android.Content;
 using Android.Util;
 using Android.Runtime;
-using Norberia.Core;
+//using Norberia.Core;
 using Com.Eyetechds.Quicklink;
 using Java.Lang;
 using Android.App;

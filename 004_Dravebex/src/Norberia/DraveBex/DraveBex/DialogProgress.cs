@@ -11,7 +11,7 @@ using Android.Database;
 using Android.Util;
 using Android.Net;
 using Android.Provider;
-using Norberia.Core;
+//using Norberia.Core;
 
 namespace DraveBex
 {

@@ -9,7 +9,7 @@ using Java.Lang;
 namespace Net.Sourceforge.Jeval.Function.Math
 {
     [Register("net/sourceforge/jeval/function/math/Atan", DoNotGenerateAcw = true)]
-public class Atan : Java.Lang.Object, IFunction
+public unsafe class Atan : Java.Lang.Object, IFunction
 {
 	internal static readonly JniPeerMembers _members = new XAPeerMembers ("net/sourceforge/jeval/function/math/Atan", typeof (Atan));
 

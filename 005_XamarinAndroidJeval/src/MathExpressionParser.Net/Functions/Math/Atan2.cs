@@ -9,7 +9,7 @@ using Java.Lang;
 namespace Net.Sourceforge.Jeval.Function.Math
 {
     [Register("net/sourceforge/jeval/function/math/Atan2", DoNotGenerateAcw = true)]
-public class Atan2 : Java.Lang.Object, IFunction
+public unsafe class Atan2 : Java.Lang.Object, IFunction
 {
 	internal static readonly JniPeerMembers _members = new XAPeerMembers ("net/sourceforge/jeval/function/math/Atan2", typeof (Atan2));
 

@@ -9,7 +9,7 @@ using Java.Lang;
 namespace Net.Sourceforge.Jeval.Function.Math
 {
     [Register("net/sourceforge/jeval/function/math/Cos", DoNotGenerateAcw = true)]
-public class Cos : Java.Lang.Object, IFunction
+public unsafe class Cos : Java.Lang.Object, IFunction
 {
 	internal static readonly JniPeerMembers _members = new XAPeerMembers ("net/sourceforge/jeval/function/math/Cos", typeof (Cos));
 

@@ -9,7 +9,7 @@ using Java.Lang;
 namespace Net.Sourceforge.Jeval.Function.Math
 {
     [Register("net/sourceforge/jeval/function/math/Exp", DoNotGenerateAcw = true)]
-public class Exp : Java.Lang.Object, IFunction
+public unsafe class Exp : Java.Lang.Object, IFunction
 {
 	internal static readonly JniPeerMembers _members = new XAPeerMembers ("net/sourceforge/jeval/function/math/Exp", typeof (Exp));
 

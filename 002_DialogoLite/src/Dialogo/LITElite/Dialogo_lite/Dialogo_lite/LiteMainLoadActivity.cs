@@ -5,7 +5,7 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Support.V4.Content;
+//using Android.Support.V4.Content;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
@@ -14,6 +14,7 @@ using Android.Graphics.Drawables;
 using Android.Text;
 using DraveBex;
 using Base;
+using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the editor state is Base's
 using Android.Graphics;
 using Android.Content.Res;
 using System.IO;
@@ -21,7 +22,7 @@ using Android.Preferences;
 using DialogoBuilderLib;
 using Android.Gms.Ads;
 using Java.Util.Zip;
-using Android.Support.V4.Content.Res;
+//using Android.Support.V4.Content.Res;
 using Android.Net;
 
 namespace DialogoLite

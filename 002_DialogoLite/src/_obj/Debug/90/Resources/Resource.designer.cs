@@ -2,7 +2,7 @@
 
 namespace DialogoLite
 {
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
+	//[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource
 	{
 		
@@ -190,6 +190,16 @@ namespace DialogoLite
 		
 		public class Drawable
 		{
+			
+			// Drawables the Lite code uses that the other designer pieces lack
+			// aapt resource value: 0x7f0200d7
+			public const int IconLite = 2130837719;
+			
+			// aapt resource value: 0x7f0200d8
+			public const int dialoguniversal_noimage = 2130837720;
+			
+			// aapt resource value: 0x7f0200d9
+			public const int orange_button_disabled = 2130837721;
 			
 			// aapt resource value: 0x7f020000
 			public const int acolori = 2130837504;

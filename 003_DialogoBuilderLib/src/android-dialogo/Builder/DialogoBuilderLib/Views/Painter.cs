@@ -11,7 +11,7 @@ using Android.Graphics.Drawables;
 using Android.Widget;
 using Android.OS;
 using Android.Provider;
-using Base.Modify;
+//using Base.Modify;
 using Base;
 using Android.Media;
 using DialogoBuilderLib;

@@ -7,7 +7,7 @@ using Android.Content;
 using Java.Lang;
 using Android.Text; 
 using Android.Graphics.Drawables; 
-using Dorvevel.ScreenManagers.PrefsManager; 
+//using Dorvevel.ScreenManagers.PrefsManager; 
 using Base;
 using Android.Widget;
 

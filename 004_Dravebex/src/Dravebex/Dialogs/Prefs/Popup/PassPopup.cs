@@ -2,7 +2,7 @@ using Android.Text;
 using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
-using Dorvevel.ScreenManagers.PrefsManager;
+//using Dorvevel.ScreenManagers.PrefsManager;
 using System;
 using Base;
 using All = Base.DialogUtils;

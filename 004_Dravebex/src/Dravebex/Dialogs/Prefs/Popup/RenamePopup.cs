@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using Android.Text;
 using Android.Graphics.Drawables;
-using Dorvevel.ScreenManagers.PrefsManager;
+//using Dorvevel.ScreenManagers.PrefsManager;
 using Base; 
 
 namespace DraveBex

@@ -9,7 +9,7 @@ using Android.Graphics.Drawables;
 using Android.Media;
 using Android.OS;
 using Android.Runtime;
-using Android.Support.V7.Widget;
+//using Android.Support.V7.Widget;
 using Android.Util;
 using Android.Views;
 using Android.Webkit;
@@ -18,7 +18,7 @@ using Android.Speech.Tts;
 using Base;
 using Android.Database;
 using Android.Provider;
-using EyeTechDroid;
+//using EyeTechDroid;
 using Path = System.IO.Path;
 
 namespace DialogoBuilderLib

@@ -6,7 +6,7 @@ namespace Net.Sourceforge.Jeval.Function.Math
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='net.sourceforge.jeval.function.math']/class[@name='Tan']"
 	[global::Android.Runtime.Register ("net/sourceforge/jeval/function/math/Tan", DoNotGenerateAcw=true)]
-	public class Tan : global::Java.Lang.Object, global::Net.Sourceforge.Jeval.Function.IFunction {
+	public unsafe class Tan : global::Java.Lang.Object, global::Net.Sourceforge.Jeval.Function.IFunction {
 		// Metadata.xml XPath method reference: path="/api/package[@name='net.sourceforge.jeval.function.math']/class[@name='Tan']/method[@name='<init>' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
 		public Tan () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)

@@ -1,10 +1,23 @@
 #pragma warning disable 1591
 
 namespace DialogoLite {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute ("Xamarin.Android.Build.Tasks", "1.0.0.0")]
+	//[System.CodeDom.Compiler.GeneratedCodeAttribute ("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
 		public class Id {
+			
+			// Ids the Lite code uses that the other designer pieces lack
+			// aapt resource value: 0x7f0d028e
+			public const int adLayout = 2131559054;
+			
+			// aapt resource value: 0x7f0d028f
+			public const int compra_online = 2131559055;
+			
+			// aapt resource value: 0x7f0d0290
+			public const int dialoguniversal_adderrorpage_nome_comando = 2131559056;
+			
+			// aapt resource value: 0x7f0d0291
+			public const int jumpstruct_preview_label = 2131559057;
 			
 			// aapt resource value: 0x7f0d00bf
 			public const int B = 2131558591;

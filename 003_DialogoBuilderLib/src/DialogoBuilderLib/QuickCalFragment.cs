@@ -1,0 +1,56 @@
+using Android.App;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+
+namespace DialogoBuilderLib
+{
+	/// <summary>
+	/// Scheda della calibrazione rapida: mostra i punti (5, 9 o 16 secondo calibrationType) da guardare
+	/// e, finiti i punti, segna la calibrazione fatta e ne disegna il riepilogo. Senza eye tracker torna indietro.
+	/// </summary>
+	public class QuickCalFragment : QLFragment
+	{
+		protected CalibrazioneView vista;
+
+		public QuickCalFragment()
+		{
+			objectName = "QuickCal";
+		}
+
+		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+		{
+			vista = new CalibrazioneView(Activity, PuntiDaCalibrare(), Conclusa);
+			return vista;
+		}
+
+		public override void OnResume()
+		{
+			base.OnResume();
+			if (qlDevice == null || !isStarted)
+			{
+				Toast.MakeText(Activity, Resource.String.tMsgCannotCalibrateWithoutET, ToastLength.Short).Show();
+				FragmentManager.PopBackStack();
+				return;
+			}
+			vista.Avvia();
+		}
+
+		protected virtual int PuntiDaCalibrare()
+		{
+			switch (calibrationType.Get())
+			{
+				case 0: return 5;
+				case 1: return 9;
+				default: return 16;
+			}
+		}
+
+		protected virtual void Conclusa()
+		{
+			isCalibrated = true;
+			scoresBitmap = vista.Riepilogo();
+			FragmentManager.PopBackStack();
+		}
+	}
+}

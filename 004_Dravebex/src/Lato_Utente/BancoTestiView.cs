@@ -1,0 +1,293 @@
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Graphics;
+using Android.Util;
+using Android.Views;
+using Android.Views.InputMethods;
+using Android.Widget;
+using Base;
+
+namespace DraveBex
+{
+    /// <summary>
+    /// Banco testi: foglio in cui l'utente scrive cliccando le celle; gestisce i documenti (DocTesti) e la predizione.
+    /// </summary>
+    public class BancoTestiView : EditText, ISheetBenchView, IPredicable
+    {
+        public SpeechWord letturaAttuale;
+        public bool PausaLettura = false;
+        public bool InterrompiLettura = false;
+
+        /// <summary>
+        /// Documento aperto nel banco
+        /// </summary>
+        public DocumentoTesto ActualDocument = new DocumentoTesto();
+
+        /// <summary>
+        /// Modalità del foglio (scrittura, visualizzazione, rinomina del documento)
+        /// </summary>
+        public SheetBenchMode Mode = SheetBenchMode.Editing;
+
+        /// <summary>
+        /// Testi precedenti alle cancellazioni, per "Annulla Cancella"
+        /// </summary>
+        public List<string> storicoCancellazioni = new List<string>();
+
+        public event EventHandler<SheetBenchSelectionChangedEventArgs> SelectionChanged;
+
+        private TextView label;
+        private EditText editor;
+        private UpperCases maiuscoleParola = UpperCases.Undefined;
+
+        public BancoTestiView(Activity ctx, CellaView cella, int bordo) : base(ctx)
+        {
+            Text = "";
+            label = new TextView(ctx);
+            editor = new EditText(ctx);
+            AssegnaCella(ctx, cella, bordo);
+        }
+
+        /// <summary>
+        /// Posiziona il banco sulla cella e ne applica lo stile (font, colori)
+        /// </summary>
+        public void AssegnaCella(Activity ctx, CellaView c, int bordoBanco)
+        {
+            bordoBanco = (bordoBanco / 2) + (int)DialogUtils.rapportoDimensioni;
+            SetBackgroundColor(c.coloreSfondoBanco);
+            LayoutParameters = new ViewGroup.LayoutParams(c.LayoutParameters.Width - (bordoBanco * 2), c.LayoutParameters.Height - (bordoBanco * 2));
+            ImeOptions = ImeAction.Done;
+            SetTextSize(ComplexUnitType.Px, c.Xml_sizeFont * (DialogUtils.rapportoDimensioni / 2.0f));
+            if (!String.IsNullOrEmpty(c.Xml_tipoFont))
+                Typeface = Fonts.getFontByName(c.Xml_tipoFont);
+            SetTextColor(c.textColor);
+            Gravity = ActualDocument.align;
+            SetX(c.GetX() + bordoBanco);
+            SetY(c.GetY() + bordoBanco);
+            SetRawInputType(Android.Text.InputTypes.TextFlagNoSuggestions);
+            SetTextIsSelectable(true);
+
+            label.LayoutParameters = new ViewGroup.LayoutParams(LayoutParameters.Width, ViewGroup.LayoutParams.WrapContent);
+            label.SetX(GetX());
+            label.SetY(Math.Max(0, GetY() - bordoBanco * 4));
+            label.Text = ActualDocument.nome;
+            editor.LayoutParameters = new ViewGroup.LayoutParams(LayoutParameters.Width, ViewGroup.LayoutParams.WrapContent);
+            editor.SetX(GetX());
+            editor.SetY(GetY());
+        }
+
+        /// <summary>
+        /// Etichetta con il nome del documento aperto
+        /// </summary>
+        public View getLabel()
+        {
+            return label;
+        }
+
+        /// <summary>
+        /// Casella per il nuovo nome del documento (modalità Renaming)
+        /// </summary>
+        public View getEditor()
+        {
+            return editor;
+        }
+
+        /// <summary>
+        /// Scrive il testo della cella alla posizione del cursore, con il maiuscolo/minuscolo richiesto
+        /// </summary>
+        public void Scrivi(string testo, UpperCases maiuscole)
+        {
+            if (Mode == SheetBenchMode.Renaming)
+            {
+                editor.Text = editor.Text + testo;
+                return;
+            }
+            switch (maiuscole)
+            {
+                case UpperCases.ToUpper:
+                    testo = testo.ToUpper();
+                    break;
+                case UpperCases.ToLower:
+                    testo = testo.ToLower();
+                    break;
+            }
+            maiuscoleParola = maiuscole;
+            int inizio = Math.Min(Math.Max(SelectionStart, 0), Text.Length);
+            string testa = Text.Substring(0, inizio) + testo;
+            Text = testa + Text.Substring(inizio);
+            SetSelection(testa.Length);
+            TextOrSelectionChange();
+        }
+
+        public void CancellaCarattere()
+        {
+            int inizio = Math.Min(Math.Max(SelectionStart, 0), Text.Length);
+            if (inizio == 0)
+                return;
+            storicoCancellazioni.Add(Text);
+            Text = Text.Remove(inizio - 1, 1);
+            SetSelection(inizio - 1);
+            TextOrSelectionChange();
+        }
+
+        public void CancellaParola()
+        {
+            int inizio = Math.Min(Math.Max(SelectionStart, 0), Text.Length);
+            if (inizio == 0)
+                return;
+            storicoCancellazioni.Add(Text);
+            int i = inizio;
+            while (i > 0 && (Text[i - 1] == ' ' || Text[i - 1] == '\n'))
+                i--;
+            while (i > 0 && Text[i - 1] != ' ' && Text[i - 1] != '\n')
+                i--;
+            Text = Text.Remove(i, inizio - i);
+            SetSelection(i);
+            TextOrSelectionChange();
+        }
+
+        public void CancellaTutto()
+        {
+            if (Text.Length == 0)
+                return;
+            storicoCancellazioni.Add(Text);
+            Text = "";
+            SetSelection(0);
+            TextOrSelectionChange();
+        }
+
+        public void AnnullaCancella()
+        {
+            if (storicoCancellazioni.Count == 0)
+                return;
+            Text = storicoCancellazioni[storicoCancellazioni.Count - 1];
+            storicoCancellazioni.RemoveAt(storicoCancellazioni.Count - 1);
+            SetSelection(Text.Length);
+            TextOrSelectionChange();
+        }
+
+        /// <summary>
+        /// Allineamento del documento
+        /// </summary>
+        public void Allinea(GravityFlags allineamento)
+        {
+            ActualDocument.align = allineamento;
+            Gravity = allineamento;
+        }
+
+        /// <summary>
+        /// Nuovo documento vuoto
+        /// </summary>
+        public void NuovoDocumento()
+        {
+            ActualDocument = new DocumentoTesto();
+            storicoCancellazioni.Clear();
+            Text = "";
+            label.Text = "";
+            Mode = SheetBenchMode.Editing;
+        }
+
+        /// <summary>
+        /// Salva il testo nel documento aperto (in DocTesti); un documento senza nome riceve "Documento N"
+        /// </summary>
+        public void SalvaDocumento()
+        {
+            ActualDocument.testo = Text;
+            ActualDocument.align = Gravity;
+            ActualDocument.Salva();
+            label.Text = ActualDocument.nome;
+        }
+
+        /// <summary>
+        /// Apre il documento salvato con questo nome; FALSE se non esiste
+        /// </summary>
+        public bool CaricaDocumento(string nome)
+        {
+            DocumentoTesto documento = DocumentoTesto.Carica(nome);
+            if (documento == null)
+                return false;
+            ActualDocument = documento;
+            storicoCancellazioni.Clear();
+            Text = documento.testo ?? "";
+            Gravity = documento.align;
+            label.Text = documento.nome;
+            SetSelection(Text.Length);
+            Mode = SheetBenchMode.Editing;
+            return true;
+        }
+
+        public void SetPausaLettura(bool pause)
+        {
+            PausaLettura = pause;
+        }
+
+        public void SetInterrompiLettura(bool interrupt)
+        {
+            InterrompiLettura = interrupt;
+        }
+
+        public bool GetPausaLettura()
+        {
+            return PausaLettura;
+        }
+
+        public bool GetInterrompiLettura()
+        {
+            return InterrompiLettura;
+        }
+
+        public void SetLetturaAttuale(SpeechWord sw)
+        {
+            letturaAttuale = sw;
+        }
+
+        public SpeechWord GetLetturaAttuale()
+        {
+            return letturaAttuale;
+        }
+
+        public void Seleziona(int inizio, int fine)
+        {
+            RequestFocus();
+            SetCursorVisible(true);
+            SetSelection(inizio, fine);
+        }
+
+        public void SelezionaUltimo()
+        {
+            SetSelection(Text.Length);
+        }
+
+        public string GetText()
+        {
+            return Text;
+        }
+
+        /// <summary>
+        /// Sostituisce la parola in scrittura con quella scelta nella predizione
+        /// </summary>
+        public void WritePredictionWord(string predictionText)
+        {
+            int fine = Math.Min(Math.Max(SelectionStart, 0), Text.Length);
+            int inizio = fine;
+            while (inizio > 0 && Text[inizio - 1] != ' ' && Text[inizio - 1] != '\n')
+                inizio--;
+            string testa = Text.Substring(0, inizio) + predictionText + " ";
+            Text = testa + Text.Substring(fine);
+            SetSelection(testa.Length);
+            TextOrSelectionChange();
+        }
+
+        /// <summary>
+        /// Avvisa la predizione della parola in scrittura (quella prima del cursore)
+        /// </summary>
+        public void TextOrSelectionChange()
+        {
+            int fine = Math.Min(Math.Max(SelectionStart, 0), Text.Length);
+            int inizio = fine;
+            while (inizio > 0 && Text[inizio - 1] != ' ' && Text[inizio - 1] != '\n')
+                inizio--;
+            SelectionChanged?.Invoke(this, new SheetBenchSelectionChangedEventArgs(Text.Substring(inizio, fine - inizio), maiuscoleParola));
+        }
+    }
+}

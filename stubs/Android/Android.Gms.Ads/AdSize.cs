@@ -1,0 +1,13 @@
+// Stand-in for Android.Gms.Ads.AdSize (Google Mobile Ads): banner sizes in dp.
+namespace Android.Gms.Ads
+{
+    public class AdSize : Java.Lang.Object
+    {
+        public AdSize(int width, int height) { Width = width; Height = height; }
+
+        public int Width { get; }
+        public int Height { get; }
+
+        public static AdSize FullBanner { get; } = new AdSize(468, 60);
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for Android.Gms.Ads.AdView (Google Mobile Ads): a banner view; ads here load nothing, so it stays empty.
+using Android.Content;
+using Android.Views;
+
+namespace Android.Gms.Ads
+{
+    public class AdView : ViewGroup
+    {
+        public AdView(Context context) : base(context) { }
+
+        public string AdUnitId { get; set; }
+
+        public AdSize AdSize { get; set; }
+
+        public AdRequest Request { get; private set; }
+
+        /// <summary>Keeps the request; no ad is served.</summary>
+        public void LoadAd(AdRequest adRequest) { Request = adRequest; }
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for Android.Graphics.PaintFlags (Mono.Android): the flag bits of a Paint (android.graphics.Paint constants).
+using System;
+
+namespace Android.Graphics
+{
+    [Flags]
+    public enum PaintFlags
+    {
+        AntiAlias = 1,
+        FilterBitmap = 2,
+        Dither = 4,
+        UnderlineText = 8,
+        StrikeThruText = 16,
+        FakeBoldText = 32,
+        LinearText = 64,
+        SubpixelText = 128,
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for Android.OS.BuildVersionCodes (Mono.Android): API levels (real values).
+namespace Android.OS
+{
+    public enum BuildVersionCodes
+    {
+        Kitkat = 19,
+        P = 28,
+    }
+}

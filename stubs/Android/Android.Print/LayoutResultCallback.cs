@@ -1,0 +1,10 @@
+// Stand-in for Android.Print.PrintDocumentAdapter.LayoutResultCallback (Mono.Android: Android.Print.LayoutResultCallback).
+namespace Android.Print
+{
+    public class LayoutResultCallback : Java.Lang.Object
+    {
+        public virtual void OnLayoutFinished(PrintDocumentInfo info, bool changed) { }
+        public virtual void OnLayoutFailed(string error) { }
+        public virtual void OnLayoutCancelled() { }
+    }
+}

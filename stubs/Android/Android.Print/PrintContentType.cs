@@ -1,0 +1,10 @@
+// Stand-in for Android.Print.PrintContentType (Mono.Android): PrintDocumentInfo.CONTENT_TYPE_* values.
+namespace Android.Print
+{
+    public enum PrintContentType
+    {
+        Unknown = -1,
+        Document = 0,
+        Photo = 1
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in for Android.Print.PrintDocumentInfo (Mono.Android): name, content type and page count of a printed document.
+namespace Android.Print
+{
+    public sealed class PrintDocumentInfo : Java.Lang.Object
+    {
+        public string Name { get; private set; }
+        public PrintContentType ContentType { get; private set; } = PrintContentType.Unknown;
+        public int PageCount { get; private set; } = -1;
+
+        public sealed class Builder : Java.Lang.Object
+        {
+            readonly PrintDocumentInfo info = new PrintDocumentInfo();
+
+            public Builder(string name)
+            {
+                info.Name = name;
+            }
+
+            public Builder SetContentType(PrintContentType type)
+            {
+                info.ContentType = type;
+                return this;
+            }
+
+            public Builder SetPageCount(int pageCount)
+            {
+                info.PageCount = pageCount;
+                return this;
+            }
+
+            public PrintDocumentInfo Build() => info;
+        }
+    }
+}

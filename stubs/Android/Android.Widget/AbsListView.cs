@@ -1,0 +1,98 @@
+// Stand-in for Android.Widget.AbsListView (Mono.Android): a scrolling list of item views, laid out in
+// a column (the stand-in lays out every item; scrolling only records the position asked for).
+using System;
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public abstract class AbsListView : AdapterView
+    {
+        protected AbsListView(Context context) : base(context) { }
+
+        protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        protected AbsListView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
+
+        public IListAdapter Adapter
+        {
+            get => RawAdapter as IListAdapter;
+            set => RawAdapter = value;
+        }
+
+        /// <summary>The item asked to be shown first (SmoothScrollToPosition / SetSelection).</summary>
+        public int FirstVisiblePosition { get; private set; }
+
+        public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
+
+        public void SmoothScrollToPosition(int position)
+        {
+            FirstVisiblePosition = Math.Max(0, position);
+            ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Idle));
+        }
+
+        public override void SetSelection(int position)
+        {
+            FirstVisiblePosition = Math.Max(0, position);
+            base.SetSelection(position);
+        }
+
+        public void SmoothScrollToPositionFromTop(int position, int offset) => SmoothScrollToPosition(position);
+
+        /// <summary>The item under a point of the list (in its coordinates), or -1 (INVALID_POSITION).</summary>
+        public int PointToPosition(int x, int y)
+        {
+            for (int i = 0; i < ChildCount; i++)
+            {
+                var c = GetChildAt(i);
+                if (x >= c.Left && x < c.Right && y + ScrollY >= c.Top && y + ScrollY < c.Bottom) return i;
+            }
+            return -1;
+        }
+
+        public Android.Graphics.Color CacheColorHint { get; set; }
+
+        public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
+
+        protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent);
+
+        protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            int w = 0, h = 0;
+            foreach (var c in Children)
+            {
+                if (c.Visibility == ViewStates.Gone) continue;
+                MeasureChildWithMargins(c, widthMeasureSpec, 0, MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified), 0);
+                w = Math.Max(w, c.MeasuredWidth);
+                h += c.MeasuredHeight;
+            }
+            SetMeasuredDimension(GetDefaultSize(w + PaddingLeft + PaddingRight, widthMeasureSpec), GetDefaultSize(h + PaddingTop + PaddingBottom, heightMeasureSpec));
+        }
+
+        protected override void OnLayout(bool changed, int l, int t, int r, int b)
+        {
+            int y = PaddingTop;
+            foreach (var c in Children)
+            {
+                if (c.Visibility == ViewStates.Gone) continue;
+                c.Layout(PaddingLeft, y, PaddingLeft + c.MeasuredWidth, y + c.MeasuredHeight);
+                y += c.MeasuredHeight;
+            }
+        }
+
+        public new class LayoutParams : ViewGroup.LayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height) { }
+
+            public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { }
+        }
+
+        public class ScrollStateChangedEventArgs : EventArgs
+        {
+            public ScrollStateChangedEventArgs(AbsListView view, ScrollState scrollState) { View = view; ScrollState = scrollState; }
+            public AbsListView View { get; }
+            public ScrollState ScrollState { get; }
+        }
+    }
+}

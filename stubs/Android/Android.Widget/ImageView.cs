@@ -1,0 +1,48 @@
+// Stand-in for Android.Widget.ImageView (Mono.Android): shows a bitmap or drawable.
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class ImageView : View
+    {
+        public ImageView(Context context) : base(context) { }
+
+        public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            string src = attrs?.GetAttributeValue(LayoutInflater.AndroidNs, "src");
+            if (src != null && src.StartsWith("@drawable/")) SetImageResource(Android.Runtime.ResourceIdManager.IdOf("drawable", src.Substring(10)));
+        }
+
+        public ImageView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
+
+        public Drawable Drawable { get; private set; }
+
+        /// <summary>The drawable resource set with SetImageResource (0 if none).</summary>
+        internal int ImageResource { get; private set; }
+
+        public void SetImageDrawable(Drawable drawable) { Drawable = drawable; ImageResource = 0; RequestLayout(); Invalidate(); }
+
+        public void SetImageBitmap(Bitmap bm) => SetImageDrawable(bm == null ? null : new BitmapDrawable(Context?.Resources, bm));
+
+        public void SetImageResource(int resId)
+        {
+            string path = Android.Content.Res.Resources.DrawablePath(resId);
+            SetImageDrawable(path != null ? new BitmapDrawable(Context?.Resources, BitmapFactory.DecodeFile(path)) : null);
+            ImageResource = resId;
+        }
+
+        internal override int ContentWidth => Drawable != null ? System.Math.Max(0, Drawable.IntrinsicWidth) : 0;
+        internal override int ContentHeight => Drawable != null ? System.Math.Max(0, Drawable.IntrinsicHeight) : 0;
+
+        protected override void OnDraw(Canvas canvas)
+        {
+            if (Drawable == null) return;
+            Drawable.SetBounds(PaddingLeft, PaddingTop, Width - PaddingRight, Height - PaddingBottom);
+            Drawable.Draw(canvas);
+        }
+    }
+}

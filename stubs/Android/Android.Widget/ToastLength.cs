@@ -1,0 +1,9 @@
+// Stand-in for Android.Widget.ToastLength (Mono.Android): how long a toast shows (real values).
+namespace Android.Widget
+{
+    public enum ToastLength
+    {
+        Short = 0,
+        Long = 1,
+    }
+}

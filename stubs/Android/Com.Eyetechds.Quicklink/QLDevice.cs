@@ -1,0 +1,78 @@
+// Stand-in for Com.Eyetechds.Quicklink.QLDevice (EyeTech QuickLink SDK binding): no eye tracker is ever found.
+using Android.Content;
+using Android.OS;
+
+namespace Com.Eyetechds.Quicklink
+{
+    public class QLDevice : Java.Lang.Object
+    {
+        /// <summary>Searches for connected trackers; each one found is sent to the handler as a message. None is found here.</summary>
+        public static void Enumerate(Context context, Handler handler, bool showPermissionDialog)
+        {
+        }
+
+        /// <summary>Releases every tracker found by Enumerate.</summary>
+        public static void Cleanup()
+        {
+        }
+
+        public QLDeviceStatus Status { get; private set; } = new QLDeviceStatus(0);
+
+        public void Start()
+        {
+        }
+
+        public void Stop()
+        {
+        }
+
+        /// <summary>Waits up to waitTime ms for the next camera frame; null when none arrives.</summary>
+        public QLFrameData GetFrame(int waitTime)
+        {
+            return null;
+        }
+
+        // Members of the device used by the builder's eye-tracker admin tabs (settings, indicators, info).
+        readonly System.Collections.Generic.Dictionary<string, string> settings = new System.Collections.Generic.Dictionary<string, string>();
+
+        public QLDeviceInfo Info { get; } = new QLDeviceInfo();
+
+        public QLError LastError { get; private set; } = QLError.QL_ERROR_OK;
+
+        /// <summary>Gives the device the values of the settings.</summary>
+        public bool ImportSettings(QLSettings s)
+        {
+            foreach (var kv in s.values)
+                if (kv.Value != null)
+                    settings[kv.Key] = kv.Value;
+            return true;
+        }
+
+        /// <summary>Reads the device's values of the settings added to s.</summary>
+        public bool ExportSettings(QLSettings s)
+        {
+            foreach (string key in new System.Collections.Generic.List<string>(s.values.Keys))
+                s.values[key] = settings.TryGetValue(key, out string v) ? v : null;
+            return true;
+        }
+
+        readonly System.Collections.Generic.Dictionary<int, QLIndicatorMode> indicators = new System.Collections.Generic.Dictionary<int, QLIndicatorMode>();
+
+        public QLError SetIndicator(QLIndicatorType type, QLIndicatorMode mode, QLColor color)
+        {
+            var m = new QLIndicatorMode();
+            m.Set(mode.Get());
+            indicators[type.Get()] = m;
+            return QLError.QL_ERROR_OK;
+        }
+
+        public QLError GetIndicator(QLIndicatorType type, QLIndicatorMode mode, QLColor color)
+        {
+            mode.Set(indicators.TryGetValue(type.Get(), out var m) ? m.Get() : 0);
+            return QLError.QL_ERROR_OK;
+        }
+
+        /// <summary>Tries to reach the device again; there is none here.</summary>
+        public bool TryReconnect() => false;
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for Java.IO.UnsupportedEncodingException (Mono.Android).
+namespace Java.IO
+{
+    public class UnsupportedEncodingException : IOException
+    {
+        public UnsupportedEncodingException() { }
+        public UnsupportedEncodingException(string message) : base(message) { }
+    }
+}

@@ -1,0 +1,23 @@
+// Stand-in for Java.Nio.Buffer (Mono.Android): position, limit and capacity of a java.nio buffer.
+namespace Java.Nio
+{
+    public abstract class Buffer : Java.Lang.Object
+    {
+        private int position, limit;
+
+        protected Buffer(int capacity) { Capacity_ = capacity; limit = capacity; }
+
+        private int Capacity_ { get; }
+
+        public int Position() => position;
+        public Buffer Position(int newPosition)
+        {
+            if (newPosition < 0 || newPosition > limit) throw new Java.Lang.IllegalArgumentException("Bad position " + newPosition + "/" + limit);
+            position = newPosition;
+            return this;
+        }
+        public int Limit() => limit;
+        public int Remaining() => limit - position;
+        public Buffer Rewind() { position = 0; return this; }
+    }
+}
