@@ -5,6 +5,7 @@ using System.IO;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
+using Android.Views;
 using Base;
 using Xunit;
 
@@ -31,50 +32,58 @@ namespace Dialogo.Tests
         [Fact]
         public void GrigliaSalvataECaricataMantieneLeCelle()
         {
-            Context ctx = StandIn.Application;
-            GrigliaUtils.pathStrutture = NuovaCartella("griglia");
+            // lo stato globale di Base (percorsi, stili) e il dispositivo sono di un test alla volta
+            using (TestHost.Exclusive())
+            {
+                Context ctx = StandIn.Application;
+                GrigliaUtils.pathStrutture = NuovaCartella("griglia");
 
-            CellaView normale = Cella(ctx, 0, 0, 0);
-            normale.testo = "Ciao";
-            normale.comandi.Add(new List<string> { "Salta a Griglia", "Seconda" });
-            CellaView banco = Cella(ctx, 1, 1, 0);
-            banco.tipo = TipoCella.BancoTesto;
+                CellaView normale = Cella(ctx, 0, 0, 0);
+                normale.testo = "Ciao";
+                normale.comandi.Add(new List<string> { "Salta a Griglia", "Seconda" });
+                CellaView banco = Cella(ctx, 1, 1, 0);
+                banco.tipo = TipoCella.BancoTesto;
 
-            Grid griglia = new Grid();
-            griglia.name = "Prima";
-            griglia.viewCelle.Add(normale);
-            griglia.viewCelle.Add(banco);
-            griglia.CellsToSerialize();
-            griglia.SalvaSoloXMLin(GrigliaUtils.pathStrutture);
+                Grid griglia = new Grid();
+                griglia.name = "Prima";
+                griglia.viewCelle.Add(normale);
+                griglia.viewCelle.Add(banco);
+                griglia.CellsToSerialize();
+                griglia.SalvaSoloXMLin(GrigliaUtils.pathStrutture);
 
-            Grid caricata = Grid.Carica(GrigliaUtils.pathStrutture + "/Griglie/Prima/Prima.dgr", ctx);
+                Grid caricata = Grid.Carica(GrigliaUtils.pathStrutture + "/Griglie/Prima/Prima.dgr", ctx);
 
-            Assert.NotNull(caricata);
-            Assert.Equal(2, caricata.viewCelle.Count);
-            Assert.Equal("Ciao", caricata.viewCelle[0].testo);
-            Assert.Equal(TipoCella.Normale, caricata.viewCelle[0].tipo);
-            Assert.Equal(new List<string> { "Salta a Griglia", "Seconda" }, caricata.viewCelle[0].comandi[0]);
-            Assert.Equal(TipoCella.BancoTesto, caricata.viewCelle[1].tipo);
-            Assert.Equal(1, caricata.viewCelle[1].Primo.X);
+                Assert.NotNull(caricata);
+                Assert.Equal(2, caricata.viewCelle.Count);
+                Assert.Equal("Ciao", caricata.viewCelle[0].testo);
+                Assert.Equal(TipoCella.Normale, caricata.viewCelle[0].tipo);
+                Assert.Equal(new List<string> { "Salta a Griglia", "Seconda" }, caricata.viewCelle[0].comandi[0]);
+                Assert.Equal(TipoCella.BancoTesto, caricata.viewCelle[1].tipo);
+                Assert.Equal(1, caricata.viewCelle[1].Primo.X);
+            }
         }
 
         [Fact]
         public void ParametriDiScansioneSalvatiECaricati()
         {
-            GrigliaUtils.pathBase = NuovaCartella("scansione");
-            ScanParameters scansione = new ScanParameters();
-            scansione.tipo = TipoScansione.RIGACOLONNA;
-            scansione.oculare = EffettoOculare.Orologio;
-            scansione.timescanMs = 1500;
-            scansione.blocchiAttivati = true;
-            scansione.salvaNuovaScansione();
+            // lo stato globale di Base (percorsi, stili) e il dispositivo sono di un test alla volta
+            using (TestHost.Exclusive())
+            {
+                GrigliaUtils.pathBase = NuovaCartella("scansione");
+                ScanParameters scansione = new ScanParameters();
+                scansione.tipo = TipoScansione.RIGACOLONNA;
+                scansione.oculare = EffettoOculare.Orologio;
+                scansione.timescanMs = 1500;
+                scansione.blocchiAttivati = true;
+                scansione.salvaNuovaScansione();
 
-            ScanParameters caricata = ScanParameters.caricaScansione();
+                ScanParameters caricata = ScanParameters.caricaScansione();
 
-            Assert.Equal(TipoScansione.RigaColonna, caricata.tipo);
-            Assert.Equal(EffettoOculare.TORTA, caricata.oculare);
-            Assert.Equal(1500, caricata.timescanMs);
-            Assert.True(caricata.blocchiAttivati);
+                Assert.Equal(TipoScansione.RigaColonna, caricata.tipo);
+                Assert.Equal(EffettoOculare.TORTA, caricata.oculare);
+                Assert.Equal(1500, caricata.timescanMs);
+                Assert.True(caricata.blocchiAttivati);
+            }
         }
 
         [Fact]
@@ -113,18 +122,22 @@ namespace Dialogo.Tests
         [Fact]
         public void StiliDellaStrutturaCreatiESalvati()
         {
-            GrigliaUtils.pathStrutture = NuovaCartella("stili");
-            DialogUtils.CalcolaListaStili(GrigliaUtils.pathStrutture);
+            // lo stato globale di Base (percorsi, stili) e il dispositivo sono di un test alla volta
+            using (TestHost.Exclusive())
+            {
+                GrigliaUtils.pathStrutture = NuovaCartella("stili");
+                DialogUtils.CalcolaListaStili(GrigliaUtils.pathStrutture);
 
-            List<Shape> salvati = DialogUtils.GetListaStili(GrigliaUtils.pathStrutture);
+                List<Shape> salvati = DialogUtils.GetListaStili(GrigliaUtils.pathStrutture);
 
-            Assert.Equal(2, salvati.Count);
-            Shape predizione = salvati.Find(s => s.name == "Prediction");
-            Assert.IsType<Rounded>(predizione);
-            Assert.Equal(3, predizione.effect);
-            Assert.Equal(Color.Orange, predizione.bordo);
-            Assert.Equal(predizione.ID, DialogUtils.getIdStileByNome("Prediction"));
-            Assert.Equal(0, DialogUtils.getIdStileByNome("Default"));
+                Assert.Equal(2, salvati.Count);
+                Shape predizione = salvati.Find(s => s.name == "Prediction");
+                Assert.IsType<Rounded>(predizione);
+                Assert.Equal(3, predizione.effect);
+                Assert.Equal(Color.Orange, predizione.bordo);
+                Assert.Equal(predizione.ID, DialogUtils.getIdStileByNome("Prediction"));
+                Assert.Equal(0, DialogUtils.getIdStileByNome("Default"));
+            }
         }
 
         [Fact]
@@ -134,6 +147,49 @@ namespace Dialogo.Tests
             SecurityController sc = new SecurityController();
             Assert.False(sc.CrcController.isVerified(ctx, 1753879526L));
             Assert.False(sc.SignController.isSign(ctx, 2127346473L));
+        }
+
+        static int PixelDiversi(Bitmap a, Bitmap b)
+        {
+            int n = 0;
+            for (int x = 0; x < a.Width; x++)
+                for (int y = 0; y < a.Height; y++)
+                    if (a.GetPixel(x, y) != b.GetPixel(x, y))
+                        n++;
+            return n;
+        }
+
+        static Bitmap Disegna(Context ctx, string testo)
+        {
+            Normal cella = new Normal();
+            cella.First = new Base.Index();
+            cella.Last = new Base.Index();
+            cella.text.textContent = testo;
+            cella.text.fontSize = 60;
+            CellaView cv = cella.SerializableCellaToCella(ctx, "Prima");
+            cv.cellaIn = CellaIn.latoUtente;
+            cv.LayoutParameters = new ViewGroup.LayoutParams(200, 200);
+            cv.Layout(0, 0, 200, 200);
+            Bitmap bmp = Bitmap.CreateBitmap(200, 200, Bitmap.Config.Argb8888);
+            cv.Draw(new Canvas(bmp));
+            Assert.Equal(testo, cv.testo);
+            return bmp;
+        }
+
+        [Fact]
+        public void CellaMostraIlSuoTesto()
+        {
+            // lo stato globale di Base (percorsi, stili) e il dispositivo sono di un test alla volta
+            using (TestHost.Exclusive())
+            {
+                Context ctx = StandIn.Application;
+                // la preparazione del lato utente (LiteLatoUtente.OnCreate): metriche dello schermo e caratteri
+                DialogUtils.dm = ctx.Resources.DisplayMetrics;
+                Fonts.initializefonts(ctx);
+                Bitmap vuota = Disegna(ctx, "");
+                Bitmap conTesto = Disegna(ctx, "Ciao");
+                Assert.True(PixelDiversi(vuota, conTesto) > 50);
+            }
         }
     }
 }

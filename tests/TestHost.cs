@@ -7,7 +7,9 @@ using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Views;
+using Android.Util;
 using Android.Widget;
+using Base;
 
 namespace Dialogo.Tests
 {
@@ -31,6 +33,23 @@ namespace Dialogo.Tests
                 if (Interlocked.Exchange(ref done, 1) != 0) return;
                 try { StandIn.Reset(); } finally { device.Release(); }
             }
+        }
+
+        /// <summary>The loader's set-up after the licence and integrity checks (which refuse on the stand-in),
+        /// done with the project's own methods as MainLoadActivity's loader does: data folders, screen metrics,
+        /// fonts, scan parameters, cell types. Needs the app's resources and assets in the test output.</summary>
+        public static void SetUpAfterCheck()
+        {
+            Context ctx = StandIn.Application;
+            string dialog = ctx.GetDir("Dialog", FileCreationMode.Private).Path;
+            GrigliaUtils.pathBase = dialog + "/Dialog";
+            new Java.IO.File(GrigliaUtils.pathBase + "/Strutture/").Mkdirs();
+            new Java.IO.File(dialog + "/PACS/").Mkdirs();
+            DialogUtils.dm = new DisplayMetrics();
+            DialogUtils.dm.SetTo(ctx.Resources.DisplayMetrics);
+            Fonts.initializefonts(ctx);
+            Scansione.scansioneAttiva = ScanParameters.caricaScansione() ?? new ScanParameters();
+            DialogUtils.InitializeCellTypes(ctx);
         }
 
         /// <summary>Starts an activity as the launcher does and runs the looper until idle.</summary>

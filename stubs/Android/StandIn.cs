@@ -190,11 +190,14 @@ namespace Android.App
         /// <summary>Virtual milliseconds since the stand-in started (SystemClock for the app).</summary>
         public static long Now => Looper.MainLooper.Now;
 
-        /// <summary>Gives the views of every shown window their sizes and places (Android's layout pass).</summary>
+        /// <summary>Android's traversal: gives the views of every shown window their sizes and places, and
+        /// draws the windows on screen (the top activity and the dialogs) where a view was invalidated.</summary>
         static void LayoutScreens()
         {
             foreach (var a in stack.ToList()) a.Window.LayoutIfNeeded();
             foreach (var d in dialogs.ToList()) d.Window.LayoutIfNeeded();
+            CurrentActivity?.Window.DrawIfNeeded();
+            foreach (var d in dialogs.ToList()) d.Window.DrawIfNeeded();
         }
 
         // ---------------------------------------------------------------- activities
@@ -247,6 +250,7 @@ namespace Android.App
                 if (existing != null)
                 {
                     foreach (var above in stack.Skip(stack.IndexOf(existing) + 1).Reverse().ToList()) Destroy(above);
+                    if (existing.State == Activity.LifeState.Resumed) { existing.OnPause(); existing.State = Activity.LifeState.Paused; }
                     existing.Intent = intent;
                     existing.OnNewIntent(intent);
                     Resume(existing, true);
@@ -279,6 +283,7 @@ namespace Android.App
             activity.OnResume();
             activity.State = Activity.LifeState.Resumed;
             activity.Window.LayoutIfNeeded();
+            if (!activity.AttachedToWindow) { activity.AttachedToWindow = true; activity.OnAttachedToWindow(); }
             activity.OnWindowFocusChanged(true);
             ActivityResumed?.Invoke(activity);
         }
@@ -302,7 +307,7 @@ namespace Android.App
         static void Destroy(Activity activity)
         {
             if (activity.State == Activity.LifeState.Resumed) { activity.OnPause(); activity.State = Activity.LifeState.Paused; }
-            if (activity.State == Activity.LifeState.Paused || activity.State == Activity.LifeState.Created) activity.OnStop();
+            if (activity.State == Activity.LifeState.Paused) activity.OnStop();
             activity.State = Activity.LifeState.Destroyed;
             stack.Remove(activity);
             foreach (var d in dialogs.Where(d => d.Context == activity).ToList()) dialogs.Remove(d);

@@ -156,7 +156,6 @@ namespace DialogoBuilderLib
 		//dopo il primo layout: carica la griglia, crea i bottoni della cella e collega i gestori
 		public void dopoLayoutCreaCella(Bundle bundle, int padre, int mode)
 		{
-			int[] posizione = new int[2];
 			_viewX = grigliaView.GetX();
 			_viewY = grigliaView.GetY();
 
@@ -180,6 +179,8 @@ namespace DialogoBuilderLib
 					Toast.MakeText(this, Resource.String.tMsgErrorLoadingGrid, ToastLength.Short).Show();
 				CaricaNellEditor(caricata);
 			}
+			else if (griglia == null)
+				CaricaNellEditor(null);
 
 			nomeGriglia = griglia.name;
 			OperationController.Initialize();

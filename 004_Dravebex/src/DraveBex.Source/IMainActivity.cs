@@ -60,7 +60,8 @@ namespace DraveBex
         protected void Close()
         {
             DActivityManager.close();
-            Finish();
+            if (!IsFinishing)
+                Finish();
         }
     }
 }

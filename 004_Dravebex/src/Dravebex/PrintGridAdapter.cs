@@ -6,6 +6,7 @@ using Android.Graphics;
 using Android.OS;
 using Android.Print;
 using Android.Print.Pdf;
+using Android.Graphics.Pdf;
 using Android.Views;
 using Android.Widget;
 using Base;

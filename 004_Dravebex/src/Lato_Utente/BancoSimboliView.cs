@@ -158,6 +158,126 @@ namespace DraveBex
                 Aggiungi(CreaSimbolo(ctx, size, tf, colore, s.testo.Text, s.pathImage));
         }
 
+        /// <summary>
+        /// Documento aperto nel banco (DocSimboli)
+        /// </summary>
+        public DocumentoSimboli DocumentoAttuale = new DocumentoSimboli();
+        private ElencoDocumenti elenco;
+
+        public void NuovoDocumento()
+        {
+            ChiudiDocumenti();
+            DocumentoAttuale = new DocumentoSimboli();
+            AddFirstEmptySimbol(ctx, sizeFont, typeface, coloreTesto);
+        }
+
+        /// <summary>
+        /// Salva i simboli (parola e immagine) nel documento aperto; un documento senza nome riceve "Documento N"
+        /// </summary>
+        public void SalvaDocumento()
+        {
+            DocumentoAttuale.testo = new List<string>();
+            DocumentoAttuale.pathImmagine = new List<string>();
+            DocumentoAttuale.textSize = sizeFont;
+            foreach (Simbolo s in ListaSimboli)
+            {
+                if (s.testo.Text == "" && String.IsNullOrEmpty(s.pathImage))
+                    continue;
+                DocumentoAttuale.testo.Add(s.testo.Text);
+                DocumentoAttuale.pathImmagine.Add(s.pathImage ?? "");
+            }
+            DocumentoAttuale.Salva();
+        }
+
+        /// <summary>
+        /// Apre il documento salvato con questo nome; FALSE se non esiste
+        /// </summary>
+        public bool CaricaDocumento(string nome)
+        {
+            DocumentoSimboli documento = DocumentoSimboli.Carica(nome);
+            if (documento == null)
+                return false;
+            DocumentoAttuale = documento;
+            RemoveAllViews();
+            ListaSimboli = new List<Simbolo>();
+            for (int i = 0; i < documento.testo.Count; i++)
+                Aggiungi(CreaSimbolo(ctx, sizeFont, typeface, coloreTesto, documento.testo[i], i < documento.pathImmagine.Count ? documento.pathImmagine[i] : ""));
+            AddEmptySimbol(ctx, sizeFont, typeface, coloreTesto);
+            Mode = SheetBenchMode.Editing;
+            return true;
+        }
+
+        /// <summary>
+        /// Salva la frase di simboli come pagina HTML (Report) in Dialog/Report della memoria esterna; ritorna il percorso della cartella
+        /// </summary>
+        public string SalvaReport(string nomeStruttura)
+        {
+            Report report = new Report(nomeStruttura, DateTime.Now.ToString("dd-MM-yy HH.mm.ss"), altezzaSimbolo);
+            report.SetReportTextRGBColor(coloreTesto.R, coloreTesto.G, coloreTesto.B);
+            report.Begin();
+            foreach (Simbolo s in ListaSimboli)
+                report.AddSymbol(s.pathImage, s.testo.Text, altezzaSimbolo * 3 / 4);
+            report.End();
+            string cartella = Android.OS.Environment.ExternalStorageDirectory.Path + "/Dialog/Report";
+            System.IO.Directory.CreateDirectory(cartella);
+            report.Save(cartella);
+            return cartella;
+        }
+
+        /// <summary>
+        /// Mostra l'elenco dei documenti salvati (modalità Displaying)
+        /// </summary>
+        public void VisualizzaDocumenti(Activity ctx)
+        {
+            ChiudiDocumenti();
+            elenco = new ElencoDocumenti(ctx, this, GrigliaUtils.pathBase + "/DocSimboli", TipoCella.Simboli);
+            Mode = SheetBenchMode.Displaying;
+        }
+
+        public void ChiudiDocumenti()
+        {
+            if (elenco != null)
+                elenco.Chiudi();
+            elenco = null;
+            if (Mode == SheetBenchMode.Displaying)
+                Mode = SheetBenchMode.Editing;
+        }
+
+        public void ScorriDocumenti(bool su)
+        {
+            if (elenco == null)
+                return;
+            if (su) elenco.Su(); else elenco.Giu();
+        }
+
+        public void CaricaSelezionato()
+        {
+            string nome = elenco != null ? elenco.Selezionato : "";
+            ChiudiDocumenti();
+            if (nome != "")
+                CaricaDocumento(nome);
+        }
+
+        /// <summary>
+        /// Cancella il documento selezionato nell'elenco, o quello aperto
+        /// </summary>
+        public void CancellaDocumento(Activity ctx)
+        {
+            if (Mode == SheetBenchMode.Displaying)
+            {
+                string nome = elenco != null ? elenco.Selezionato : "";
+                if (nome != "")
+                    DocumentoSimboli.Delete(nome);
+                VisualizzaDocumenti(ctx);
+            }
+            else
+            {
+                if (DocumentoAttuale.nome != "")
+                    DocumentoSimboli.Delete(DocumentoAttuale.nome);
+                NuovoDocumento();
+            }
+        }
+
         public void ResetPredictionManager()
         {
             if (predictionManager != null)

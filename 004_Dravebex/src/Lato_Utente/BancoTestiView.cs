@@ -102,6 +102,8 @@ namespace DraveBex
                 editor.Text = editor.Text + testo;
                 return;
             }
+            if (Mode == SheetBenchMode.Displaying)
+                return;
             switch (maiuscole)
             {
                 case UpperCases.ToUpper:
@@ -116,7 +118,26 @@ namespace DraveBex
             string testa = Text.Substring(0, inizio) + testo;
             Text = testa + Text.Substring(inizio);
             SetSelection(testa.Length);
-            TextOrSelectionChange();
+            if ((testo.EndsWith(" ") || testo.EndsWith("\n")) && Impostazioni().GetValue<AutolearPrediction>("AutoLearn") == AutolearPrediction.On)
+                ParolaFinita(testa.TrimEnd(' ', '\n'));
+            else
+                TextOrSelectionChange();
+        }
+
+        /// <summary>
+        /// Apprendimento automatico: la parola appena finita va aggiunta al dizionario
+        /// </summary>
+        private void ParolaFinita(string testoPrima)
+        {
+            string parola = testoPrima.Substring(Math.Max(testoPrima.LastIndexOf(' '), testoPrima.LastIndexOf('\n')) + 1);
+            SheetBenchSelectionChangedEventArgs args = new SheetBenchSelectionChangedEventArgs(parola, maiuscoleParola);
+            args.SaveLastWord = parola != "";
+            SelectionChanged?.Invoke(this, args);
+        }
+
+        private Settings Impostazioni()
+        {
+            return new Settings(Context, "DATA", new SettingsOb(SecurityController.Salt, Context.PackageName, Android.Provider.Settings.Secure.GetString(Context.ContentResolver, Android.Provider.Settings.Secure.AndroidId)));
         }
 
         public void CancellaCarattere()
@@ -176,6 +197,31 @@ namespace DraveBex
         }
 
         /// <summary>
+        /// Grassetto, corsivo, sottolineato, barrato del documento: ogni comando inverte il suo stile
+        /// </summary>
+        public void CambiaStile(string stile)
+        {
+            switch (stile)
+            {
+                case "Grassetto": ActualDocument.bold = !ActualDocument.bold; break;
+                case "Corsivo": ActualDocument.italic = !ActualDocument.italic; break;
+                case "Sottolineato": ActualDocument.underline = !ActualDocument.underline; break;
+                case "Barrato": ActualDocument.strikethrought = !ActualDocument.strikethrought; break;
+            }
+            ApplicaStile();
+        }
+
+        private void ApplicaStile()
+        {
+            TypefaceStyle stile = ActualDocument.bold ? (ActualDocument.italic ? TypefaceStyle.BoldItalic : TypefaceStyle.Bold) : (ActualDocument.italic ? TypefaceStyle.Italic : TypefaceStyle.Normal);
+            SetTypeface(Typeface, stile);
+            PaintFlags flags = PaintFlags & ~(PaintFlags.UnderlineText | PaintFlags.StrikeThruText);
+            if (ActualDocument.underline) flags |= PaintFlags.UnderlineText;
+            if (ActualDocument.strikethrought) flags |= PaintFlags.StrikeThruText;
+            PaintFlags = flags;
+        }
+
+        /// <summary>
         /// Nuovo documento vuoto
         /// </summary>
         public void NuovoDocumento()
@@ -183,7 +229,10 @@ namespace DraveBex
             ActualDocument = new DocumentoTesto();
             storicoCancellazioni.Clear();
             Text = "";
+            ApplicaStile();
             label.Text = "";
+            if (label.Parent is ViewGroup)
+                ((ViewGroup)label.Parent).RemoveView(label);
             Mode = SheetBenchMode.Editing;
         }
 
@@ -195,7 +244,106 @@ namespace DraveBex
             ActualDocument.testo = Text;
             ActualDocument.align = Gravity;
             ActualDocument.Salva();
+            MostraEtichetta();
+        }
+
+        /// <summary>
+        /// Mostra il nome del documento sopra il banco
+        /// </summary>
+        private void MostraEtichetta()
+        {
             label.Text = ActualDocument.nome;
+            ViewGroup contenitore = Parent as ViewGroup;
+            if (contenitore != null && label.Parent == null)
+                contenitore.AddView(label);
+        }
+
+        private ElencoDocumenti elenco;
+
+        /// <summary>
+        /// Mostra l'elenco dei documenti salvati (modalità Displaying)
+        /// </summary>
+        public void VisualizzaDocumenti(Activity ctx)
+        {
+            ChiudiDocumenti();
+            elenco = new ElencoDocumenti(ctx, this, GrigliaUtils.pathBase + "/DocTesti", TipoCella.Testo);
+            Mode = SheetBenchMode.Displaying;
+        }
+
+        public void ChiudiDocumenti()
+        {
+            if (elenco != null)
+                elenco.Chiudi();
+            elenco = null;
+            if (Mode == SheetBenchMode.Displaying)
+                Mode = SheetBenchMode.Editing;
+        }
+
+        /// <summary>
+        /// Sposta la selezione nell'elenco dei documenti
+        /// </summary>
+        public void ScorriDocumenti(bool su)
+        {
+            if (elenco == null)
+                return;
+            if (su) elenco.Su(); else elenco.Giu();
+        }
+
+        /// <summary>
+        /// Apre il documento selezionato nell'elenco
+        /// </summary>
+        public void CaricaSelezionato()
+        {
+            string nome = elenco != null ? elenco.Selezionato : "";
+            ChiudiDocumenti();
+            if (nome != "")
+                CaricaDocumento(nome);
+        }
+
+        /// <summary>
+        /// Cancella il documento selezionato nell'elenco, o quello aperto
+        /// </summary>
+        public void CancellaDocumento(Activity ctx)
+        {
+            if (Mode == SheetBenchMode.Displaying)
+            {
+                string nome = elenco != null ? elenco.Selezionato : "";
+                if (nome != "")
+                    DocumentoTesto.Delete(nome);
+                VisualizzaDocumenti(ctx);
+            }
+            else
+            {
+                ActualDocument.Elimina();
+                NuovoDocumento();
+            }
+        }
+
+        /// <summary>
+        /// Prima volta: il nome del documento si scrive nella casella (modalità Renaming);
+        /// seconda volta: il documento prende il nuovo nome e viene salvato
+        /// </summary>
+        public void RinominaDocumento()
+        {
+            ViewGroup contenitore = Parent as ViewGroup;
+            if (Mode != SheetBenchMode.Renaming)
+            {
+                editor.Text = ActualDocument.nome;
+                Mode = SheetBenchMode.Renaming;
+                if (contenitore != null && editor.Parent == null)
+                    contenitore.AddView(editor);
+                return;
+            }
+            Mode = SheetBenchMode.Editing;
+            if (editor.Parent is ViewGroup)
+                ((ViewGroup)editor.Parent).RemoveView(editor);
+            string nuovoNome = editor.Text.Trim();
+            if (nuovoNome == "")
+                return;
+            ActualDocument.testo = Text;
+            ActualDocument.Elimina();
+            ActualDocument.Rinomina(nuovoNome.Length > DocumentoTesto.DOCUMENTNAMELIMIT ? nuovoNome.Substring(0, DocumentoTesto.DOCUMENTNAMELIMIT) : nuovoNome);
+            MostraEtichetta();
         }
 
         /// <summary>
@@ -210,7 +358,8 @@ namespace DraveBex
             storicoCancellazioni.Clear();
             Text = documento.testo ?? "";
             Gravity = documento.align;
-            label.Text = documento.nome;
+            ApplicaStile();
+            MostraEtichetta();
             SetSelection(Text.Length);
             Mode = SheetBenchMode.Editing;
             return true;
@@ -287,7 +436,11 @@ namespace DraveBex
             int inizio = fine;
             while (inizio > 0 && Text[inizio - 1] != ' ' && Text[inizio - 1] != '\n')
                 inizio--;
-            SelectionChanged?.Invoke(this, new SheetBenchSelectionChangedEventArgs(Text.Substring(inizio, fine - inizio), maiuscoleParola));
+            string parola = Text.Substring(inizio, fine - inizio);
+            // la predizione parte dal numero di lettere scelto nelle impostazioni
+            if (parola.Length < Impostazioni().GetValue<int>("TextLenghtToPredict", 3))
+                parola = "";
+            SelectionChanged?.Invoke(this, new SheetBenchSelectionChangedEventArgs(parola, maiuscoleParola));
         }
     }
 }

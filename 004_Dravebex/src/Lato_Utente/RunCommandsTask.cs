@@ -6,6 +6,7 @@ using Android.Media;
 using Android.OS;
 using Android.Speech.Tts;
 using Android.Views;
+using Android.Widget;
 using Base;
 
 namespace DraveBex
@@ -70,6 +71,7 @@ namespace DraveBex
             BancoCalcoliView calcoli = parent.currentSheetBench == TipoCella.Calcoli ? parent.bancoCalcoliView : null;
             BancoTestiView testi = parent.currentSheetBench == TipoCella.Testo ? parent.bancoTestoView : null;
             ISheetBenchView foglio = calcoli != null ? (ISheetBenchView)calcoli : testi;
+            BancoSimboliView simboli = parent.currentSheetBench == TipoCella.Simboli ? parent.bancoSimboliView : null;
             BancoMultimediaView multimedia = parent.bancoMultimediaView;
             PredictionManager predizione = parent.currentSheetBench == TipoCella.Simboli && parent.bancoSimboliView != null ? parent.bancoSimboliView.predictionManager : parent.predictionManager;
 
@@ -162,6 +164,12 @@ namespace DraveBex
                 case "Allinea Sinistra":
                     if (testi != null) testi.Allinea(GravityFlags.Start);
                     break;
+                case "Grassetto":
+                case "Corsivo":
+                case "Sottolineato":
+                case "Barrato":
+                    if (testi != null) testi.CambiaStile(comando[0]);
+                    break;
                 case "Leggi":
                     if (foglio != null)
                         parent.SpeechText.Speak(foglio.GetText(), QueueMode.Flush, new Dictionary<string, string>());
@@ -188,11 +196,57 @@ namespace DraveBex
                     else
                         parent.SpeechText.Stop();
                     break;
+                case "Scorri Su":
+                case "Scorri Giu":
+                    if (testi != null && testi.Mode == SheetBenchMode.Displaying)
+                        testi.ScorriDocumenti(comando[0] == "Scorri Su");
+                    else if (simboli != null && simboli.Mode == SheetBenchMode.Displaying)
+                        simboli.ScorriDocumenti(comando[0] == "Scorri Su");
+                    else if (testi != null || calcoli != null)
+                        SpostaCursore(testi != null ? (EditText)testi : calcoli, comando[0]);
+                    break;
+                case "Scorri Destra":
+                case "Scorri Sinistra":
+                case "Scorri all'inizio":
+                case "Scorri alla fine":
+                    if (testi != null || calcoli != null)
+                        SpostaCursore(testi != null ? (EditText)testi : calcoli, comando[0]);
+                    break;
+
+                // Documenti dei banchi testi e simboli
                 case "Nuovo Documento":
                     if (testi != null) testi.NuovoDocumento();
+                    if (simboli != null) simboli.NuovoDocumento();
                     break;
                 case "Salva Documento":
                     if (testi != null) testi.SalvaDocumento();
+                    if (simboli != null) simboli.SalvaDocumento();
+                    break;
+                case "Visualizza Documenti":
+                case "Carica Documento":
+                    bool carica = comando[0] == "Carica Documento";
+                    if (testi != null)
+                    {
+                        if (testi.Mode != SheetBenchMode.Displaying) testi.VisualizzaDocumenti(parent);
+                        else if (carica) testi.CaricaSelezionato();
+                        else testi.ChiudiDocumenti();
+                    }
+                    if (simboli != null)
+                    {
+                        if (simboli.Mode != SheetBenchMode.Displaying) simboli.VisualizzaDocumenti(parent);
+                        else if (carica) simboli.CaricaSelezionato();
+                        else simboli.ChiudiDocumenti();
+                    }
+                    break;
+                case "Cancella Documento":
+                    if (testi != null) testi.CancellaDocumento(parent);
+                    if (simboli != null) simboli.CancellaDocumento(parent);
+                    break;
+                case "Salva Report":
+                    if (simboli != null) simboli.SalvaReport(parent.attuale.Name);
+                    break;
+                case "Rinomina Documento":
+                    if (testi != null) testi.RinominaDocumento();
                     break;
 
                 // Cambio banco
@@ -279,6 +333,53 @@ namespace DraveBex
                     if (predizione != null) predizione.ShowPreviousResult();
                     break;
             }
+        }
+
+        /// <summary>
+        /// Sposta il cursore del foglio (banco testi o calcoli): un carattere, una riga, inizio o fine
+        /// </summary>
+        private static void SpostaCursore(EditText foglio, string comando)
+        {
+            string t = foglio.Text;
+            int pos = Math.Min(Math.Max(foglio.SelectionStart, 0), t.Length);
+            int inizioRiga = pos == 0 ? 0 : t.LastIndexOf('\n', pos - 1) + 1;
+            int colonna = pos - inizioRiga;
+            switch (comando)
+            {
+                case "Scorri Sinistra":
+                    pos = Math.Max(0, pos - 1);
+                    break;
+                case "Scorri Destra":
+                    pos = Math.Min(t.Length, pos + 1);
+                    break;
+                case "Scorri all'inizio":
+                    pos = 0;
+                    break;
+                case "Scorri alla fine":
+                    pos = t.Length;
+                    break;
+                case "Scorri Su":
+                    if (inizioRiga > 0)
+                    {
+                        int inizioPrecedente = inizioRiga == 1 ? 0 : t.LastIndexOf('\n', inizioRiga - 2) + 1;
+                        pos = inizioPrecedente + Math.Min(colonna, inizioRiga - 1 - inizioPrecedente);
+                    }
+                    break;
+                case "Scorri Giu":
+                    int fineRiga = t.IndexOf('\n', pos);
+                    if (fineRiga >= 0)
+                    {
+                        int fineSuccessiva = t.IndexOf('\n', fineRiga + 1);
+                        if (fineSuccessiva < 0)
+                            fineSuccessiva = t.Length;
+                        pos = fineRiga + 1 + Math.Min(colonna, fineSuccessiva - fineRiga - 1);
+                    }
+                    break;
+            }
+            foglio.RequestFocus();
+            foglio.SetSelection(pos);
+            if (foglio is BancoTestiView)
+                ((BancoTestiView)foglio).TextOrSelectionChange();
         }
 
         private static MultimediaType TipoMedia(string comando)

@@ -17,6 +17,7 @@ namespace Android.App
         internal int RequestCode = -1;
         internal Result ResultCode = Result.Canceled;
         internal Intent ResultData;
+        internal bool AttachedToWindow;
         Window window;
 
         public Activity() { }
@@ -60,8 +61,6 @@ namespace Android.App
         public bool IsFinishing { get; private set; }
 
         public bool IsDestroyed => State == LifeState.Destroyed;
-
-        public View CurrentFocus => Window.DecorView.FindFocus();
 
         // ------------------------------------------------------------ lifecycle (run by the stand-in)
 

@@ -63,8 +63,8 @@ namespace Android.App
             get { var d = new Dictionary<int, string>(); foreach (var kv in buttons) d[kv.Key] = kv.Value.Text; return d; }
         }
 
-        /// <summary>Presses a list item, as a tap on it does: the handler runs and the dialog is dismissed.</summary>
-        public void PerformItemClick(int index)
+        /// <summary>A tap on a list item: the handler runs and the dialog is dismissed.</summary>
+        void PerformItemClick(int index)
         {
             itemHandler?.Invoke(this, new DialogClickEventArgs(index));
             Dismiss();
@@ -117,7 +117,6 @@ namespace Android.App
             readonly Context context;
             string title, message;
             View view;
-            bool cancelable = true;
             string[] items;
             EventHandler<DialogClickEventArgs> itemHandler;
             readonly List<(int Which, string Text, EventHandler<DialogClickEventArgs> Handler)> buttons = new List<(int, string, EventHandler<DialogClickEventArgs>)>();
@@ -135,11 +134,9 @@ namespace Android.App
             public Builder SetIcon(Drawable icon) => this;
             public Builder SetIcon(int iconId) => this;
             public Builder SetView(View view) { this.view = view; return this; }
-            public Builder SetCancelable(bool cancelable) { this.cancelable = cancelable; return this; }
 
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((ButtonPositive, text, handler)); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((ButtonNegative, text, handler)); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { buttons.Add((ButtonNeutral, text, handler)); return this; }
 
             public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { this.items = items; itemHandler = handler; return this; }
 
@@ -156,7 +153,6 @@ namespace Android.App
                 if (title != null) d.SetTitle(title);
                 d.Message = message;
                 d.customView = view;
-                d.SetCancelable(cancelable);
                 d.items = items;
                 d.itemHandler = itemHandler;
                 foreach (var b in buttons) d.SetButton(b.Which, b.Text, b.Handler);

@@ -28,8 +28,6 @@ namespace Android.App
         /// <summary>The title set with SetTitle (shown by the stand-in's host).</summary>
         public string Title { get; private set; }
 
-        public bool Cancelable { get; private set; } = true;
-
         public event EventHandler ShowEvent;
         public event EventHandler DismissEvent;
         public event EventHandler CancelEvent;
@@ -37,10 +35,6 @@ namespace Android.App
         public virtual void SetTitle(string title) { Title = title; }
 
         public virtual void SetTitle(int titleId) { Title = Context.Resources.GetString(titleId); }
-
-        public virtual void SetCancelable(bool flag) { Cancelable = flag; }
-
-        public void SetCanceledOnTouchOutside(bool cancel) { }
 
         public void SetOnShowListener(IDialogInterfaceOnShowListener listener) { showListener = listener; }
 
@@ -94,12 +88,6 @@ namespace Android.App
             DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
-        public virtual void Hide()
-        {
-            showing = false;
-            StandIn.DialogDismissed(this);
-        }
-
         public virtual void Cancel()
         {
             CancelEvent?.Invoke(this, EventArgs.Empty);
@@ -108,7 +96,7 @@ namespace Android.App
 
         public virtual void OnAttachedToWindow() { }
 
-        public virtual void OnBackPressed() { if (Cancelable) Cancel(); }
+        public virtual void OnBackPressed() { Cancel(); }
 
         public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) => false;
     }

@@ -67,7 +67,13 @@ namespace Android.Content.PM
                     using var ms = new MemoryStream();
                     s.CopyTo(ms);
                     var certs = new X509Certificate2Collection();
-                    try { certs.Import(ms.ToArray()); } catch (System.Security.Cryptography.CryptographicException) { continue; }
+                    try
+                    {
+#pragma warning disable SYSLIB0057 // the signature block is PKCS#7, which the certificate loader does not read
+                        certs.Import(ms.ToArray());
+#pragma warning restore SYSLIB0057
+                    }
+                    catch (System.Security.Cryptography.CryptographicException) { continue; }
                     foreach (var c in certs) result.Add(new Signature(c.RawData));
                 }
             return result.ToArray();

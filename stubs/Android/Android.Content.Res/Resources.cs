@@ -127,11 +127,30 @@ namespace Android.Content.Res
             return File.OpenRead(path);
         }
 
-        public Android.Graphics.Drawables.Drawable GetDrawable(int id)
+        public Android.Graphics.Drawables.Drawable GetDrawable(int id) =>
+            LoadDrawable(id) ?? throw new NotFoundException("Drawable resource ID #0x" + id.ToString("x"));
+
+        /// <summary>A drawable resource: an image file as a BitmapDrawable, an &lt;animation-list&gt; XML file as an
+        /// AnimationDrawable of its frames; null when the app has no such drawable.</summary>
+        internal Android.Graphics.Drawables.Drawable LoadDrawable(int id)
         {
             string path = DrawablePath(id);
-            if (path == null) throw new NotFoundException("Drawable resource ID #0x" + id.ToString("x"));
-            return new Android.Graphics.Drawables.BitmapDrawable(this, Android.Graphics.BitmapFactory.DecodeFile(path));
+            if (path == null) return null;
+            if (!path.EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
+                return new Android.Graphics.Drawables.BitmapDrawable(this, Android.Graphics.BitmapFactory.DecodeFile(path));
+            var root = XDocument.Load(path).Root;
+            if (root.Name.LocalName != "animation-list")
+                throw new NotFoundException("Drawable " + Path.GetFileName(path) + ": <" + root.Name.LocalName + "> drawables are not supported");
+            var animation = new Android.Graphics.Drawables.AnimationDrawable();
+            var ns = Android.Views.LayoutInflater.AndroidNs;
+            animation.OneShot = (string)root.Attribute(XName.Get("oneshot", ns)) == "true";
+            foreach (var item in root.Elements("item"))
+            {
+                string frame = (string)item.Attribute(XName.Get("drawable", ns));
+                int frameId = frame != null && frame.StartsWith("@drawable/") ? Android.Runtime.ResourceIdManager.IdOf("drawable", frame.Substring(10)) : 0;
+                animation.AddFrame(GetDrawable(frameId), (int?)item.Attribute(XName.Get("duration", ns)) ?? 0);
+            }
+            return animation;
         }
 
         /// <summary>The id of "type/name" or "package:type/name"; 0 when the app has no such resource.</summary>

@@ -39,9 +39,6 @@ namespace Android.Content
 
         public virtual Java.IO.File GetDir(string name, FileCreationMode mode) => Folder("data", PackageName, "app_" + name);
 
-        public virtual Java.IO.File GetExternalFilesDir(string type) =>
-            type == null ? Folder("sdcard", "Android", "data", PackageName, "files") : Folder("sdcard", "Android", "data", PackageName, "files", type);
-
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferencesFile.Open(this, name);
 
         public string GetString(int resId) => Resources.GetString(resId);

@@ -7,7 +7,6 @@ namespace Android.Database
 
         public CursorWrapper(ICursor cursor) { this.cursor = cursor; }
 
-        public ICursor WrappedCursor => cursor;
         public int Count => cursor.Count;
         public int ColumnCount => cursor.ColumnCount;
         public bool MoveToFirst() => cursor.MoveToFirst();

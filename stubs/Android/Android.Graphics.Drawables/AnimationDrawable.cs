@@ -4,10 +4,24 @@ namespace Android.Graphics.Drawables
 {
     public class AnimationDrawable : Drawable
     {
+        readonly System.Collections.Generic.List<(Drawable Frame, int Duration)> frames = new System.Collections.Generic.List<(Drawable, int)>();
+
         public bool IsRunning { get; private set; }
+
+        public bool OneShot { get; set; }
+
+        public int NumberOfFrames => frames.Count;
+
+        public void AddFrame(Drawable frame, int duration) { frames.Add((frame, duration)); }
 
         public void Start() { IsRunning = true; }
 
-        public override void Draw(Canvas canvas) { }
+        /// <summary>Draws the first frame (frames are not advanced here).</summary>
+        public override void Draw(Canvas canvas)
+        {
+            if (frames.Count == 0) return;
+            frames[0].Frame.Bounds = Bounds;
+            frames[0].Frame.Draw(canvas);
+        }
     }
 }

@@ -31,10 +31,7 @@ namespace Android.Graphics
             catch (IOException) { Fail(opts); return null; }
         }
 
-        public static Bitmap DecodeByteArray(byte[] data, int offset, int length) => DecodeByteArray(data, offset, length, null);
 
-        public static Bitmap DecodeByteArray(byte[] data, int offset, int length, Options opts) =>
-            DecodeStream(new MemoryStream(data, offset, length, false), null, opts);
 
         public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => DecodeResource(res, id, null);
 

@@ -39,7 +39,6 @@ namespace Android.Graphics
         public void DrawRGB(int r, int g, int b) => DrawColor(new Color(r, g, b));
 
         public void DrawRect(float left, float top, float right, float bottom, Paint paint) { using (var p = P(paint)) sk.DrawRect(new SKRect(left, top, right, bottom), p); }
-        public void DrawRect(RectF r, Paint paint) => DrawRect(r.Left, r.Top, r.Right, r.Bottom, paint);
         public void DrawRect(Rect r, Paint paint) => DrawRect(r.Left, r.Top, r.Right, r.Bottom, paint);
         public void DrawOval(RectF oval, Paint paint) { using (var p = P(paint)) sk.DrawOval(oval.ToSk(), p); }
         public void DrawCircle(float cx, float cy, float radius, Paint paint) { using (var p = P(paint)) sk.DrawCircle(cx, cy, radius, p); }

@@ -19,8 +19,6 @@ namespace Android.OS
 
         public AsyncTaskStatus Status { get; internal set; } = AsyncTaskStatus.Pending;
 
-        public AsyncTaskStatus GetStatus() => Status;
-
         public bool Cancel(bool mayInterruptIfRunning)
         {
             if (Status == AsyncTaskStatus.Finished) return false;

@@ -12,11 +12,7 @@ namespace Android.OS
 
         public Bundle(Bundle b) { if (b != null) foreach (var kv in b.Map) Map[kv.Key] = kv.Value; }
 
-        public bool IsEmpty => Map.Count == 0;
-        public int Size() => Map.Count;
         public bool ContainsKey(string key) => Map.ContainsKey(key);
-        public ICollection<string> KeySet() => Map.Keys.ToList();
-        public void Remove(string key) { Map.Remove(key); }
         public void Clear() { Map.Clear(); }
         public void PutAll(Bundle b) { foreach (var kv in b.Map) Map[kv.Key] = kv.Value; }
 
@@ -33,10 +29,6 @@ namespace Android.OS
         public void PutDouble(string key, double value) { Map[key] = value; }
         public void PutBoolean(string key, bool value) { Map[key] = value; }
         public void PutStringArray(string key, string[] value) { Map[key] = value; }
-        public void PutIntArray(string key, int[] value) { Map[key] = value; }
-        public void PutStringArrayList(string key, IList<string> value) { Map[key] = value; }
-        public void PutBundle(string key, Bundle value) { Map[key] = value; }
-        public void PutParcelable(string key, IParcelable value) { Map[key] = value; }
 
         public string GetString(string key) => Read<string>(key, null);
         public string GetString(string key, string defaultValue) => Read(key, defaultValue);
@@ -51,9 +43,7 @@ namespace Android.OS
         public bool GetBoolean(string key) => Read(key, false);
         public bool GetBoolean(string key, bool defaultValue) => Read(key, defaultValue);
         public string[] GetStringArray(string key) => Read<string[]>(key, null);
-        public int[] GetIntArray(string key) => Read<int[]>(key, null);
         public IList<string> GetStringArrayList(string key) => Read<IList<string>>(key, null);
-        public Bundle GetBundle(string key) => Read<Bundle>(key, null);
         public Java.Lang.Object GetParcelable(string key) => GetValue(key) as Java.Lang.Object;
     }
 }

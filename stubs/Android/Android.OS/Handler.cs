@@ -26,23 +26,13 @@ namespace Android.OS
 
         public bool PostDelayed(Java.Lang.IRunnable r, long delayMillis) { looper.Enqueue(r.Run, delayMillis, this, r); return true; }
 
-        public void RemoveCallbacks(Action action) { looper.Remove(this, action); }
-
-        public void RemoveCallbacks(Java.Lang.IRunnable r) { looper.Remove(this, r); }
-
-        public void RemoveCallbacksAndMessages(Java.Lang.Object token) { looper.Remove(this, null); }
-
         public void RemoveMessages(int what) { looper.Remove(this, new MessageToken(what)); }
-
-        public bool HasMessages(int what) => looper.Has(this, new MessageToken(what));
 
         public Message ObtainMessage() => new Message { Target = this };
 
         public Message ObtainMessage(int what) => new Message { Target = this, What = what };
 
         public Message ObtainMessage(int what, Java.Lang.Object obj) => new Message { Target = this, What = what, Obj = obj };
-
-        public bool SendMessage(Message msg) => SendMessageDelayed(msg, 0);
 
         public bool SendEmptyMessage(int what) => SendMessageDelayed(ObtainMessage(what), 0);
 

@@ -37,8 +37,6 @@ namespace Android.OS
 
         public static void Prepare() { }
 
-        public static void Loop() { }
-
         internal static bool IsMainThread => System.Threading.Thread.CurrentThread == main.OwnerThread;
 
         public Java.Lang.Thread Thread => Java.Lang.Thread.CurrentThread();
@@ -56,12 +54,6 @@ namespace Android.OS
         {
             lock (Gate)
                 queue.RemoveAll(e => e.Owner == owner && (token == null || Equals(e.Token, token)));
-        }
-
-        internal bool Has(Handler owner, object token)
-        {
-            lock (Gate)
-                return queue.Exists(e => e.Owner == owner && (token == null || Equals(e.Token, token)));
         }
 
         /// <summary>Runs the earliest message that is due; false when none is due.</summary>

@@ -4,7 +4,6 @@ namespace Android.Print
     public class LayoutResultCallback : Java.Lang.Object
     {
         public virtual void OnLayoutFinished(PrintDocumentInfo info, bool changed) { }
-        public virtual void OnLayoutFailed(string error) { }
         public virtual void OnLayoutCancelled() { }
     }
 }

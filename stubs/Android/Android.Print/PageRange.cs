@@ -3,8 +3,6 @@ namespace Android.Print
 {
     public sealed class PageRange : Java.Lang.Object
     {
-        public static readonly PageRange AllPages = new PageRange(0, int.MaxValue);
-
         public PageRange(int start, int end)
         {
             Start = start;

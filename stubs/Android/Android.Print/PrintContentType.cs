@@ -3,8 +3,6 @@ namespace Android.Print
 {
     public enum PrintContentType
     {
-        Unknown = -1,
-        Document = 0,
-        Photo = 1
+        Document = 0
     }
 }

@@ -5,8 +5,6 @@ namespace Android.Print
 {
     public abstract class PrintDocumentAdapter : Java.Lang.Object
     {
-        public virtual void OnStart() { }
-
         public abstract void OnLayout(PrintAttributes oldAttributes, PrintAttributes newAttributes, CancellationSignal cancellationSignal, LayoutResultCallback callback, Bundle extras);
 
         public abstract void OnWrite(PageRange[] pages, ParcelFileDescriptor destination, CancellationSignal cancellationSignal, WriteResultCallback callback);

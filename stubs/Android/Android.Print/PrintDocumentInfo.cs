@@ -4,7 +4,7 @@ namespace Android.Print
     public sealed class PrintDocumentInfo : Java.Lang.Object
     {
         public string Name { get; private set; }
-        public PrintContentType ContentType { get; private set; } = PrintContentType.Unknown;
+        public PrintContentType ContentType { get; private set; }
         public int PageCount { get; private set; } = -1;
 
         public sealed class Builder : Java.Lang.Object

@@ -26,8 +26,6 @@ namespace Android.Views
 
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
 
-        public int IndexOfChild(View child) => children.IndexOf(child);
-
         public virtual void AddView(View child) => AddView(child, -1, child.LayoutParameters ?? GenerateDefaultLayoutParams());
 
         public virtual void AddView(View child, int index) => AddView(child, index, child.LayoutParameters ?? GenerateDefaultLayoutParams());
@@ -94,17 +92,6 @@ namespace Android.Views
             foreach (var c in children.ToArray())
             {
                 var v = c.FindViewTraversal(id);
-                if (v != null) return v;
-            }
-            return null;
-        }
-
-        internal override View FindViewWithTagTraversal(Java.Lang.Object tag)
-        {
-            if (tag != null && tag.Equals(Tag)) return this;
-            foreach (var c in children.ToArray())
-            {
-                var v = c.FindViewWithTagTraversal(tag);
                 if (v != null) return v;
             }
             return null;
@@ -185,13 +172,10 @@ namespace Android.Views
             }
         }
 
-        public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
-
         /// <summary>Gives a touch to the topmost visible child under it (in that child's coordinates), else to this view.</summary>
         public override bool DispatchTouchEvent(MotionEvent e)
         {
-            if (!OnInterceptTouchEvent(e))
-                for (int i = children.Count - 1; i >= 0; i--)
+            for (int i = children.Count - 1; i >= 0; i--)
                 {
                     var c = children[i];
                     if (c.Visibility != ViewStates.Visible) continue;

@@ -94,6 +94,31 @@ namespace Android.Views
             decor.Layout(0, 0, decor.MeasuredWidth, decor.MeasuredHeight);
         }
 
+        /// <summary>Some view of the window asked to be drawn again.</summary>
+        internal bool Dirty = true;
+
+        Android.Graphics.Bitmap frame;
+
+        /// <summary>What the window showed when last drawn (null before its first drawing).</summary>
+        internal Android.Graphics.Bitmap Frame => frame;
+
+        /// <summary>Draws the views (OnDraw of each, on a SkiaSharp bitmap of the window's size) if one was invalidated.</summary>
+        internal void DrawIfNeeded()
+        {
+            if (!Dirty || decor.Width <= 0 || decor.Height <= 0) return;
+            Dirty = false;
+            if (frame == null || frame.Width != decor.Width || frame.Height != decor.Height)
+            {
+                frame?.Recycle();
+                frame = Android.Graphics.Bitmap.CreateBitmap(decor.Width, decor.Height, Android.Graphics.Bitmap.Config.Argb8888);
+            }
+            using (var canvas = new Android.Graphics.Canvas(frame))
+            {
+                canvas.DrawColor(Android.Graphics.Color.White);
+                decor.Draw(canvas);
+            }
+        }
+
         /// <summary>The root view of a window.</summary>
         internal sealed class DecorViewGroup : ViewGroup
         {

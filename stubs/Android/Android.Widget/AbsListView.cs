@@ -21,21 +21,11 @@ namespace Android.Widget
             set => RawAdapter = value;
         }
 
-        /// <summary>The item asked to be shown first (SmoothScrollToPosition / SetSelection).</summary>
-        public int FirstVisiblePosition { get; private set; }
-
         public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
 
         public void SmoothScrollToPosition(int position)
         {
-            FirstVisiblePosition = Math.Max(0, position);
             ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Idle));
-        }
-
-        public override void SetSelection(int position)
-        {
-            FirstVisiblePosition = Math.Max(0, position);
-            base.SetSelection(position);
         }
 
         public void SmoothScrollToPositionFromTop(int position, int offset) => SmoothScrollToPosition(position);

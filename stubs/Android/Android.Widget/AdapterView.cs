@@ -32,14 +32,13 @@ namespace Android.Widget
 
         public int Count => adapter?.Count ?? 0;
 
-        public int SelectedItemPosition { get; private set; } = -1;
+        internal int SelectedItemPosition { get; private set; } = -1;
 
         public Java.Lang.Object SelectedItem => SelectedItemPosition >= 0 ? adapter?.GetItem(SelectedItemPosition) : null;
 
         public Java.Lang.Object GetItemAtPosition(int position) => adapter?.GetItem(position);
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
-        public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
         public event EventHandler<NothingSelectedEventArgs> NothingSelected;
 
@@ -60,12 +59,6 @@ namespace Android.Widget
                 if (v == null) continue;
                 if (v.Parent is ViewGroup p) p.RemoveView(v);
                 v.Click += (s, e) => PerformItemClick(v, position, adapter.GetItemId(position));
-                v.LongClick += (s, e) =>
-                {
-                    var args = new ItemLongClickEventArgs(true, this, v, position, adapter.GetItemId(position));
-                    ItemLongClick?.Invoke(this, args);
-                    e.Handled = ItemLongClick != null && args.Handled;
-                };
                 AddView(v);
             }
             if (SelectedItemPosition >= adapter.Count) SelectedItemPosition = adapter.Count - 1;
@@ -110,12 +103,6 @@ namespace Android.Widget
             public View View { get; }
             public int Position { get; }
             public long Id { get; }
-        }
-
-        public class ItemLongClickEventArgs : ItemClickEventArgs
-        {
-            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id) : base(parent, view, position, id) { Handled = handled; }
-            public bool Handled { get; set; }
         }
 
         public class ItemSelectedEventArgs : ItemClickEventArgs

@@ -30,7 +30,7 @@ namespace Android.Widget
             }
         }
 
-        public void Toggle() { Checked = !Checked; }
+        void Toggle() { Checked = !Checked; }
 
         /// <summary>The drawable resource of the check mark (SetButtonDrawable).</summary>
         public int ButtonDrawableResource { get; private set; }

@@ -18,7 +18,5 @@ namespace Android.Widget
         public void SetSelection(int index) { SelectionStart = SelectionEnd = System.Math.Min(index, Text.Length); }
 
         public void SetSelection(int start, int stop) { SelectionStart = start; SelectionEnd = stop; }
-
-        public void SelectAll() { SelectionStart = 0; SelectionEnd = Text.Length; }
     }
 }

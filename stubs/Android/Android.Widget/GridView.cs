@@ -17,7 +17,7 @@ namespace Android.Widget
         }
 
         /// <summary>Columns; -1 (auto_fit) fits as many columns of ColumnWidth as the width holds.</summary>
-        public int NumColumns { get; set; } = 1;
+        internal int NumColumns { get; set; } = 1;
 
         public int ColumnWidth { get; private set; }
         public int HorizontalSpacing { get; private set; }

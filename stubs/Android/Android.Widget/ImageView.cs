@@ -30,8 +30,7 @@ namespace Android.Widget
 
         public void SetImageResource(int resId)
         {
-            string path = Android.Content.Res.Resources.DrawablePath(resId);
-            SetImageDrawable(path != null ? new BitmapDrawable(Context?.Resources, BitmapFactory.DecodeFile(path)) : null);
+            SetImageDrawable(Resources.LoadDrawable(resId));
             ImageResource = resId;
         }
 

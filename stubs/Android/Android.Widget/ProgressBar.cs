@@ -38,17 +38,6 @@ namespace Android.Widget
 
         public int SecondaryProgress { get; set; }
 
-        public bool Indeterminate { get; set; }
-
-        internal void SetProgressFromUser(int value)
-        {
-            int v = Math.Max(0, Math.Min(Max, value));
-            if (v == progress) return;
-            progress = v;
-            OnProgressRefresh(v, true);
-            Invalidate();
-        }
-
         internal virtual void OnProgressRefresh(int progress, bool fromUser) { }
     }
 }

@@ -17,18 +17,6 @@ namespace Android.Widget
         public void SetOnSeekBarChangeListener(IOnSeekBarChangeListener l) { listener = l; }
 
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
-        public event EventHandler<StartTrackingTouchEventArgs> StartTrackingTouch;
-        public event EventHandler<StopTrackingTouchEventArgs> StopTrackingTouch;
-
-        /// <summary>Moves the thumb as a user's drag does: start tracking, the new progress (from user), stop tracking.</summary>
-        public void MoveTo(int progress)
-        {
-            listener?.OnStartTrackingTouch(this);
-            StartTrackingTouch?.Invoke(this, new StartTrackingTouchEventArgs(this));
-            SetProgressFromUser(progress);
-            listener?.OnStopTrackingTouch(this);
-            StopTrackingTouch?.Invoke(this, new StopTrackingTouchEventArgs(this));
-        }
 
         internal override void OnProgressRefresh(int progress, bool fromUser)
         {
@@ -49,18 +37,6 @@ namespace Android.Widget
             public SeekBar SeekBar { get; }
             public int Progress { get; }
             public bool FromUser { get; }
-        }
-
-        public class StartTrackingTouchEventArgs : EventArgs
-        {
-            public StartTrackingTouchEventArgs(SeekBar seekBar) { SeekBar = seekBar; }
-            public SeekBar SeekBar { get; }
-        }
-
-        public class StopTrackingTouchEventArgs : EventArgs
-        {
-            public StopTrackingTouchEventArgs(SeekBar seekBar) { SeekBar = seekBar; }
-            public SeekBar SeekBar { get; }
         }
     }
 }

@@ -14,7 +14,6 @@ namespace Android.Widget
     public class TextView : View
     {
         string text = "";
-        readonly List<ITextWatcher> watchers = new List<ITextWatcher>();
 
         public TextView(Context context) : base(context) { }
 
@@ -49,28 +48,17 @@ namespace Android.Widget
             set => SetText(value ?? "");
         }
 
-        public Java.Lang.ICharSequence TextFormatted
-        {
-            get => new Java.Lang.String(text);
-            set => SetText(value?.ToString() ?? "");
-        }
-
         public void SetText(string value) => SetText(value, BufferType.Normal);
 
         public void SetText(string value, BufferType type)
         {
             value ??= "";
             string old = text;
-            var oldSeq = new Java.Lang.String(old);
-            foreach (var w in watchers.ToArray()) w.BeforeTextChanged(oldSeq, 0, old.Length, value.Length);
-            BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(oldSeq, 0, old.Length, value.Length));
             text = value;
             var seq = new Java.Lang.String(value);
             OnTextChanged(seq, 0, old.Length, value.Length);
-            foreach (var w in watchers.ToArray()) w.OnTextChanged(seq, 0, old.Length, value.Length);
             TextChanged?.Invoke(this, new TextChangedEventArgs(seq, 0, old.Length, value.Length));
             var editable = new Editable(this);
-            foreach (var w in watchers.ToArray()) w.AfterTextChanged(editable);
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
             RequestLayout();
             Invalidate();
@@ -110,13 +98,8 @@ namespace Android.Widget
 
         protected virtual void OnTextChanged(Java.Lang.ICharSequence text, int start, int lengthBefore, int lengthAfter) { }
 
-        public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
-
-        public void AddTextChangedListener(ITextWatcher watcher) { watchers.Add(watcher); }
-
-        public void RemoveTextChangedListener(ITextWatcher watcher) { watchers.Remove(watcher); }
 
         public string Hint { get; set; }
 
@@ -129,7 +112,7 @@ namespace Android.Widget
             RequestLayout();
         }
 
-        public int CurrentTextColor { get; private set; } = unchecked((int)0xFF000000);
+        internal int CurrentTextColor { get; private set; } = unchecked((int)0xFF000000);
 
         public void SetTextColor(Color color) { CurrentTextColor = color.ToArgb(); Invalidate(); }
 
@@ -138,6 +121,8 @@ namespace Android.Widget
         public void SetTypeface(Typeface tf) { Typeface = tf; RequestLayout(); }
 
         public void SetTypeface(Typeface tf, TypefaceStyle style) { Typeface = tf; RequestLayout(); }
+
+        public PaintFlags PaintFlags { get; set; } = PaintFlags.AntiAlias;
 
         public GravityFlags Gravity { get; set; } = GravityFlags.Top | GravityFlags.Start;
 

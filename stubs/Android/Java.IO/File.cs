@@ -56,17 +56,9 @@ namespace Java.IO
         public bool IsDirectory => SysDir.Exists(Path);
 
         public bool Exists() => SysFile.Exists(Path) || SysDir.Exists(Path);
-        public long Length() => SysFile.Exists(Path) ? new System.IO.FileInfo(Path).Length : 0L;
 
 
 
-        public bool Mkdir()
-        {
-            if (Exists()) return false;
-            string parent = Parent;
-            if (parent != null && !SysDir.Exists(parent)) return false;
-            try { SysDir.CreateDirectory(Path); return true; } catch (Exception) { return false; }
-        }
 
         public bool Mkdirs()
         {
@@ -101,11 +93,6 @@ namespace Java.IO
         }
 
 
-        public string[] List()
-        {
-            if (!SysDir.Exists(Path)) return null;
-            return SysDir.EnumerateFileSystemEntries(Path).Select(SysPath.GetFileName).ToArray();
-        }
 
         public File[] ListFiles()
         {

@@ -4,6 +4,5 @@ namespace Java.IO
     public class UnsupportedEncodingException : IOException
     {
         public UnsupportedEncodingException() { }
-        public UnsupportedEncodingException(string message) : base(message) { }
     }
 }

@@ -15,8 +15,6 @@ namespace Java.Lang
 
         public string Name { get; set; }
         public bool Daemon { get; set; } = true;
-        public bool IsAlive => thread != null && thread.IsAlive;
-        public bool IsInterrupted { get; private set; }
 
         public virtual void Run()
         {
@@ -37,12 +35,6 @@ namespace Java.Lang
             thread.IsBackground = Daemon;
             if (Name != null) thread.Name = Name;
             thread.Start();
-        }
-
-        public void Interrupt()
-        {
-            IsInterrupted = true;
-            thread?.Interrupt();
         }
 
         public void Join() { thread?.Join(); }

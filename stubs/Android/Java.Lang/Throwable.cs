@@ -6,9 +6,5 @@ namespace Java.Lang
         public Throwable() { }
         public Throwable(string message) : base(message) { }
         public Throwable(string message, System.Exception cause) : base(message, cause) { }
-
-        public virtual string LocalizedMessage => Message;
-
-        public void PrintStackTrace() { System.Console.Error.WriteLine(ToString()); }
     }
 }

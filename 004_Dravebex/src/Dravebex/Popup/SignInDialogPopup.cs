@@ -38,7 +38,7 @@ namespace DraveBex
             EditText citta = (EditText)window1.FindViewById(Resource.Id.etCity);
             EditText seriale = (EditText)window1.FindViewById(Resource.Id.etSerial);
             Button conferma = (Button)window1.FindViewById(Resource.Id.btnConfirm);
-            conferma.Click += async delegate
+            conferma.Click += delegate
             {
                 if (nome.Text.Trim() == "" || cognome.Text.Trim() == "" || !email.Text.Contains("@"))
                 {
@@ -54,26 +54,32 @@ namespace DraveBex
                 dati.Add("serial", seriale.Text.Trim());
                 dati.Add("iddevice", Android.Provider.Settings.Secure.GetString(parent.ContentResolver, Android.Provider.Settings.Secure.AndroidId));
                 conferma.Enabled = false;
-                string risposta = await Task.Run(() => WebUtils.GetServerResponse(dati, "https://sysreg.example/signin_dialogoandroid.php"));
-                conferma.Enabled = true;
-                if (risposta.Trim() == "TRUE")
+                Task.Run(() =>
                 {
-                    sett.PutString("name", nome.Text.Trim());
-                    sett.PutString("surname", cognome.Text.Trim());
-                    sett.PutString("email", email.Text.Trim());
-                    sett.PutString("serial", seriale.Text.Trim());
-                    sett.PutValue<bool>("ftr", true);
-                    sett.Commit();
-                    popup.Completed = true;
-                    popup.Dismiss();
-                    callback(Result.Ok);
-                }
-                else
-                {
-                    string titolo = parent.Resources.GetString(Resource.String.alertErrorTitle);
-                    string messaggio = risposta == "" ? parent.Resources.GetString(Resource.String.alertMsgNoConnection) : parent.Resources.GetString(Resource.String.alertMsgSignInError);
-                    DialogUtils.UndismissableAlert(titolo, messaggio, false, res => { }, parent);
-                }
+                    string risposta = WebUtils.GetServerResponse(dati, "https://sysreg.example/signin_dialogoandroid.php");
+                    parent.RunOnUiThread(() =>
+                    {
+                        conferma.Enabled = true;
+                        if (risposta.Trim() == "TRUE")
+                        {
+                            sett.PutString("name", nome.Text.Trim());
+                            sett.PutString("surname", cognome.Text.Trim());
+                            sett.PutString("email", email.Text.Trim());
+                            sett.PutString("serial", seriale.Text.Trim());
+                            sett.PutValue<bool>("ftr", true);
+                            sett.Commit();
+                            popup.Completed = true;
+                            popup.Dismiss();
+                            callback(Result.Ok);
+                        }
+                        else
+                        {
+                            string titolo = parent.Resources.GetString(Resource.String.alertErrorTitle);
+                            string messaggio = risposta == "" ? parent.Resources.GetString(Resource.String.alertMsgNoConnection) : parent.Resources.GetString(Resource.String.alertMsgSignInError);
+                            DialogUtils.UndismissableAlert(titolo, messaggio, false, res => { }, parent);
+                        }
+                    });
+                });
             };
         }
     }

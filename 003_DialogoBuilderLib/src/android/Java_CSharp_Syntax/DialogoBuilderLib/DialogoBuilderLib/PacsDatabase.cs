@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 
 namespace DialogoBuilderLib
 {
@@ -25,7 +24,7 @@ namespace DialogoBuilderLib
 		public PacsDatabase(string path)
 		{
 			this.path = path;
-			new Thread(Carica).Start();
+			new Java.Lang.Thread(Carica).Start();
 		}
 
 		void Carica()
@@ -40,7 +39,8 @@ namespace DialogoBuilderLib
 			lock (this)
 				files = letti;
 			Loaded = true;
-			DatabaseLoaded?.Invoke(this, EventArgs.Empty);
+			//l'evento arriva sul thread principale, dopo che chi ha creato l'indice si è registrato
+			new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => DatabaseLoaded?.Invoke(this, EventArgs.Empty));
 		}
 
 		List<string> Files

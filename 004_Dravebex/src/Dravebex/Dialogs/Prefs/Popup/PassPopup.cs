@@ -9,6 +9,7 @@ using All = Base.DialogUtils;
 
 using Android.App;
 using Android.Content;
+using Android.Content.Res;
 using Android.Graphics.Drawables;
 
 namespace DraveBex
