@@ -186,6 +186,7 @@ namespace Dialogo.Tests
                 // la preparazione del lato utente (LiteLatoUtente.OnCreate): metriche dello schermo e caratteri
                 DialogUtils.dm = ctx.Resources.DisplayMetrics;
                 Fonts.initializefonts(ctx);
+                DialogUtils.rapportoDimensioni = 200 / 100f; // as LatoUtente sets it for a grid 200 high
                 Bitmap vuota = Disegna(ctx, "");
                 Bitmap conTesto = Disegna(ctx, "Ciao");
                 Assert.True(PixelDiversi(vuota, conTesto) > 50);

@@ -161,7 +161,8 @@ namespace Android.Content.Res
             if (colon >= 0) { pkg = n.Substring(0, colon); n = n.Substring(colon + 1); }
             int slash = n.IndexOf('/');
             if (slash >= 0) { type = n.Substring(0, slash); n = n.Substring(slash + 1); }
-            if (pkg == "android" || type == null) return 0;
+            if (pkg == "android") return type == "id" && n == "search_src_text" ? Android.Widget.SearchView.SearchSrcTextId : 0;
+            if (type == null) return 0;
             return Android.Runtime.ResourceIdManager.IdOf(type, n);
         }
 

@@ -1,4 +1,6 @@
 // Stand-in for Android.Graphics.Bitmap (Mono.Android): a pixel image, handed on to SkiaSharp's SKBitmap.
+// As in Xamarin, Dispose only lets go of the peer: the pixels stay usable (caches keep disposed peers);
+// Recycle frees them.
 using System.IO;
 using SkiaSharp;
 
@@ -10,6 +12,9 @@ namespace Android.Graphics
         public enum CompressFormat { Jpeg = 0, Png = 1, Webp = 2 }
 
         internal SKBitmap SK { get; private set; }
+
+        // The pixels, or Android's error for a recycled bitmap.
+        internal SKBitmap Pixels(string use) => SK ?? throw new Java.Lang.RuntimeException(use + ": trying to use a recycled bitmap " + this);
         private readonly Config config;
 
         internal Bitmap(SKBitmap sk, Config config = Config.Argb8888, bool mutable = false)
@@ -122,14 +127,6 @@ namespace Android.Graphics
             var bytes = ((Java.Nio.ByteBuffer)src).GetBytes(Live.ByteCount);
             System.Runtime.InteropServices.Marshal.Copy(bytes, 0, Live.GetPixels(), bytes.Length);
             Live.NotifyPixelsChanged();
-        }
-
-
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing) Recycle();
-            base.Dispose(disposing);
         }
     }
 }

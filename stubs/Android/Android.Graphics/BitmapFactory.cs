@@ -31,8 +31,6 @@ namespace Android.Graphics
             catch (IOException) { Fail(opts); return null; }
         }
 
-
-
         public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => DecodeResource(res, id, null);
 
         public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id, Options opts)

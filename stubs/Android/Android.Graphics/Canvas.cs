@@ -17,7 +17,7 @@ namespace Android.Graphics
         {
             sk?.Dispose();
             this.bitmap = bitmap;
-            sk = bitmap == null ? new SKNoDrawCanvas(0, 0) : new SKCanvas(bitmap.SK);
+            sk = bitmap == null ? new SKNoDrawCanvas(0, 0) : new SKCanvas(bitmap.Pixels("Canvas"));
         }
 
         public int Width => bitmap?.Width ?? 0;
@@ -53,7 +53,6 @@ namespace Android.Graphics
 
         public void DrawPath(Path path, Paint paint) { using (var p = P(paint)) sk.DrawPath(path.SK, p); }
 
-
         // The text's baseline is at y; x is its left, centre or right by the paint's TextAlign.
         public void DrawText(string text, float x, float y, Paint paint)
         {
@@ -76,10 +75,9 @@ namespace Android.Graphics
             }
         }
 
-
         public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint)
         {
-            using (var p = P(paint)) sk.DrawBitmap(bitmap.SK, left, top, p);
+            using (var p = P(paint)) sk.DrawBitmap(bitmap.Pixels("Canvas"), left, top, p);
         }
 
         public void DrawBitmap(Bitmap bitmap, Matrix matrix, Paint paint)
@@ -87,7 +85,7 @@ namespace Android.Graphics
             sk.Save();
             var m = matrix.SK;
             sk.Concat(in m);
-            using (var p = P(paint)) sk.DrawBitmap(bitmap.SK, 0, 0, p);
+            using (var p = P(paint)) sk.DrawBitmap(bitmap.Pixels("Canvas"), 0, 0, p);
             sk.Restore();
         }
 
@@ -95,7 +93,7 @@ namespace Android.Graphics
         {
             var s = src == null ? new SKRect(0, 0, bitmap.Width, bitmap.Height) : new SKRect(src.Left, src.Top, src.Right, src.Bottom);
             using (var p = P(paint))
-            using (var image = SKImage.FromBitmap(bitmap.SK))
+            using (var image = SKImage.FromBitmap(bitmap.Pixels("Canvas")))
                 sk.DrawImage(image, s, dst.ToSk(), new SKSamplingOptions(SKFilterMode.Linear, SKMipmapMode.None), p);
         }
 

@@ -32,7 +32,6 @@ namespace Android.Graphics
                 return codec == null || codec.EncodedFormat != SKEncodedImageFormat.Gif ? null : new Movie(copy, codec);
         }
 
-
         public int Width() => width;
         public int Height() => height;
         public int Duration() => duration;

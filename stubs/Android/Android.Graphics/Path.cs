@@ -62,7 +62,5 @@ namespace Android.Graphics
         public void AddOval(RectF oval, Direction dir) => SK.AddOval(oval.ToSk(), Dir(dir));
 
         private static SKPathDirection Dir(Direction d) => d == Direction.Ccw ? SKPathDirection.CounterClockwise : SKPathDirection.Clockwise;
-
-        protected override void Dispose(bool disposing) { if (disposing) SK.Dispose(); base.Dispose(disposing); }
     }
 }

@@ -52,7 +52,9 @@ namespace Android.Runtime
             }
         }
 
-        /// <summary>The app's Resource class: DialogoLite.Resource when the app is loaded.</summary>
+        /// <summary>The app's Resource class: DialogoLite.Resource. On Android the app's assembly is always
+        /// loaded first; here it is loaded by name when the process has it (the host, tests that reference the
+        /// app), so that a library's Resource class is never left with its own values. Null without the app.</summary>
         static Type FindAppResource()
         {
             if (appResource != null) return appResource;
@@ -61,7 +63,8 @@ namespace Android.Runtime
                 var t = asm.IsDynamic ? null : asm.GetType("DialogoLite.Resource");
                 if (t != null) return appResource = t;
             }
-            return null;
+            try { return appResource = Assembly.Load(new AssemblyName("DialogoLite")).GetType("DialogoLite.Resource"); }
+            catch (System.IO.FileNotFoundException) { return null; }
         }
 
         static Dictionary<string, Dictionary<string, int>> Values(Type resource)

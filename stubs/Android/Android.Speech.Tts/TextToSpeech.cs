@@ -77,7 +77,5 @@ namespace Android.Speech.Tts
             if (r >= LanguageAvailableResult.Available) Language = loc;
             return r;
         }
-
-
     }
 }

@@ -40,6 +40,7 @@ namespace Android.Widget
                 if (c.Visibility == ViewStates.Gone) continue;
                 MeasureChildWithMargins(c, widthMeasureSpec, 0, heightMeasureSpec, 0);
             }
+            placed.Clear();
             foreach (var c in Children)
             {
                 if (c.Visibility == ViewStates.Gone) continue;
@@ -52,7 +53,19 @@ namespace Android.Widget
         }
 
         /// <summary>The position of a child inside a parent of the given size (0 while measuring).</summary>
+        // Positions already worked out in this measure or layout pass: a cell placed right of one and below
+        // another is reached through both, and without this a grid of chained rules takes exponential time.
+        readonly Dictionary<View, (int x, int y)> placed = new Dictionary<View, (int x, int y)>();
+
         (int x, int y) Place(View c, int width, int height)
+        {
+            if (placed.TryGetValue(c, out var known)) return known;
+            var result = PlaceOnce(c, width, height);
+            placed[c] = result;
+            return result;
+        }
+
+        (int x, int y) PlaceOnce(View c, int width, int height)
         {
             var m = Margins(c);
             int x = PaddingLeft + m.l, y = PaddingTop + m.t;
@@ -82,6 +95,7 @@ namespace Android.Widget
 
         protected override void OnLayout(bool changed, int l, int t, int r, int b)
         {
+            placed.Clear();
             foreach (var c in Children)
             {
                 if (c.Visibility == ViewStates.Gone) continue;

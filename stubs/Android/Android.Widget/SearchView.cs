@@ -9,13 +9,24 @@ namespace Android.Widget
 {
     public class SearchView : LinearLayout
     {
-        string query = "";
+        /// <summary>The id of the search box's text field (android:id/search_src_text).</summary>
+        internal const int SearchSrcTextId = 0x01020314;
 
-        public SearchView(Context context) : base(context) { }
+        readonly EditText searchSrcText;
 
-        public SearchView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public SearchView(Context context) : base(context) { searchSrcText = AddSearchField(context); }
 
-        public string Query => query;
+        public SearchView(Context context, IAttributeSet attrs) : base(context, attrs) { searchSrcText = AddSearchField(context); }
+
+        EditText AddSearchField(Context context)
+        {
+            EditText field = new EditText(context) { Id = SearchSrcTextId };
+            field.TextChanged += (s, e) => QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, field.Text));
+            AddView(field);
+            return field;
+        }
+
+        public string Query => searchSrcText.Text;
 
         public SearchableInfo SearchableInfo { get; private set; }
 
@@ -29,10 +40,9 @@ namespace Android.Widget
 
         public void SetQuery(string text, bool submit)
         {
-            query = text ?? "";
-            QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, query));
+            searchSrcText.Text = text ?? "";
             if (submit)
-                QueryTextSubmit?.Invoke(this, new QueryTextSubmitEventArgs(false, query));
+                QueryTextSubmit?.Invoke(this, new QueryTextSubmitEventArgs(false, Query));
         }
 
         public class QueryTextChangeEventArgs : EventArgs

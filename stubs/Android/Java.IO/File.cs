@@ -57,9 +57,6 @@ namespace Java.IO
 
         public bool Exists() => SysFile.Exists(Path) || SysDir.Exists(Path);
 
-
-
-
         public bool Mkdirs()
         {
             if (Exists()) return false;
@@ -92,14 +89,11 @@ namespace Java.IO
             return false;
         }
 
-
-
         public File[] ListFiles()
         {
             if (!SysDir.Exists(Path)) return null;
             return SysDir.EnumerateFileSystemEntries(Path).Select(e => new File(this, SysPath.GetFileName(e))).ToArray();
         }
-
 
         public override bool Equals(object obj) => obj is File f && f.Path == Path;
         public override int GetHashCode() => Path.GetHashCode() ^ 1234321;

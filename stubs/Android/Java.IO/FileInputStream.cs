@@ -12,7 +12,6 @@ namespace Java.IO
             stream = new System.IO.FileStream(name, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
         }
 
-
         internal override System.IO.Stream BaseStream => stream;
 
         public override void Close() { stream?.Dispose(); stream = null; }

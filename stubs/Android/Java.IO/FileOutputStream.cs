@@ -1,4 +1,4 @@
-// Stand-in for Java.IO.FileOutputStream (Mono.Android): writes a file through System.IO.FileStream.
+// Stand-in for Java.IO.FileOutputStream (Mono.Android): writes a file through System.IO.FileStream, unbuffered as in Java.
 namespace Java.IO
 {
     public class FileOutputStream : OutputStream
@@ -13,7 +13,7 @@ namespace Java.IO
             string dir = System.IO.Path.GetDirectoryName(name);
             if (System.IO.Directory.Exists(name) || (!string.IsNullOrEmpty(dir) && !System.IO.Directory.Exists(dir)))
                 throw new FileNotFoundException(name + ": open failed: ENOENT (No such file or directory)");
-            stream = new System.IO.FileStream(name, append ? System.IO.FileMode.Append : System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
+            stream = new System.IO.FileStream(name, append ? System.IO.FileMode.Append : System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite, 1);
         }
 
         internal override System.IO.Stream BaseStream => stream;

@@ -11,7 +11,6 @@ namespace Java.IO
         // The .NET stream this Java stream reads from (null for subclasses that read by themselves).
         internal virtual System.IO.Stream BaseStream => null;
 
-
         public virtual int Read(byte[] b) => Read(b, 0, b.Length);
 
         public virtual int Read(byte[] b, int off, int len)
@@ -21,8 +20,6 @@ namespace Java.IO
             int n = s.Read(b, off, len);
             return n <= 0 ? -1 : n;
         }
-
-
 
         public virtual void Close() { BaseStream?.Dispose(); }
 

@@ -7,7 +7,6 @@ namespace Java.IO
 
         internal virtual System.IO.Stream BaseStream => null;
 
-
         public virtual void Write(byte[] b, int off, int len)
         {
             var s = BaseStream ?? throw new IOException("Stream closed");

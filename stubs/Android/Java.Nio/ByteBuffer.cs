@@ -27,10 +27,6 @@ namespace Java.Nio
             return unchecked((sbyte)array[offset + p]);
         }
 
-
-
-
-
         // Bulk access used by Bitmap.CopyPixelsToBuffer/FromBuffer.
         internal void PutBytes(byte[] src)
         {

@@ -24,7 +24,6 @@ namespace Java.Text
             return rounded.ToString(pattern, Culture());
         }
 
-
         private static CultureInfo Culture()
         {
             var l = Java.Util.Locale.Default;

@@ -15,11 +15,8 @@ namespace Java.Util.Zip
             catch (InvalidDataException e) { throw new ZipException(e.Message); }
         }
 
-
         private static ZipArchive ZipFile_Open(string name) =>
             new ZipArchive(new FileStream(name, FileMode.Open, FileAccess.Read, FileShare.Read), ZipArchiveMode.Read, leaveOpen: false);
-
-
 
         // The archive's comment (java.util.zip.ZipFile.getComment), null when it has none.
         public string Comment => string.IsNullOrEmpty(Open().Comment) ? null : Open().Comment;

@@ -65,7 +65,6 @@ namespace Java.Util.Zip
             return n <= 0 ? -1 : n;
         }
 
-
         public override void Close()
         {
             CloseEntry();

@@ -21,7 +21,6 @@ namespace Javax.Crypto
             this.padding = padding;
         }
 
-
         public static Cipher GetInstance(string transformation)
         {
             if (transformation == null) throw new Java.Lang.NullPointerException("transformation == null");
@@ -36,7 +35,6 @@ namespace Javax.Crypto
             else throw new NoSuchPaddingException("No provider found for " + transformation);
             return new Cipher(transformation, m == "CBC", pad);
         }
-
 
         public void Init(CipherMode opmode, Java.Security.IKey key, Java.Security.Spec.IAlgorithmParameterSpec @params)
         {

@@ -14,7 +14,6 @@ namespace Javax.Crypto
 
         private SecretKeyFactory(string algorithm) { this.algorithm = algorithm; }
 
-
         public static SecretKeyFactory GetInstance(string algorithm)
         {
             string a = (algorithm ?? throw new Java.Lang.NullPointerException("null algorithm name")).ToUpperInvariant();

@@ -1,0 +1,151 @@
+// Tests of part 002 (namespace DialogoLite, the app): the launcher on the installed (unsigned) package,
+// and the Lite admin menu behind the integrity check, started through the Android stand-in.
+using System;
+using System.IO;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.Widget;
+using Base;
+using DialogoLite;
+using DraveBex;
+using Xunit;
+
+namespace Dialogo.Tests
+{
+    [Collection("Editor")]
+    public class LiteTests
+    {
+        // A fresh device storage (DIALOGO_DATA) for one test, removed afterwards.
+        sealed class NuoviDati : IDisposable
+        {
+            readonly string before = Environment.GetEnvironmentVariable("DIALOGO_DATA");
+            public readonly string Root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dialogo-lite-" + Guid.NewGuid().ToString("N"));
+
+            public NuoviDati()
+            {
+                Directory.CreateDirectory(Root);
+                Environment.SetEnvironmentVariable("DIALOGO_DATA", Root);
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("DIALOGO_DATA", before);
+                try { Directory.Delete(Root, true); } catch { }
+            }
+        }
+
+        static string Strutture => GrigliaUtils.pathBase + "/Strutture/";
+
+        // Behind the check: the loader's set-up (TestHost), and no interstitial ad (the Lite screens show
+        // one at most once a minute).
+        static void PreparaComeIlCaricatore()
+        {
+            TestHost.SetUpAfterCheck();
+            VersionSettingManager.lastAd = DateTime.Now;
+        }
+
+        // A structure saved as the project saves it, with an empty main grid named like the structure.
+        static void NuovaStruttura(string nome)
+        {
+            var s = new Structure(StandIn.Application, nome, "");
+            s.Name = nome;
+            s.Salva();
+            var principale = new Grid();
+            principale.name = nome;
+            principale.SalvaSoloXMLin(Strutture + nome);
+        }
+
+        // The installed package is unsigned: the integrity check (debuggable, CRC of classes.dex, signature)
+        // refuses it (result 11). The Lite loader has already cut the structures down to 5; the launcher's
+        // code then sends the user to the user side without the loader's set-up. The user side finds no
+        // active structure ("Bisogni") and goes to the admin menu, which fails on the fonts nobody loaded.
+        [Fact]
+        public void IlLauncherSulPacchettoNonFirmatoVaAlLatoUtente()
+        {
+            using (TestHost.Exclusive())
+            using (new NuoviDati())
+            {
+                GrigliaUtils.pathBase = StandIn.Application.GetDir("Dialog", FileCreationMode.Private).Path + "/Dialog";
+                for (int i = 1; i <= 7; i++)
+                    NuovaStruttura("S" + i);
+                var fonts = Fonts.allFonts;
+                Fonts.allFonts = null; // as in a new process: only the loader's set-up loads them
+                Exception crash;
+                try { crash = Record.Exception(() => TestHost.Start<LiteMainLoadActivity>()); }
+                finally { Fonts.allFonts = fonts; }
+
+                Assert.Equal(5, Directory.GetDirectories(Strutture).Length);
+                Assert.EndsWith("/Strutture/Bisogni", GrigliaUtils.pathStrutture);
+                Assert.IsType<LiteMainActivity>(TestHost.Current);
+                Assert.DoesNotContain(StandIn.Activities, a => a is LiteMainLoadActivity || a is LiteLatoUtente);
+                Assert.IsType<NullReferenceException>(crash);
+                Assert.Contains("Fonts.getFontByName", crash.StackTrace);
+            }
+        }
+
+        // Behind the check: the admin menu's "create structure" asks a name and opens the structure editor
+        // on the new structure, saved in its folder.
+        [Fact]
+        public void CreaStrutturaApreLEditorDellaNuovaStruttura()
+        {
+            using (TestHost.Exclusive())
+            using (new NuoviDati())
+            {
+                PreparaComeIlCaricatore();
+                TestHost.Start<LiteMainActivity>();
+
+                TestHost.Click(DialogoLite.Resource.Id.btncreastruttura);
+                TestHost.Type(DialogoLite.Resource.Id.txtnome, "Prova");
+                TestHost.Click(DialogoLite.Resource.Id.btnsalva);
+
+                var editor = Assert.IsType<LiteCreaStrutturaActivity>(TestHost.Current);
+                Assert.Equal("Prova", editor.Intent.GetStringExtra("NomeStruttura"));
+                Assert.True(File.Exists(Strutture + "Prova/Prova.dsrt"));
+            }
+        }
+
+        // Behind the check: "activate" makes the structure shown the active one, "start" opens the user side
+        // on its main grid.
+        [Fact]
+        public void AvviaStrutturaApreIlLatoUtenteSullaStrutturaAttiva()
+        {
+            using (TestHost.Exclusive())
+            using (new NuoviDati())
+            {
+                PreparaComeIlCaricatore();
+                NuovaStruttura("Prova");
+                TestHost.Start<LiteMainActivity>();
+
+                TestHost.Click(DialogoLite.Resource.Id.btnattiva);
+                TestHost.Click(DialogoLite.Resource.Id.btnavviastruttura);
+
+                Assert.Equal("Prova", DialogUtils.principale.strutturaAttiva);
+                var utente = Assert.IsType<LiteLatoUtente>(TestHost.Current);
+                Assert.Equal("Prova", utente.griglia.name);
+            }
+        }
+
+        // The Lite version keeps at most 5 structures: with 5, "create structure" offers the full version
+        // (vendor page) instead of asking a name.
+        [Fact]
+        public void ConCinqueStruttureLaLiteProponeLaVersioneCompleta()
+        {
+            using (TestHost.Exclusive())
+            using (new NuoviDati())
+            {
+                PreparaComeIlCaricatore();
+                for (int i = 1; i <= 5; i++)
+                    NuovaStruttura("S" + i);
+                TestHost.Start<LiteMainActivity>();
+
+                TestHost.Click(DialogoLite.Resource.Id.btncreastruttura);
+                Assert.Null(StandIn.FindView(DialogoLite.Resource.Id.txtnome));
+                TestHost.PressDialogButton(AlertDialog.ButtonPositive);
+
+                Assert.IsType<LiteMainActivity>(TestHost.Current);
+                Assert.Contains(StandIn.OutsideIntents, i => i.Action == Intent.ActionView && i.Data.ToString().Contains("acquista-dialogo-full-android"));
+            }
+        }
+    }
+}
