@@ -2,13 +2,10 @@
 // and the Lite admin menu behind the integrity check, started through the Android stand-in.
 using System;
 using System.IO;
-using System.Linq;
 using Android.App;
 using Android.Content;
-using Android.Widget;
 using Base;
 using DialogoLite;
-using DraveBex;
 using Xunit;
 
 namespace Dialogo.Tests
@@ -58,8 +55,8 @@ namespace Dialogo.Tests
 
         // The installed package is unsigned: the integrity check (debuggable, CRC of classes.dex, signature)
         // refuses it (result 11). The Lite loader has already cut the structures down to 5; the launcher's
-        // code then sends the user to the user side without the loader's set-up. The user side finds no
-        // active structure ("Bisogni") and goes to the admin menu, which fails on the fonts nobody loaded.
+        // code then sends the user to the user side without the loader's set-up. The user side looks for the
+        // active structure, finds none and goes to the admin menu, which fails on the fonts nobody loaded.
         [Fact]
         public void IlLauncherSulPacchettoNonFirmatoVaAlLatoUtente()
         {
@@ -76,7 +73,7 @@ namespace Dialogo.Tests
                 finally { Fonts.allFonts = fonts; }
 
                 Assert.Equal(5, Directory.GetDirectories(Strutture).Length);
-                Assert.EndsWith("/Strutture/Bisogni", GrigliaUtils.pathStrutture);
+                Assert.Equal(Strutture + DialogUtils.principale.strutturaAttiva, GrigliaUtils.pathStrutture);
                 Assert.IsType<LiteMainActivity>(TestHost.Current);
                 Assert.DoesNotContain(StandIn.Activities, a => a is LiteMainLoadActivity || a is LiteLatoUtente);
                 Assert.IsType<NullReferenceException>(crash);

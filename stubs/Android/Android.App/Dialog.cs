@@ -75,8 +75,12 @@ namespace Android.App
             showing = true;
             OnAttachedToWindow();
             StandIn.DialogShown(this);
-            showListener?.OnShow(this);
-            ShowEvent?.Invoke(this, EventArgs.Empty);
+            // As on Android, the show listeners are told through a message on the main looper, after Show returns.
+            new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
+            {
+                showListener?.OnShow(this);
+                ShowEvent?.Invoke(this, EventArgs.Empty);
+            });
         }
 
         public virtual void Dismiss()

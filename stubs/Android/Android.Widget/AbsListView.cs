@@ -23,12 +23,31 @@ namespace Android.Widget
 
         public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
 
-        public void SmoothScrollToPosition(int position)
-        {
-            ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Idle));
-        }
+        public void SmoothScrollToPosition(int position) => ScrollToItem(position, false, 0);
 
-        public void SmoothScrollToPositionFromTop(int position, int offset) => SmoothScrollToPosition(position);
+        public void SmoothScrollToPositionFromTop(int position, int offset) => ScrollToItem(position, true, offset);
+
+        // As Android's PositionScroller: the list moves only as far as needed (to show the item, or to put it
+        // at offset from the top), smoothly, so the move ends later on the looper; the scroll listener hears
+        // FLING, then IDLE when the move ends, and nothing when the list does not move.
+        void ScrollToItem(int position, bool fromTop, int offset)
+        {
+            if (ChildCount == 0) return;
+            var c = GetChildAt(Math.Max(0, Math.Min(position, ChildCount - 1)));
+            int target = ScrollY;
+            if (fromTop) target = c.Top - offset;
+            else if (c.Top < ScrollY) target = c.Top;
+            else if (c.Bottom > ScrollY + Height) target = c.Bottom - Height;
+            int max = Math.Max(0, GetChildAt(ChildCount - 1).Bottom + PaddingBottom - Height);
+            target = Math.Max(0, Math.Min(target, max));
+            if (target == ScrollY) return;
+            ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Fling));
+            Post(() =>
+            {
+                ScrollTo(ScrollX, target);
+                ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Idle));
+            });
+        }
 
         /// <summary>The item under a point of the list (in its coordinates), or -1 (INVALID_POSITION).</summary>
         public int PointToPosition(int x, int y)
