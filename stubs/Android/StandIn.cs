@@ -161,7 +161,12 @@ namespace Android.App
                 LayoutScreens();
                 int running;
                 lock (backgroundGate) running = background;
-                if (running == 0) break;
+                if (running == 0)
+                {
+                    // a worker may have posted its result just before it finished: run that too
+                    lock (q.Gate) if (q.NextWhen() is long due && due <= q.Now) continue;
+                    break;
+                }
                 var left = deadline - DateTime.UtcNow;
                 if (left <= TimeSpan.Zero) break;
                 lock (q.Gate)

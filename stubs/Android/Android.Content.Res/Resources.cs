@@ -57,6 +57,7 @@ namespace Android.Content.Res
         {
             var sb = new StringBuilder();
             bool quoted = false;
+            int kept = 0; // length up to the last character that is not unquoted white space
             for (int i = 0; i < raw.Length; i++)
             {
                 char c = raw[i];
@@ -68,11 +69,13 @@ namespace Android.Content.Res
                 else if (c == '"') quoted = !quoted;
                 else if (!quoted && char.IsWhiteSpace(c))
                 {
-                    if (sb.Length == 0 || sb[sb.Length - 1] != ' ') sb.Append(' ');
+                    if (sb.Length > 0 && sb[sb.Length - 1] != ' ') sb.Append(' ');
+                    continue;
                 }
                 else sb.Append(c);
+                kept = sb.Length;
             }
-            return sb.ToString().Trim(' ');
+            return sb.ToString(0, kept);
         }
 
         string NameOf(int id, string kind)

@@ -12,44 +12,47 @@ namespace Android.Runtime
     {
         static readonly object gate = new object();
         static Type appResource;
-        static bool updated;
         // kind ("id", "layout", "string"...) -> name -> id, and id -> (kind, name), from the app's Resource class.
         static Dictionary<string, Dictionary<string, int>> byName;
         static Dictionary<int, (string Kind, string Name)> byId;
 
-        /// <summary>Copies the app's values into every other loaded Resource class, by name (once, when the app is loaded).</summary>
+        /// <summary>Copies the app's values into the other loaded Resource classes, by name (each library's
+        /// once, as soon as both it and the app are loaded; no-op without the app).</summary>
         public static void UpdateIdValues()
         {
             lock (gate)
             {
-                if (updated) return;
                 var app = FindAppResource();
                 if (app == null) return;
-                updated = true;
-                var appValues = Values(app);
-                foreach (var lib in ResourceClasses().Where(t => t != app))
-                    foreach (var nested in lib.GetNestedTypes())
-                    {
-                        if (!appValues.TryGetValue(KindOf(nested), out var names)) continue;
-                        foreach (var f in nested.GetFields(BindingFlags.Public | BindingFlags.Static))
-                            if (!f.IsLiteral && !f.IsInitOnly && f.FieldType == typeof(int) && names.TryGetValue(f.Name, out int v))
-                                f.SetValue(null, v);
-                    }
+                appValues ??= Values(app);
+                foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    if (asm.IsDynamic || !updatedAssemblies.Add(asm)) continue;
+                    foreach (var lib in ResourceClasses(asm).Where(t => t != app))
+                        foreach (var nested in lib.GetNestedTypes())
+                        {
+                            if (!appValues.TryGetValue(KindOf(nested), out var names)) continue;
+                            foreach (var f in nested.GetFields(BindingFlags.Public | BindingFlags.Static))
+                                if (!f.IsLiteral && !f.IsInitOnly && f.FieldType == typeof(int) && names.TryGetValue(f.Name, out int v))
+                                    f.SetValue(null, v);
+                        }
+                }
             }
         }
 
+        static readonly HashSet<Assembly> updatedAssemblies = new HashSet<Assembly>();
+        static Dictionary<string, Dictionary<string, int>> appValues;
+
         static string KindOf(Type nested) => nested.Name.ToLowerInvariant() == "attribute" ? "attr" : nested.Name.ToLowerInvariant();
 
-        static IEnumerable<Type> ResourceClasses()
+        static IEnumerable<Type> ResourceClasses() =>
+            AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(ResourceClasses);
+
+        static IEnumerable<Type> ResourceClasses(Assembly asm)
         {
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                if (asm.IsDynamic) continue;
-                Type[] types;
-                try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-                foreach (var t in types)
-                    if (t.Name == "Resource" && !t.IsNested && t.GetNestedTypes().Length > 0) yield return t;
-            }
+            Type[] types;
+            try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+            return types.Where(t => t.Name == "Resource" && !t.IsNested && t.GetNestedTypes().Length > 0).ToList();
         }
 
         /// <summary>The app's Resource class: DialogoLite.Resource. On Android the app's assembly is always

@@ -42,11 +42,12 @@ namespace Android.Widget
             target = Math.Max(0, Math.Min(target, max));
             if (target == ScrollY) return;
             ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Fling));
-            Post(() =>
+            // the move's frames: the list is laid out again (a layout pass runs between two messages) before it ends
+            Post(() => Post(() =>
             {
                 ScrollTo(ScrollX, target);
                 ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Idle));
-            });
+            }));
         }
 
         /// <summary>The item under a point of the list (in its coordinates), or -1 (INVALID_POSITION).</summary>

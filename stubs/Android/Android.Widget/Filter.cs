@@ -13,7 +13,8 @@ namespace Android.Widget
 
         public void InvokeFilter(ICharSequence constraint)
         {
-            Task.Run(() =>
+            // Android's filter thread: background work the main looper waits for, as for an AsyncTask
+            Android.OS.AsyncTask.RunInWorker(() =>
             {
                 FilterResults results = PerformFiltering(constraint);
                 new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => PublishResults(constraint, results));

@@ -33,6 +33,6 @@ namespace Base
 		AGG_COL_AFTER = 16,
 		GRIGLIA_PREDEFINITA = 17,
 		RESET_GRIGLIA = 18,
-		changeGridOperation = 19
+		changeGridOperation = GRIGLIA_PREDEFINITA // GrigliaActivity.CreatePredefinedGrid registra la griglia predefinita con questo nome
 	}
 }

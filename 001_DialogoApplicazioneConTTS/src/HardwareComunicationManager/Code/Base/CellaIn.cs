@@ -9,7 +9,7 @@ namespace Base
 		creaGriglia = 0,
 		creaStruttura = 1,
 		Struttura = creaStruttura,
-		grigliaDentroGriglia = 2,
+		grigliaDentroGriglia = creaStruttura, // cella dell'anteprima nell'editor della struttura (CreaStrutturaActivity.CaricaGrigliaIn)
 		latoUtente = 3,
 		Griglia = latoUtente,
 		Scansione = 4,

@@ -147,7 +147,7 @@ namespace DialogoBuilderLib
 			{
 				pathXmlStruttura = Intent.GetStringExtra("PathXML");
 				Base.GrigliaUtils.pathStrutture = System.IO.Path.GetDirectoryName(pathXmlStruttura);
-				attuale = Structure.Carica(pathXmlStruttura);
+				attuale = Structure.CaricaInContext(pathXmlStruttura, this); //le griglie con le loro celle, che l'editor modifica e salva
 				if (attuale == null)
 				{
 					Toast.MakeText(this, Resource.String.tMsgErrorLoadingStructure, ToastLength.Short).Show();
@@ -161,6 +161,7 @@ namespace DialogoBuilderLib
 			if (principale == -1)
 			{
 				AggiungiGrigliaVuota(0, attuale.Name, -1);
+				FiglioAttuale = -1; //la griglia principale non c'è ancora: non è figlia di nessuno (OnActivityResult la carica al livello 0)
 				btnmodificagriglia.SetTextColor(Color.Gray);
 				btnmodificagriglia.Clickable = false;
 			}
