@@ -1,7 +1,7 @@
 // The stand-in's own entry points (NOT an Android API): what Android's system does for the app
 // (runs activities and their lifecycle, pumps the main looper, shows dialogs and toasts), in one
-// place, for stubs/Host and the tests. Everything here is deterministic: the main looper only runs
-// when RunUntilIdle / AdvanceTime pump it, on a virtual clock.
+// place, for stubs/Host and the tests. The main looper runs only when RunUntilIdle / AdvanceTime pump
+// it, in posting order, on a virtual clock (delayed messages run when AdvanceTime reaches them).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -147,14 +147,21 @@ namespace Android.App
             new Handler(Looper.MainLooper).Post(() => throw new Java.Lang.RuntimeException("Uncaught exception in a background thread", e));
         }
 
+        /// <summary>Real milliseconds that RunUntilIdle waits, once nothing is left, for the app's own
+        /// threads and tasks (System.Threading) to post to the main looper (at most 10 times a call, so that
+        /// a thread posting without end does not hold the pump).</summary>
+        public static int SettleMillis { get; set; } = 30;
+
         /// <summary>Runs the main looper's due messages until none is left and no background work
         /// (AsyncTask, Java thread) is running, or until waitMillis of real time have passed while
-        /// waiting for background work. The calling thread becomes the main thread.</summary>
+        /// waiting for background work; then waits SettleMillis for posts from the app's plain threads.
+        /// The calling thread becomes the main thread.</summary>
         public static void RunUntilIdle(int waitMillis = 5000)
         {
             var q = Looper.MainLooper;
             q.OwnerThread = System.Threading.Thread.CurrentThread;
             var deadline = DateTime.UtcNow.AddMilliseconds(waitMillis);
+            int settleRounds = 0;
             while (true)
             {
                 while (q.RunOneDue()) LayoutScreens();
@@ -163,8 +170,15 @@ namespace Android.App
                 lock (backgroundGate) running = background;
                 if (running == 0)
                 {
-                    // a worker may have posted its result just before it finished: run that too
-                    lock (q.Gate) if (q.NextWhen() is long due && due <= q.Now) continue;
+                    // a worker may have posted its result just before it finished: run that too; and the
+                    // app's plain threads and tasks (which the stand-in cannot count) get SettleMillis to post
+                    lock (q.Gate)
+                    {
+                        if (q.NextWhen() is long due && due <= q.Now) continue;
+                        if (settleRounds++ < 10 && SettleMillis > 0) System.Threading.Monitor.Wait(q.Gate, SettleMillis);
+                        if (q.NextWhen() is long posted && posted <= q.Now) continue;
+                    }
+                    lock (backgroundGate) if (background > 0) continue;
                     break;
                 }
                 var left = deadline - DateTime.UtcNow;
@@ -219,7 +233,12 @@ namespace Android.App
 
         public static void Reset()
         {
-            foreach (var a in stack.AsEnumerable().Reverse().ToList()) Destroy(a);
+            foreach (var a in stack.AsEnumerable().Reverse().ToList())
+            {
+                // the app's own OnPause/OnStop/OnDestroy run; a failure there is reported, not thrown
+                try { Destroy(a); }
+                catch (Exception e) { Report("CRASH while closing " + a.GetType().FullName + ": " + e.Message); }
+            }
             stack.Clear();
             dialogs.Clear();
             lock (toasts) toasts.Clear();

@@ -24,6 +24,7 @@ static class Program
             Console.Error.WriteLine("The app declares no [Activity(MainLauncher = true)].");
             return 2;
         }
+        StandIn.ActivityResumed += a => PrintIfChanged();
         try
         {
             StandIn.Start(launcher);

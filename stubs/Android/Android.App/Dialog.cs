@@ -28,7 +28,6 @@ namespace Android.App
         /// <summary>The title set with SetTitle (shown by the stand-in's host).</summary>
         public string Title { get; private set; }
 
-        public event EventHandler ShowEvent;
         public event EventHandler DismissEvent;
         public event EventHandler CancelEvent;
 
@@ -79,8 +78,7 @@ namespace Android.App
             new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
             {
                 showListener?.OnShow(this);
-                ShowEvent?.Invoke(this, EventArgs.Empty);
-            });
+                });
         }
 
         public virtual void Dismiss()

@@ -165,7 +165,7 @@ namespace Android.Views
             {
                 if (c.Visibility != ViewStates.Visible) continue;
                 int save = canvas.Save();
-                canvas.Translate(c.X, c.Y);
+                canvas.Translate(c.X - ScrollX, c.Y - ScrollY);
                 if (c.ScaleX != 1f || c.ScaleY != 1f) canvas.Scale(c.ScaleX, c.ScaleY);
                 c.Draw(canvas);
                 canvas.RestoreToCount(save);
@@ -179,11 +179,12 @@ namespace Android.Views
                 {
                     var c = children[i];
                     if (c.Visibility != ViewStates.Visible) continue;
-                    if (e.X >= c.X && e.X < c.X + c.Width && e.Y >= c.Y && e.Y < c.Y + c.Height)
+                    float x = c.X - ScrollX, y = c.Y - ScrollY;
+                    if (e.X >= x && e.X < x + c.Width && e.Y >= y && e.Y < y + c.Height)
                     {
-                        e.OffsetLocation(-c.X, -c.Y);
+                        e.OffsetLocation(-x, -y);
                         bool handled = c.DispatchTouchEvent(e);
-                        e.OffsetLocation(c.X, c.Y);
+                        e.OffsetLocation(x, y);
                         if (handled) return true;
                     }
                 }

@@ -38,8 +38,6 @@ namespace Android.Widget
 
         public override long GetItemId(int position) => position;
 
-        public int GetPosition(T item) => items.IndexOf(item);
-
         public void Add(T item) { items.Add(item); NotifyDataSetChanged(); }
 
         public void Clear() { items.Clear(); NotifyDataSetChanged(); }

@@ -33,7 +33,7 @@ namespace Android.Widget
         void Toggle() { Checked = !Checked; }
 
         /// <summary>The drawable resource of the check mark (SetButtonDrawable).</summary>
-        public int ButtonDrawableResource { get; private set; }
+        internal int ButtonDrawableResource { get; private set; }
 
         public void SetButtonDrawable(int resId) { ButtonDrawableResource = resId; Invalidate(); }
 

@@ -13,10 +13,24 @@ namespace Android.Widget
         public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Focusable = true; Clickable = true; }
 
         public int SelectionStart { get; private set; }
-        public int SelectionEnd { get; private set; }
+        internal int SelectionEnd { get; private set; }
 
-        public void SetSelection(int index) { SelectionStart = SelectionEnd = System.Math.Min(index, Text.Length); }
+        /// <summary>A new text puts the cursor at its start, as Android's setText does.</summary>
+        protected override void OnTextChanged(Java.Lang.ICharSequence text, int start, int lengthBefore, int lengthAfter)
+        {
+            SelectionStart = SelectionEnd = 0;
+            base.OnTextChanged(text, start, lengthBefore, lengthAfter);
+        }
 
-        public void SetSelection(int start, int stop) { SelectionStart = start; SelectionEnd = stop; }
+        /// <summary>Moves the cursor; out of 0..Text.Length it throws, as Android's Selection does.</summary>
+        public void SetSelection(int index) => SetSelection(index, index);
+
+        public void SetSelection(int start, int stop)
+        {
+            if (start < 0 || stop < 0 || start > Text.Length || stop > Text.Length)
+                throw new Java.Lang.IndexOutOfBoundsException("setSpan (" + start + " ... " + stop + ") ends beyond length " + Text.Length);
+            SelectionStart = start;
+            SelectionEnd = stop;
+        }
     }
 }

@@ -26,14 +26,17 @@ namespace Android.Widget
         public virtual int Progress
         {
             get => progress;
-            set
-            {
-                int v = Math.Max(0, Math.Min(Max, value));
-                if (v == progress) return;
-                progress = v;
-                OnProgressRefresh(v, false);
-                Invalidate();
-            }
+            set => SetProgress(value, false);
+        }
+
+        /// <summary>A new progress, by the program or by the user (a drag on a seek bar).</summary>
+        internal void SetProgress(int value, bool fromUser)
+        {
+            int v = Math.Max(0, Math.Min(Max, value));
+            if (v == progress) return;
+            progress = v;
+            OnProgressRefresh(v, fromUser);
+            Invalidate();
         }
 
         public int SecondaryProgress { get; set; }

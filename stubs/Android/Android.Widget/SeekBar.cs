@@ -1,5 +1,5 @@
 // Stand-in for Android.Widget.SeekBar (Mono.Android): a slider. Every change of Progress raises
-// ProgressChanged and calls the change listener (FromUser when moved with MoveTo, as a drag does).
+// ProgressChanged and calls the change listener (FromUser when the finger moves it, as a drag does).
 using System;
 using Android.Content;
 using Android.Util;

@@ -78,9 +78,9 @@ namespace Android.Widget
         /// <summary>The text's line layout (Android's getLayout).</summary>
         public new Android.Text.Layout Layout => new Android.Text.Layout(this);
 
-        public int Lines { get; private set; }
+        int lines;
 
-        public void SetLines(int lines) { Lines = lines; RequestLayout(); }
+        public void SetLines(int lines) { this.lines = lines; RequestLayout(); }
 
         public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
 
@@ -101,7 +101,7 @@ namespace Android.Widget
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 
-        public string Hint { get; set; }
+        internal string Hint { get; set; }
 
         /// <summary>Text size in pixels (Android's getTextSize); 14sp by default.</summary>
         public float TextSize { get; set; } = 14f;

@@ -1,7 +1,0 @@
-// Stand-in for Android.OS.IBinder (Mono.Android): a token (a window's, in the project's use).
-namespace Android.OS
-{
-    public interface IBinder
-    {
-    }
-}
