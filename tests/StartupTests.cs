@@ -1,0 +1,256 @@
+// Tests of the start-up jobs behind the integrity check (which refuses on the stand-in's unsigned package):
+// the Lite loader's own task (LiteMainLoadActivity.LiteSecondLoaderTask, as StartLoader makes it) does its
+// steps after the check one by one — default structures from the obb folder, PACS fix-ups, the download
+// request — and Porting turns old XML structures into encrypted ones; a caught error is logged.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Serialization;
+using Android.App;
+using Android.Content;
+using Android.Widget;
+using Base;
+using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the loader's is Base's
+using DialogoBuilderLib;
+using DialogoLite;
+using DraveBex;
+using Xunit;
+
+namespace Dialogo.Tests
+{
+    public class StartupTests
+    {
+        // A fresh device storage (DIALOGO_DATA) for one test, with the loader's set-up after the check.
+        sealed class NuoviDati : IDisposable
+        {
+            readonly string before = Environment.GetEnvironmentVariable("DIALOGO_DATA");
+            readonly Configurazione configurazione = DialogUtils.principale;
+            readonly Java.Util.Locale lingua = Java.Util.Locale.Default;
+            readonly string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dialogo-avvio-" + Guid.NewGuid().ToString("N"));
+
+            public NuoviDati()
+            {
+                Directory.CreateDirectory(root);
+                Environment.SetEnvironmentVariable("DIALOGO_DATA", root);
+                TestHost.SetUpAfterCheck();
+                DialogUtils.principale = new Configurazione();
+            }
+
+            public void Dispose()
+            {
+                Java.Util.Locale.Default = lingua;
+                DialogUtils.principale = configurazione;
+                Environment.SetEnvironmentVariable("DIALOGO_DATA", before);
+                try { Directory.Delete(root, true); } catch { }
+            }
+        }
+
+        static string Strutture => GrigliaUtils.pathBase + "/Strutture/";
+        static string Sdcard => Android.OS.Environment.ExternalStorageDirectory.Path;
+        static string Pacs => StandIn.Application.GetDir("Dialog", FileCreationMode.Private).Path + "/PACS/PACS-It/";
+        static string Testo(string nome) => StandIn.Application.Resources.GetString(StandIn.ResourceId("string", nome));
+
+        // The loader's second stage as LiteMainLoadActivity.StartLoader makes it, with the loader screen's
+        // logo, text and progress bar.
+        static MainLoadActivity.SecondLoaderTask Caricatore(LiteMainLoadActivity schermo)
+        {
+            Type tipo = typeof(LiteMainLoadActivity).GetNestedType("LiteSecondLoaderTask", BindingFlags.NonPublic);
+            return (MainLoadActivity.SecondLoaderTask)Activator.CreateInstance(tipo,
+                new ImageView(schermo), new TextView(schermo), new ProgressBar(schermo), schermo);
+        }
+
+        // A step of the loader's task (protected methods of the task).
+        static object Passo(object task, string metodo, params object[] argomenti)
+        {
+            MethodInfo m = task.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(x => x.Name == metodo && x.GetParameters().Length == argomenti.Length
+                    && x.GetParameters().Zip(argomenti, (p, a) => p.ParameterType.IsInstanceOfType(a)).All(ok => ok));
+            return m.Invoke(task, argomenti);
+        }
+
+        // The loader's preferences, as it opens them.
+        static Settings Preferenze(Context ctx) => new Settings(ctx, "DATA", new SettingsOb(SecurityController.Salt, ctx.PackageName,
+            Android.Provider.Settings.Secure.GetString(ctx.ContentResolver, Android.Provider.Settings.Secure.AndroidId)));
+
+        // Job 5: a default structure downloaded into the obb folder as a .dlgs (made here with the project's
+        // own export) is installed: copied to /sdcard/Dialog, unzipped into Strutture/<name>, the copy removed.
+        // A structure with no .dlgs in the obb folder is not installed.
+        [Fact]
+        public void Job5_InstallaLaStrutturaPredefinitaDallObb()
+        {
+            using (TestHost.Exclusive())
+            using (new NuoviDati())
+            {
+                var s = new Structure(StandIn.Application, "Bisogni", "");
+                s.Salva();
+                var g = new Grid();
+                g.name = "Bisogni";
+                g.SalvaSoloXMLin(Strutture + "Bisogni");
+                string obb = Sdcard + "/Android/obb/" + StandIn.PackageName;
+                Directory.CreateDirectory(obb);
+                Assert.True(DialogUtils.esportaStruttura(Strutture + "Bisogni", obb + "/Bisogni.dlgs", "1"));
+                Directory.Delete(Strutture + "Bisogni", true);
+
+                var task = Caricatore(new LiteMainLoadActivity());
+                Passo(task, "InstallDefaultStruct", "Bisogni");
+                Passo(task, "InstallDefaultStruct", "Tastiera");
+
+                Assert.Equal("Bisogni", Structure.CaricaSoloXml(Strutture + "Bisogni/Bisogni.dsrt").Name);
+                Assert.True(File.Exists(Strutture + "Bisogni/Griglie/Bisogni/Bisogni.dgr"));
+                Assert.False(File.Exists(Sdcard + "/Dialog/Bisogni.dlgs"));
+                Assert.True(File.Exists(obb + "/Bisogni.dlgs"));
+                Assert.False(Directory.Exists(Strutture + "Tastiera"));
+            }
+        }
+
+        // Job 6: a structure of the first version (plain XML structure, grid and style) is ported at start to
+        // the encrypted .dsrt / .dgr / .dsty, the XML files removed; the grid keeps its cells, the style its form.
+        [Fact]
+        public void Job6_PortingDelleStruttureXmlInCifrate()
+        {
+            using (TestHost.Exclusive())
+            using (new NuoviDati())
+            {
+                string dir = Strutture + "Vecchia";
+                Directory.CreateDirectory(dir + "/Griglie/Vecchia");
+                Directory.CreateDirectory(dir + "/Stili");
+                using (var w = new StreamWriter(dir + "/Vecchia.xml"))
+                    new XmlSerializer(typeof(Structure)).Serialize(w, new Structure { Name = "Vecchia" });
+                var g = new Grid();
+                g.name = "Vecchia";
+                g.rows = 1;
+                g.columns = 1;
+                var cella = new CellaView(StandIn.Application);
+                cella.Primo = new CellaVuotaView(StandIn.Application);
+                cella.Ultimo = new CellaVuotaView(StandIn.Application);
+                cella.testo = "Ciao";
+                g.viewCelle.Add(cella);
+                g.CellsToSerialize();
+                using (var w = new StreamWriter(dir + "/Griglie/Vecchia/Vecchia.xml"))
+                    new XmlSerializer(typeof(Grid), Grid.CELLTYPES).Serialize(w, g);
+                using (var w = new StreamWriter(dir + "/Stili/Tondo.dsty"))
+                    new XmlSerializer(typeof(Shape)).Serialize(w, new Rounded { name = "Tondo", thickEdge = 5 });
+
+                new Porting(Strutture, "1.0.0", StandIn.Application).PortingAllStructures();
+
+                Assert.False(File.Exists(dir + "/Vecchia.xml"));
+                Assert.False(File.Exists(dir + "/Griglie/Vecchia/Vecchia.xml"));
+                var s = Structure.CaricaSoloXml(dir + "/Vecchia.dsrt");
+                Assert.Equal("Vecchia", s.Name);
+                Assert.NotNull(s.ShareInfo);
+                var portata = Grid.Carica(dir + "/Griglie/Vecchia/Vecchia.dgr", StandIn.Application);
+                Assert.Equal("Ciao", portata.viewCelle.Single().testo);
+                var stile = Assert.IsType<Rounded>(Shape.Carica(dir + "/Stili/Tondo.dsty"));
+                Assert.Equal(5, stile.thickEdge);
+            }
+        }
+
+        // Job 6: the Lite loader's PACS check renames the pictograms published with wrong names, fixes the
+        // category lists (Italian), and records each fix as done.
+        [Fact]
+        public void Job6_ControlloPacsRinominaIFileSbagliati()
+        {
+            using (TestHost.Exclusive())
+            using (new NuoviDati())
+            {
+                Java.Util.Locale.Default = new Java.Util.Locale("it", "IT");
+                foreach (string d in new[] { "Colorate", "Biancoenero", "Categorie" })
+                    Directory.CreateDirectory(Pacs + d);
+                File.WriteAllText(Pacs + "Colorate/Auto Polizia.png", "c");
+                File.WriteAllText(Pacs + "Biancoenero/Innamorati  BN.png", "i");
+                File.WriteAllText(Pacs + "Biancoenero/Un  euro BN.png", "e");
+                File.WriteAllText(Pacs + "Biancoenero/Interrutore BN.png", "t");
+                new PacsCategory { name = "Giochi", filesOnThisCategory = new[] { "Palla.png", "Hola hoop.png" } }.Save(Pacs + "Categorie/");
+
+                var schermo = new LiteMainLoadActivity();
+                var sett = Preferenze(schermo);
+                Passo(Caricatore(schermo), "PACSIntegrityCheck", schermo, sett);
+
+                Assert.Equal(new[] { "Auto polizia.png" }, Directory.GetFiles(Pacs + "Colorate").Select(System.IO.Path.GetFileName));
+                Assert.Equal(new[] { "Innamorati BN.png", "Interruttore BN.png", "Un euro BN.png" },
+                    Directory.GetFiles(Pacs + "Biancoenero").Select(System.IO.Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+                Assert.Equal("i", File.ReadAllText(Pacs + "Biancoenero/Innamorati BN.png"));
+                Assert.Equal(new[] { "Palla.png", "Hula hoop.png" }, PacsCategory.Load(Pacs + "Categorie/Giochi.xml").filesOnThisCategory);
+                sett = Preferenze(schermo);
+                Assert.False(sett.GetValue<bool>("PacsFix-1.4", true));
+                Assert.False(sett.GetValue<bool>("PacsFix-1.1.7", true));
+                Assert.False(sett.GetValue<bool>("PacsFix-1.1.7.2", true));
+            }
+        }
+
+        // Job 4: the Lite loader wants the whole PACS library (900 colour, 900 black-and-white pictograms and
+        // 25 categories); with a part missing it asks to download the missing resources. Its OK hands over to
+        // the blob storage (network), which the test does not press.
+        [Fact]
+        public void Job4_PacsIncompleto_ChiedeDiScaricareLeRisorse()
+        {
+            using (TestHost.Exclusive())
+            using (new NuoviDati())
+            {
+                var schermo = new LiteMainLoadActivity();
+                var task = Caricatore(schermo);
+                Assert.True((bool)Passo(task, "CheckPACSifNeeded"));
+                foreach (var (d, n) in new[] { ("Colorate", 900), ("Biancoenero", 900), ("Categorie", 25) })
+                {
+                    Directory.CreateDirectory(Pacs + d);
+                    for (int i = 0; i < n; i++)
+                        File.WriteAllText(Pacs + d + "/" + i + ".png", "");
+                }
+                Assert.False((bool)Passo(task, "CheckPACSifNeeded"));
+                File.Delete(Pacs + "Categorie/0.png");
+                Assert.True((bool)Passo(task, "CheckPACSifNeeded"));
+
+                Passo(task, "TryToDownloadResouces", Preferenze(schermo), -201);
+
+                var alert = Assert.IsAssignableFrom<AlertDialog>(TestHost.TopDialog);
+                Assert.Equal(Testo("alertDownloadRequestTitle"), alert.Title);
+                Assert.Equal(Testo("alertMsgDownloadSomeResources"), alert.Message);
+                Assert.Null(alert.GetButton(AlertDialog.ButtonNegative));
+            }
+        }
+
+        // Job 2, offline: with no connection for more than 30 days since the last check online (or never
+        // online, as on this device), the loader's result -3 asks to connect for the login and closes on OK.
+        [Fact]
+        public void Job2_SenzaConnessione_IlCaricatoreChiedeIlLoginEChiude()
+        {
+            using (TestHost.Exclusive())
+            using (new NuoviDati())
+            {
+                var schermo = new LiteMainLoadActivity();
+                Passo(Caricatore(schermo), "OnPostExecute", -3);
+
+                var alert = Assert.IsAssignableFrom<AlertDialog>(TestHost.TopDialog);
+                Assert.Equal(Testo("alertLoginRequestTitle"), alert.Title);
+                Assert.Equal(Testo("alertMsgLoginRequest"), alert.Message);
+                TestHost.PressDialogButton(AlertDialog.ButtonPositive);
+                Assert.True(schermo.IsFinishing);
+            }
+        }
+
+        // Job 53: an error the project catches is written to /sdcard/Dialog/Errors/<time>.log: here the cell
+        // editors' temporary save of a prediction cell (its serializable form is not a normal cell).
+        [Fact]
+        public void Job53_UnErroreCatturatoFinisceNelLog()
+        {
+            using (TestHost.Exclusive())
+            using (new NuoviDati())
+            {
+                GrigliaUtils.pathStrutture = Strutture + "Casa";
+                var cella = new CellaView(StandIn.Application);
+                cella.Primo = new CellaVuotaView(StandIn.Application);
+                cella.Ultimo = new CellaVuotaView(StandIn.Application);
+                cella.tipo = TipoCella.Predizione;
+
+                Assert.False(cella.SaveTmp("Casa"));
+
+                string log = Assert.Single(Directory.GetFiles(Sdcard + "/Dialog/Errors/"));
+                Assert.EndsWith(".log", log);
+                string testo = File.ReadAllText(log);
+                Assert.StartsWith("Base.CellaView\n", testo);
+                Assert.Contains("PredictionCell", testo);
+            }
+        }
+    }
+}
