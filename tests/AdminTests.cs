@@ -18,93 +18,28 @@ namespace Dialogo.Tests
 {
     public class AdminTests
     {
-        // A fresh device storage (DIALOGO_DATA) for one test, removed afterwards.
-        sealed class NuoviDati : IDisposable
-        {
-            readonly string before = Environment.GetEnvironmentVariable("DIALOGO_DATA");
-            readonly string root = Path.Combine(Path.GetTempPath(), "dialogo-admin-" + Guid.NewGuid().ToString("N"));
-
-            public NuoviDati()
-            {
-                Directory.CreateDirectory(root);
-                Environment.SetEnvironmentVariable("DIALOGO_DATA", root);
-                DialogUtils.principale = new Configurazione(); // as in a new process: config.xml not read yet
-            }
-
-            public void Dispose()
-            {
-                Environment.SetEnvironmentVariable("DIALOGO_DATA", before);
-                DialogUtils.principale = new Configurazione();
-                try { Directory.Delete(root, true); } catch { }
-            }
-        }
-
         static string Strutture => GrigliaUtils.pathBase + "/Strutture/";
 
         static string Config => File.ReadAllText(GrigliaUtils.pathBase + "/config.xml");
 
         static string Testo(int id) => StandIn.Application.Resources.GetString(id);
 
-        // A structure saved as the project saves it, with an empty main grid named like the structure.
-        static void NuovaStruttura(string nome)
-        {
-            var s = new Structure(StandIn.Application, nome, "");
-            s.Name = nome;
-            s.Salva();
-            var principale = new Grid();
-            principale.name = nome;
-            principale.SalvaSoloXMLin(Strutture + nome);
-        }
-
-        // The loader's set-up after the check (no interstitial ad: at most one a minute), the structures,
-        // then the admin menu.
+        // The structures, then the admin menu.
         static LiteMainActivity Menu(params string[] strutture)
         {
-            TestHost.SetUpAfterCheck();
-            VersionSettingManager.lastAd = DateTime.Now;
             foreach (var s in strutture)
-                NuovaStruttura(s);
+                TestHost.SaveStructure(s);
             return TestHost.Start<LiteMainActivity>();
         }
 
         static string MessaggioInAlto => ((AlertDialog)TestHost.TopDialog).Message;
-
-        // The popups that list files or structures fill their grid from a worker thread.
-        static void Finche(Func<bool> fatto)
-        {
-            var fine = DateTime.UtcNow.AddSeconds(5);
-            TestHost.Idle();
-            while (!fatto() && DateTime.UtcNow < fine)
-            {
-                System.Threading.Thread.Sleep(10);
-                TestHost.Idle();
-            }
-        }
-
-        // Taps the row (FileLayout) of a file/structure grid whose name satisfies the condition.
-        static void Tocca(GridView griglia, Func<string, bool> nome)
-        {
-            for (int i = 0; i < griglia.ChildCount; i++)
-            {
-                var riga = griglia.GetChildAt(i);
-                if (nome(riga.FindViewById<TextView>(R.Id.nomeFile).Text))
-                {
-                    TestHost.Click(riga.FindViewById(R.Id.lineFile));
-                    return;
-                }
-            }
-            throw new InvalidOperationException("No row like that in the grid");
-        }
-
-        static Settings Preferenze(Context ctx) => new Settings(ctx, "DATA", new SettingsOb(SecurityController.Salt, ctx.PackageName,
-            Android.Provider.Settings.Secure.GetString(ctx.ContentResolver, Android.Provider.Settings.Secure.AndroidId)));
 
         // 23. The carousel shows one structure; a swipe down brings the next one, "activate" saves it in config.xml.
         [Fact]
         public void LoScorrimentoSceglieLaStrutturaCheAttivaSalva()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova", "Seconda");
                 var nome = TestHost.Find<TextView>(R.Id.nomeStrutturaAttuale);
@@ -126,12 +61,13 @@ namespace Dialogo.Tests
         }
 
         // 24. The name rules: invalid characters, a name in use and an empty name are refused with their
-        // alerts; a good name makes the structure's folder with its default styles and its .dsrt.
+        // alerts; a good name makes the structure's folder with its default styles and its .dsrt, and opens
+        // the structure editor on it.
         [Fact]
         public void CreaStrutturaRifiutaINomiNonValidiEFaLaCartella()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova");
                 TestHost.Click(R.Id.btncreastruttura);
@@ -148,7 +84,8 @@ namespace Dialogo.Tests
                 TestHost.Type(R.Id.txtnome, "Nuova");
                 TestHost.Click(R.Id.btnsalva);
 
-                Assert.IsType<LiteCreaStrutturaActivity>(TestHost.Current);
+                var editor = Assert.IsType<LiteCreaStrutturaActivity>(TestHost.Current);
+                Assert.Equal("Nuova", editor.Intent.GetStringExtra("NomeStruttura"));
                 Assert.Equal("Nuova", Structure.Carica(Strutture + "Nuova/Nuova.dsrt").Name);
                 Assert.True(Directory.Exists(Strutture + "Nuova/Griglie"));
                 Assert.Equal(2, Directory.GetFiles(Strutture + "Nuova/Stili", "*.dsty").Length);
@@ -160,7 +97,7 @@ namespace Dialogo.Tests
         public void ModificaStrutturaApreLEditorSullaStrutturaMostrata()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova", "Seconda");
                 string mostrata = TestHost.Find<TextView>(R.Id.nomeStrutturaAttuale).Text;
@@ -178,7 +115,7 @@ namespace Dialogo.Tests
         public void SenzaStruttureModificaEAvviaAvvisano()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu();
                 TestHost.Click(R.Id.btnselezionescansione);
@@ -195,7 +132,7 @@ namespace Dialogo.Tests
         public void OpzioniInputApreLaScansioneDellaStruttura()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova");
                 TestHost.Click(R.Id.btncondividi);
@@ -209,7 +146,7 @@ namespace Dialogo.Tests
         // A .dlgs of a structure, exported by the project into the external storage's Dialog folder.
         static void Esporta(string nome)
         {
-            NuovaStruttura(nome);
+            TestHost.SaveStructure(nome);
             string cartella = Android.OS.Environment.ExternalStorageDirectory.Path + "/Dialog";
             Directory.CreateDirectory(cartella);
             Assert.True(DialogUtils.esportaStruttura(Strutture + nome, cartella + "/" + nome + ".dlgs", "1.2"));
@@ -219,8 +156,8 @@ namespace Dialogo.Tests
         static void ScegliDlgs(string nome)
         {
             TestHost.Click(R.Id.btnbackup);
-            Tocca(TestHost.Find<GridView>(R.Id.files), n => n == "Dialog");
-            Tocca(TestHost.Find<GridView>(R.Id.files), n => n.StartsWith(nome.Substring(0, 5)));
+            TestHost.Click(TestHost.Row(R.Id.files, n => n == "Dialog"));
+            TestHost.Click(TestHost.Row(R.Id.files, n => n.StartsWith(nome.Substring(0, 5))));
             TestHost.Click(R.Id.btnConferma);
         }
 
@@ -229,9 +166,8 @@ namespace Dialogo.Tests
         public void ImportaStrutturaScompattaIlDlgsScelto()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
-                TestHost.SetUpAfterCheck();
                 Esporta("Esportata");
                 Menu("Prova");
                 ScegliDlgs("Esportata");
@@ -249,9 +185,8 @@ namespace Dialogo.Tests
         public void ImportaConNomeInUsoChiedeUnNuovoNome()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
-                TestHost.SetUpAfterCheck();
                 Esporta("Prova");
                 Menu("Prova");
                 string dsrt = File.ReadAllText(Strutture + "Prova/Prova.dsrt");
@@ -273,18 +208,18 @@ namespace Dialogo.Tests
         public void VisualizzaStruttureEliminaLaStrutturaScelta()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova", "Seconda");
                 TestHost.Click(R.Id.btnmodificastrutture);
-                Finche(() => TestHost.Find<GridView>(R.Id.structs).ChildCount == 2);
-                Tocca(TestHost.Find<GridView>(R.Id.structs), n => n == "Prova");
+                TestHost.Until(() => TestHost.Find<GridView>(R.Id.structs).ChildCount == 2);
+                TestHost.Click(TestHost.Row(R.Id.structs, n => n == "Prova"));
                 var elimina = TestHost.Find<LinearLayout>(R.Id.line_b);
                 Assert.Equal(ViewStates.Visible, elimina.Visibility);
-                TestHost.Click(FindButton(elimina, Testo(R.String.popupBtnDelete)));
+                TestHost.Click(TestHost.Search<Button>(elimina, b => b.Text == Testo(R.String.popupBtnDelete)));
                 Assert.Equal("Eliminare la struttura Prova e tutte le sue griglie?", MessaggioInAlto);
                 TestHost.PressDialogButton(AlertDialog.ButtonPositive);
-                Finche(() => TestHost.Find<GridView>(R.Id.structs).ChildCount == 1);
+                TestHost.Until(() => TestHost.Find<GridView>(R.Id.structs).ChildCount == 1);
 
                 Assert.False(Directory.Exists(Strutture + "Prova"));
                 Assert.True(Directory.Exists(Strutture + "Seconda"));
@@ -292,23 +227,12 @@ namespace Dialogo.Tests
             }
         }
 
-        static Button FindButton(ViewGroup g, string testo)
-        {
-            for (int i = 0; i < g.ChildCount; i++)
-            {
-                var v = g.GetChildAt(i);
-                if (v is Button b && b.Text == testo) return b;
-                if (v is ViewGroup sub && FindButton(sub, testo) is Button f) return f;
-            }
-            return null;
-        }
-
         // 30. Settings: "ask password" is saved in config.xml, letters-to-predict in the preferences.
         [Fact]
         public void ImpostazioniSalvanoRichiestaPasswordELettere()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var menu = Menu("Prova");
                 TestHost.Click(R.Id.btncambiapassword);
@@ -318,7 +242,7 @@ namespace Dialogo.Tests
 
                 Assert.Contains("<requestPassword>false</requestPassword>", Config);
                 Assert.Equal("4", TestHost.Find<TextView>(R.Id.nletters).Text);
-                Assert.Equal(4, Preferenze(menu).GetValue<int>("TextLenghtToPredict", 3));
+                Assert.Equal(4, TestHost.Preferences(menu).GetValue<int>("TextLenghtToPredict", 3));
             }
         }
 
@@ -327,7 +251,7 @@ namespace Dialogo.Tests
         public void CambiaPasswordSalvaLaNuovaPassword()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova");
                 TestHost.Click(R.Id.btncambiapassword);
@@ -349,7 +273,7 @@ namespace Dialogo.Tests
         public void CambiaPasswordRifiutaErrori()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova");
                 TestHost.Click(R.Id.btncambiapassword);
@@ -377,10 +301,10 @@ namespace Dialogo.Tests
         public void CambiaLinguaSalvaLaLinguaERiavvia()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var menu = Menu("Prova");
-                var pref = Preferenze(menu);
+                var pref = TestHost.Preferences(menu);
                 pref.PutString("ActivedLangs", "it-en");
                 pref.PutString("ActualLang", "it");
                 pref.Commit();
@@ -392,7 +316,7 @@ namespace Dialogo.Tests
                 TestHost.Click(riga.FindViewById(R.Id.cmdline));
                 TestHost.Click(R.Id.btnConfirm);
 
-                Assert.Equal("en", Preferenze(menu).GetString("ActualLang", ""));
+                Assert.Equal("en", TestHost.Preferences(menu).GetString("ActualLang", ""));
                 Assert.Equal(Testo(R.String.rebootRequestContent), MessaggioInAlto);
                 TestHost.PressDialogButton(AlertDialog.ButtonPositive);
                 Assert.Empty(StandIn.Activities);
@@ -404,7 +328,7 @@ namespace Dialogo.Tests
         public void InfoMostraLaVersioneEApreSitoMailETelefono()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova");
                 TestHost.Click(R.Id.line_fatto);
@@ -416,7 +340,7 @@ namespace Dialogo.Tests
                 var fuori = StandIn.OutsideIntents;
                 Assert.Equal(new[] { Intent.ActionView, Intent.ActionSendto, Intent.ActionDial }, fuori.Select(i => i.Action));
                 Assert.Equal("mailto:info@vendor.example", fuori[1].Data.ToString());
-                Assert.StartsWith("tel:", fuori[2].Data.ToString());
+                Assert.Equal("tel:+39 0123456789", fuori[2].Data.ToString());
             }
         }
 
@@ -425,7 +349,7 @@ namespace Dialogo.Tests
         public void BackupNellaLiteRimandaAlloStore()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova");
                 TestHost.Click(R.Id.line_bu);
@@ -443,7 +367,7 @@ namespace Dialogo.Tests
         public void DCloudMostraIlVideo()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova");
                 TestHost.Click(R.Id.line_dcloud);
@@ -452,7 +376,7 @@ namespace Dialogo.Tests
 
                 var video = Assert.Single(StandIn.OutsideIntents);
                 Assert.Equal(Intent.ActionView, video.Action);
-                Assert.StartsWith("vnd.youtube://", video.Data.ToString());
+                Assert.Equal("vnd.youtube://watch?v=PGvFzjo-EeE", video.Data.ToString());
             }
         }
 
@@ -461,7 +385,7 @@ namespace Dialogo.Tests
         public void ChiudiChiudeLApp()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Menu("Prova");
                 TestHost.Click(R.Id.line_chiudi);

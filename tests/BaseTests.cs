@@ -1,7 +1,6 @@
 // Tests of part 001 (namespace Base): the jobs Base carries on its own, through Base's code.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -13,13 +12,6 @@ namespace Dialogo.Tests
 {
     public class BaseTests
     {
-        static string NuovaCartella(string nome)
-        {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dialogo-base-" + nome + "-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         static CellaView Cella(Context ctx, int id, int x, int y)
         {
             CellaView cv = new CellaView(ctx);
@@ -36,7 +28,7 @@ namespace Dialogo.Tests
             using (TestHost.Exclusive())
             {
                 Context ctx = StandIn.Application;
-                GrigliaUtils.pathStrutture = NuovaCartella("griglia");
+                GrigliaUtils.pathStrutture = TestHost.NewFolder();
 
                 CellaView normale = Cella(ctx, 0, 0, 0);
                 normale.testo = "Ciao";
@@ -69,7 +61,7 @@ namespace Dialogo.Tests
             // lo stato globale di Base (percorsi, stili) e il dispositivo sono di un test alla volta
             using (TestHost.Exclusive())
             {
-                GrigliaUtils.pathBase = NuovaCartella("scansione");
+                GrigliaUtils.pathBase = TestHost.NewFolder();
                 ScanParameters scansione = new ScanParameters();
                 scansione.tipo = TipoScansione.RIGACOLONNA;
                 scansione.oculare = EffettoOculare.Orologio;
@@ -125,7 +117,7 @@ namespace Dialogo.Tests
             // lo stato globale di Base (percorsi, stili) e il dispositivo sono di un test alla volta
             using (TestHost.Exclusive())
             {
-                GrigliaUtils.pathStrutture = NuovaCartella("stili");
+                GrigliaUtils.pathStrutture = TestHost.NewFolder();
                 DialogUtils.CalcolaListaStili(GrigliaUtils.pathStrutture);
 
                 List<Shape> salvati = DialogUtils.GetListaStili(GrigliaUtils.pathStrutture);

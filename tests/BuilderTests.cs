@@ -20,19 +20,12 @@ namespace Dialogo.Tests
 {
     public class BuilderTests
     {
-        static string NuovaCartella(string nome)
-        {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dialogo-builder-" + nome + "-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         // Una griglia A della struttura "Altra" salta a B, che salta a C. La struttura in modifica ha già B e C:
         // il salto ad A con i suoi collegamenti porta B e C come "B(1)" e "C(1)" e riscrive i file dei salti.
         [Fact]
         public void SaltoAGrigliaConCollegamentiRiscriveIFileDeiSalti()
         {
-            string root = NuovaCartella("salto");
+            string root = TestHost.NewFolder();
             string altra = root + "/Altra";
             foreach (string g in new[] { "A", "B", "C" })
                 Directory.CreateDirectory(altra + "/Griglie/" + g);
@@ -78,7 +71,7 @@ namespace Dialogo.Tests
         [Fact]
         public void BackupSalvatoERipristinatoRiportaLeStrutture()
         {
-            string root = NuovaCartella("backup");
+            string root = TestHost.NewFolder();
             AttivitaDiProva activity = new AttivitaDiProva(root);
             Base.GrigliaUtils.pathBase = activity.GetDir("Dialog", FileCreationMode.Private).Path + "/Dialog";
             Directory.CreateDirectory(Base.GrigliaUtils.pathBase + "/Strutture/Prova/Griglie/Prova");

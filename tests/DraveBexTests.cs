@@ -13,13 +13,6 @@ namespace Dialogo.Tests
 {
     public class DraveBexTests
     {
-        static string NuovaCartella()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "dravebex-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         // Job 16: the calculator bench evaluates the expression before "=" and appends the result.
         [Fact]
         public void BancoCalcoli_Risolve_LEspressione()
@@ -33,7 +26,7 @@ namespace Dialogo.Tests
         [Fact]
         public async Task DictionaryDB_Predice_ParoleInOrdineDiUso()
         {
-            GrigliaUtils.pathBase = NuovaCartella();
+            GrigliaUtils.pathBase = TestHost.NewFolder();
             Directory.CreateDirectory(GrigliaUtils.pathBase + "/Dictionaries");
             var sqlite = new SQLiteConnection(GrigliaUtils.pathBase + "/Dictionaries/Dictionary-It.sqlite");
             sqlite.CreateTable<CWord>();
@@ -56,7 +49,7 @@ namespace Dialogo.Tests
         [Fact]
         public void BancoTesti_SalvaECaricaDocumento()
         {
-            GrigliaUtils.pathBase = NuovaCartella();
+            GrigliaUtils.pathBase = TestHost.NewFolder();
             var activity = new Activity();
             var cella = new CellaView(activity);
             cella.LayoutParameters = new ViewGroup.LayoutParams(400, 200);

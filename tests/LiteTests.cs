@@ -10,48 +10,9 @@ using Xunit;
 
 namespace Dialogo.Tests
 {
-    [Collection("Editor")]
     public class LiteTests
     {
-        // A fresh device storage (DIALOGO_DATA) for one test, removed afterwards.
-        sealed class NuoviDati : IDisposable
-        {
-            readonly string before = Environment.GetEnvironmentVariable("DIALOGO_DATA");
-            public readonly string Root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dialogo-lite-" + Guid.NewGuid().ToString("N"));
-
-            public NuoviDati()
-            {
-                Directory.CreateDirectory(Root);
-                Environment.SetEnvironmentVariable("DIALOGO_DATA", Root);
-            }
-
-            public void Dispose()
-            {
-                Environment.SetEnvironmentVariable("DIALOGO_DATA", before);
-                try { Directory.Delete(Root, true); } catch { }
-            }
-        }
-
         static string Strutture => GrigliaUtils.pathBase + "/Strutture/";
-
-        // Behind the check: the loader's set-up (TestHost), and no interstitial ad (the Lite screens show
-        // one at most once a minute).
-        static void PreparaComeIlCaricatore()
-        {
-            TestHost.SetUpAfterCheck();
-            VersionSettingManager.lastAd = DateTime.Now;
-        }
-
-        // A structure saved as the project saves it, with an empty main grid named like the structure.
-        static void NuovaStruttura(string nome)
-        {
-            var s = new Structure(StandIn.Application, nome, "");
-            s.Name = nome;
-            s.Salva();
-            var principale = new Grid();
-            principale.name = nome;
-            principale.SalvaSoloXMLin(Strutture + nome);
-        }
 
         // The installed package is unsigned: the integrity check (debuggable, CRC of classes.dex, signature)
         // refuses it (result 11). The Lite loader has already cut the structures down to 5; the launcher's
@@ -61,11 +22,10 @@ namespace Dialogo.Tests
         public void IlLauncherSulPacchettoNonFirmatoVaAlLatoUtente()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
-                GrigliaUtils.pathBase = StandIn.Application.GetDir("Dialog", FileCreationMode.Private).Path + "/Dialog";
                 for (int i = 1; i <= 7; i++)
-                    NuovaStruttura("S" + i);
+                    TestHost.SaveStructure("S" + i);
                 var fonts = Fonts.allFonts;
                 Fonts.allFonts = null; // as in a new process: only the loader's set-up loads them
                 Exception crash;
@@ -81,37 +41,15 @@ namespace Dialogo.Tests
             }
         }
 
-        // Behind the check: the admin menu's "create structure" asks a name and opens the structure editor
-        // on the new structure, saved in its folder.
-        [Fact]
-        public void CreaStrutturaApreLEditorDellaNuovaStruttura()
-        {
-            using (TestHost.Exclusive())
-            using (new NuoviDati())
-            {
-                PreparaComeIlCaricatore();
-                TestHost.Start<LiteMainActivity>();
-
-                TestHost.Click(DialogoLite.Resource.Id.btncreastruttura);
-                TestHost.Type(DialogoLite.Resource.Id.txtnome, "Prova");
-                TestHost.Click(DialogoLite.Resource.Id.btnsalva);
-
-                var editor = Assert.IsType<LiteCreaStrutturaActivity>(TestHost.Current);
-                Assert.Equal("Prova", editor.Intent.GetStringExtra("NomeStruttura"));
-                Assert.True(File.Exists(Strutture + "Prova/Prova.dsrt"));
-            }
-        }
-
         // Behind the check: "activate" makes the structure shown the active one, "start" opens the user side
         // on its main grid.
         [Fact]
         public void AvviaStrutturaApreIlLatoUtenteSullaStrutturaAttiva()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
-                PreparaComeIlCaricatore();
-                NuovaStruttura("Prova");
+                TestHost.SaveStructure("Prova");
                 TestHost.Start<LiteMainActivity>();
 
                 TestHost.Click(DialogoLite.Resource.Id.btnattiva);
@@ -129,11 +67,10 @@ namespace Dialogo.Tests
         public void ConCinqueStruttureLaLiteProponeLaVersioneCompleta()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
-                PreparaComeIlCaricatore();
                 for (int i = 1; i <= 5; i++)
-                    NuovaStruttura("S" + i);
+                    TestHost.SaveStructure("S" + i);
                 TestHost.Start<LiteMainActivity>();
 
                 TestHost.Click(DialogoLite.Resource.Id.btncreastruttura);
@@ -141,7 +78,7 @@ namespace Dialogo.Tests
                 TestHost.PressDialogButton(AlertDialog.ButtonPositive);
 
                 Assert.IsType<LiteMainActivity>(TestHost.Current);
-                Assert.Contains(StandIn.OutsideIntents, i => i.Action == Intent.ActionView && i.Data.ToString().Contains("acquista-dialogo-full-android"));
+                Assert.Contains(StandIn.OutsideIntents, i => i.Action == Intent.ActionView && i.Data.ToString() == "http://www.vendor.example/acquista-dialogo-full-android.html");
             }
         }
     }

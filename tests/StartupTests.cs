@@ -21,31 +21,6 @@ namespace Dialogo.Tests
 {
     public class StartupTests
     {
-        // A fresh device storage (DIALOGO_DATA) for one test, with the loader's set-up after the check.
-        sealed class NuoviDati : IDisposable
-        {
-            readonly string before = Environment.GetEnvironmentVariable("DIALOGO_DATA");
-            readonly Configurazione configurazione = DialogUtils.principale;
-            readonly Java.Util.Locale lingua = Java.Util.Locale.Default;
-            readonly string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dialogo-avvio-" + Guid.NewGuid().ToString("N"));
-
-            public NuoviDati()
-            {
-                Directory.CreateDirectory(root);
-                Environment.SetEnvironmentVariable("DIALOGO_DATA", root);
-                TestHost.SetUpAfterCheck();
-                DialogUtils.principale = new Configurazione();
-            }
-
-            public void Dispose()
-            {
-                Java.Util.Locale.Default = lingua;
-                DialogUtils.principale = configurazione;
-                Environment.SetEnvironmentVariable("DIALOGO_DATA", before);
-                try { Directory.Delete(root, true); } catch { }
-            }
-        }
-
         static string Strutture => GrigliaUtils.pathBase + "/Strutture/";
         static string Sdcard => Android.OS.Environment.ExternalStorageDirectory.Path;
         static string Pacs => StandIn.Application.GetDir("Dialog", FileCreationMode.Private).Path + "/PACS/PACS-It/";
@@ -69,10 +44,6 @@ namespace Dialogo.Tests
             return m.Invoke(task, argomenti);
         }
 
-        // The loader's preferences, as it opens them.
-        static Settings Preferenze(Context ctx) => new Settings(ctx, "DATA", new SettingsOb(SecurityController.Salt, ctx.PackageName,
-            Android.Provider.Settings.Secure.GetString(ctx.ContentResolver, Android.Provider.Settings.Secure.AndroidId)));
-
         // Job 5: a default structure downloaded into the obb folder as a .dlgs (made here with the project's
         // own export) is installed: copied to /sdcard/Dialog, unzipped into Strutture/<name>, the copy removed.
         // A structure with no .dlgs in the obb folder is not installed.
@@ -80,13 +51,9 @@ namespace Dialogo.Tests
         public void Job5_InstallaLaStrutturaPredefinitaDallObb()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
-                var s = new Structure(StandIn.Application, "Bisogni", "");
-                s.Salva();
-                var g = new Grid();
-                g.name = "Bisogni";
-                g.SalvaSoloXMLin(Strutture + "Bisogni");
+                TestHost.SaveStructure("Bisogni");
                 string obb = Sdcard + "/Android/obb/" + StandIn.PackageName;
                 Directory.CreateDirectory(obb);
                 Assert.True(DialogUtils.esportaStruttura(Strutture + "Bisogni", obb + "/Bisogni.dlgs", "1"));
@@ -110,7 +77,7 @@ namespace Dialogo.Tests
         public void Job6_PortingDelleStruttureXmlInCifrate()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 string dir = Strutture + "Vecchia";
                 Directory.CreateDirectory(dir + "/Griglie/Vecchia");
@@ -152,7 +119,7 @@ namespace Dialogo.Tests
         public void Job6_ControlloPacsRinominaIFileSbagliati()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Java.Util.Locale.Default = new Java.Util.Locale("it", "IT");
                 foreach (string d in new[] { "Colorate", "Biancoenero", "Categorie" })
@@ -164,7 +131,7 @@ namespace Dialogo.Tests
                 new PacsCategory { name = "Giochi", filesOnThisCategory = new[] { "Palla.png", "Hola hoop.png" } }.Save(Pacs + "Categorie/");
 
                 var schermo = new LiteMainLoadActivity();
-                var sett = Preferenze(schermo);
+                var sett = TestHost.Preferences(schermo);
                 Passo(Caricatore(schermo), "PACSIntegrityCheck", schermo, sett);
 
                 Assert.Equal(new[] { "Auto polizia.png" }, Directory.GetFiles(Pacs + "Colorate").Select(System.IO.Path.GetFileName));
@@ -172,7 +139,7 @@ namespace Dialogo.Tests
                     Directory.GetFiles(Pacs + "Biancoenero").Select(System.IO.Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
                 Assert.Equal("i", File.ReadAllText(Pacs + "Biancoenero/Innamorati BN.png"));
                 Assert.Equal(new[] { "Palla.png", "Hula hoop.png" }, PacsCategory.Load(Pacs + "Categorie/Giochi.xml").filesOnThisCategory);
-                sett = Preferenze(schermo);
+                sett = TestHost.Preferences(schermo);
                 Assert.False(sett.GetValue<bool>("PacsFix-1.4", true));
                 Assert.False(sett.GetValue<bool>("PacsFix-1.1.7", true));
                 Assert.False(sett.GetValue<bool>("PacsFix-1.1.7.2", true));
@@ -186,7 +153,7 @@ namespace Dialogo.Tests
         public void Job4_PacsIncompleto_ChiedeDiScaricareLeRisorse()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var schermo = new LiteMainLoadActivity();
                 var task = Caricatore(schermo);
@@ -201,7 +168,7 @@ namespace Dialogo.Tests
                 File.Delete(Pacs + "Categorie/0.png");
                 Assert.True((bool)Passo(task, "CheckPACSifNeeded"));
 
-                Passo(task, "TryToDownloadResouces", Preferenze(schermo), -201);
+                Passo(task, "TryToDownloadResouces", TestHost.Preferences(schermo), -201);
 
                 var alert = Assert.IsAssignableFrom<AlertDialog>(TestHost.TopDialog);
                 Assert.Equal(Testo("alertDownloadRequestTitle"), alert.Title);
@@ -216,7 +183,7 @@ namespace Dialogo.Tests
         public void Job2_SenzaConnessione_IlCaricatoreChiedeIlLoginEChiude()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var schermo = new LiteMainLoadActivity();
                 Passo(Caricatore(schermo), "OnPostExecute", -3);
@@ -235,7 +202,7 @@ namespace Dialogo.Tests
         public void Job53_UnErroreCatturatoFinisceNelLog()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 GrigliaUtils.pathStrutture = Strutture + "Casa";
                 var cella = new CellaView(StandIn.Application);

@@ -1,7 +1,9 @@
 // Shared helper of the tests: starts screens through the Android stand-in (Android.App.StandIn),
-// pumps its main looper until idle, finds views by id and presses them. The stand-in is one device
-// for the whole test run, so tests that start screens hold TestHost.Exclusive() while they run.
+// pumps its main looper until idle, finds views by id and presses them; gives a test a fresh storage and
+// the set-up pieces several test files use. The stand-in is one device for the whole test run, so tests
+// that start screens hold TestHost.Exclusive() while they run.
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Android.App;
@@ -10,6 +12,8 @@ using Android.Views;
 using Android.Util;
 using Android.Widget;
 using Base;
+using DialogoLite;
+using Xunit;
 
 namespace Dialogo.Tests
 {
@@ -33,6 +37,48 @@ namespace Dialogo.Tests
                 if (Interlocked.Exchange(ref done, 1) != 0) return;
                 try { StandIn.Reset(); } finally { device.Release(); }
             }
+        }
+
+        /// <summary>A fresh device storage (DIALOGO_DATA) for one test, with the loader's set-up after the check,
+        /// no interstitial ad (at most one a minute) and nothing said yet; the settings of a new process are put
+        /// back and the storage removed afterwards. Taken inside Exclusive().</summary>
+        public static IDisposable FreshData() => new Data();
+
+        sealed class Data : IDisposable
+        {
+            readonly string before = Environment.GetEnvironmentVariable("DIALOGO_DATA");
+            readonly Configurazione configurazione = DialogUtils.principale;
+            readonly Java.Util.Locale lingua = Java.Util.Locale.Default;
+            readonly string root = NewFolder();
+
+            public Data()
+            {
+                Environment.SetEnvironmentVariable("DIALOGO_DATA", root);
+                DialogUtils.principale = new Configurazione(); // as in a new process: config.xml not read yet
+                SetUpAfterCheck();
+                VersionSettingManager.lastAd = DateTime.Now;
+                lock (Android.Speech.Tts.TextToSpeech.Spoken) Android.Speech.Tts.TextToSpeech.Spoken.Clear();
+            }
+
+            public void Dispose()
+            {
+                // as in a new process: no clipboard of the editor, no scanning chosen here
+                GrigliaUtils.celleCopiate = null;
+                GrigliaUtils.copiata = null;
+                Scansione.scansioneAttiva = new ScanParameters();
+                Java.Util.Locale.Default = lingua;
+                DialogUtils.principale = configurazione;
+                Environment.SetEnvironmentVariable("DIALOGO_DATA", before);
+                try { Directory.Delete(root, true); } catch { }
+            }
+        }
+
+        /// <summary>A new empty folder for a test's files.</summary>
+        public static string NewFolder()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dialogo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
         }
 
         /// <summary>The loader's set-up after the licence and integrity checks (which refuse on the stand-in),
@@ -68,6 +114,41 @@ namespace Dialogo.Tests
         public static T Find<T>(int id) where T : View =>
             StandIn.FindView(id) as T ?? throw new InvalidOperationException("No " + typeof(T).Name + " " + StandIn.ResourceName(id) + " on screen");
 
+        /// <summary>Runs the looper until the condition holds, for work the app does on plain threads and tasks
+        /// (each round lets StandIn.SettleMillis of real time pass); fails the test if it does not within 5 s.</summary>
+        public static void Until(Func<bool> done)
+        {
+            var end = DateTime.UtcNow.AddSeconds(5);
+            Idle();
+            while (!done() && DateTime.UtcNow < end) Idle();
+            Assert.True(done());
+        }
+
+        /// <summary>The first view of that type under a root (itself included) that matches, or null.</summary>
+        public static T Search<T>(View root, Func<T, bool> match) where T : View
+        {
+            if (root is T t && match(t)) return t;
+            if (root is ViewGroup g)
+                for (int i = 0; i < g.ChildCount; i++)
+                    if (Search(g.GetChildAt(i), match) is T r) return r;
+            return null;
+        }
+
+        /// <summary>The clickable part of the row (FileLayout) whose name matches in a file or structure list
+        /// popup, once the popup's worker thread has filled the list.</summary>
+        public static View Row(int listId, Func<string, bool> name)
+        {
+            View row = null;
+            Until(() =>
+            {
+                var list = StandIn.FindView(listId) as GridView;
+                row = Enumerable.Range(0, list?.ChildCount ?? 0).Select(list.GetChildAt)
+                    .FirstOrDefault(v => name(v.FindViewById<TextView>(DialogoLite.Resource.Id.nomeFile).Text));
+                return row != null;
+            });
+            return row.FindViewById(DialogoLite.Resource.Id.lineFile);
+        }
+
         /// <summary>Clicks the view with that id, then runs the looper until idle.</summary>
         public static void Click(int id) => Click(Find<View>(id));
 
@@ -83,6 +164,25 @@ namespace Dialogo.Tests
             Find<EditText>(id).Text = text;
             Idle();
         }
+
+        /// <summary>What the speech engine has said so far.</summary>
+        public static string[] Spoken()
+        {
+            lock (Android.Speech.Tts.TextToSpeech.Spoken) return Android.Speech.Tts.TextToSpeech.Spoken.ToArray();
+        }
+
+        /// <summary>A structure saved as the project saves it, with an empty main grid named like the structure.</summary>
+        public static void SaveStructure(string name)
+        {
+            new Structure(StandIn.Application, name, "").Salva();
+            var main = new Grid();
+            main.name = name;
+            main.SalvaSoloXMLin(GrigliaUtils.pathBase + "/Strutture/" + name);
+        }
+
+        /// <summary>The loader's preferences, as it opens them.</summary>
+        public static Settings Preferences(Context ctx) => new Settings(ctx, "DATA", new SettingsOb(SecurityController.Salt, ctx.PackageName,
+            Android.Provider.Settings.Secure.GetString(ctx.ContentResolver, Android.Provider.Settings.Secure.AndroidId)));
 
         /// <summary>The dialog on top, or null.</summary>
         public static Dialog TopDialog => StandIn.Dialogs.LastOrDefault();

@@ -1,7 +1,6 @@
 // Tests of the user side (jobs 10-22 but 13, the eye tracker, which the stand-in device does not have):
 // structures made and saved with the project's own Grid/Structure code, opened in LiteLatoUtente as the app
 // opens them; cells tapped, switch scanning, touch selection, benches, prediction, unlock to admin.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -20,32 +19,6 @@ namespace Dialogo.Tests
 {
     public class UserSideTests
     {
-        // A fresh device storage (DIALOGO_DATA) for one test, removed afterwards.
-        sealed class NuoviDati : IDisposable
-        {
-            readonly string before = Environment.GetEnvironmentVariable("DIALOGO_DATA");
-            readonly Configurazione configurazione = DialogUtils.principale;
-            readonly string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dialogo-utente-" + Guid.NewGuid().ToString("N"));
-
-            public NuoviDati()
-            {
-                Directory.CreateDirectory(root);
-                Environment.SetEnvironmentVariable("DIALOGO_DATA", root);
-                TestHost.SetUpAfterCheck();
-                VersionSettingManager.lastAd = DateTime.Now;
-                DialogUtils.principale = new Configurazione();
-                lock (TextToSpeech.Spoken) TextToSpeech.Spoken.Clear();
-            }
-
-            public void Dispose()
-            {
-                Scansione.scansioneAttiva = new ScanParameters();
-                DialogUtils.principale = configurazione;
-                Environment.SetEnvironmentVariable("DIALOGO_DATA", before);
-                try { Directory.Delete(root, true); } catch { }
-            }
-        }
-
         static string Strutture => GrigliaUtils.pathBase + "/Strutture/";
 
         // A cell of a grid as the grid editor makes it: place, text, type and commands.
@@ -87,11 +60,6 @@ namespace Dialogo.Tests
             DialogUtils.principale.Salva();
         }
 
-        static string[] Detti()
-        {
-            lock (TextToSpeech.Spoken) return TextToSpeech.Spoken.ToArray();
-        }
-
         static CellaView CellaConTesto(LatoUtente utente, string testo) => utente.griglia.viewCelle.First(c => c.testo == testo);
 
         // The user side on a structure "Casa" whose main grid has the given cells (one row).
@@ -131,17 +99,6 @@ namespace Dialogo.Tests
 
         static CellaView Comando(int x, string testo, string comando) => Cella(x, x, 0, testo, TipoCella.Normale, Cmd(comando));
 
-        // Work the project does off the main thread with Task.Run/async (the dictionary's queries, the tutorial's
-        // animation), which the stand-in's pump does not wait for: lets real time pass until it is done.
-        static void Aspetta(Func<bool> fatto)
-        {
-            for (int i = 0; i < 250 && !fatto(); i++)
-            {
-                System.Threading.Thread.Sleep(20);
-                TestHost.Idle();
-            }
-        }
-
         static List<View> Figli(ViewGroup g) => Enumerable.Range(0, g.ChildCount).Select(g.GetChildAt).ToList();
 
         // Job 10: the user side opens the active structure (config.xml) on its main grid; a tapped cell jumps
@@ -151,7 +108,7 @@ namespace Dialogo.Tests
         public void Job10_CellaToccataParlaESaltaAUnAltraGriglia()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 SalvaStrutturaAttiva("Casa");
                 SalvaGriglia("Casa", "Casa", 1, 1,
@@ -171,7 +128,7 @@ namespace Dialogo.Tests
                 StandIn.Tap(CellaConTesto(utente, "Pane"));
                 TestHost.Wait(1000);
 
-                Assert.Equal(new[] { "Voglio il pane" }, Detti());
+                Assert.Equal(new[] { "Voglio il pane" }, TestHost.Spoken());
                 Assert.Equal("Casa", utente.griglia.name);
             }
         }
@@ -183,7 +140,7 @@ namespace Dialogo.Tests
         public void Job11_ScansioneAPassiConDueSensori()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var scansione = new ScanParameters { tipo = TipoScansione.Sequenziale, manuale = true, leggiContenuto = true };
                 scansione.sensori.Add(new Scansione.Sensore { tasto = Keycode.VolumeUp, dispositivo = "gpio-keys", funzione = Scansione.FunzioneSensore.NEXT });
@@ -200,7 +157,7 @@ namespace Dialogo.Tests
                 Assert.False(Scansione.scansioneAttiva.scanViews[0].scansioneAttivata);
 
                 StandIn.PressKey(Keycode.VolumeDown);
-                Assert.Equal(new[] { "Acqua", "Pane", "Ho fame", "Acqua" }, Detti());   // then the scan starts again
+                Assert.Equal(new[] { "Acqua", "Pane", "Ho fame", "Acqua" }, TestHost.Spoken());   // then the scan starts again
             }
         }
 
@@ -210,14 +167,14 @@ namespace Dialogo.Tests
         public void Job12_SelezioneAlTocco_ConTempoDiPreselezione()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 Scansione.scansioneAttiva = new ScanParameters { tipo = TipoScansione.SingleTouch, timescanMs = 300 };
                 var utente = ApriGriglia(Parla(0, "Acqua", "Ho sete"));
                 var cella = CellaConTesto(utente, "Acqua");
 
                 StandIn.Tap(cella);
-                Assert.Empty(Detti());
+                Assert.Empty(TestHost.Spoken());
 
                 Tocca(cella, MotionEventActions.Down, 5, 5);
                 var riquadro = (ScanView)cella.Parent;
@@ -226,7 +183,7 @@ namespace Dialogo.Tests
                 Assert.True(riquadro.selezionata);
                 Tocca(cella, MotionEventActions.Up, 5, 5);
                 TestHost.Idle();
-                Assert.Equal(new[] { "Ho sete" }, Detti());
+                Assert.Equal(new[] { "Ho sete" }, TestHost.Spoken());
             }
         }
 
@@ -235,7 +192,7 @@ namespace Dialogo.Tests
         public void Job14_BancoTestiScriveELegge()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var utente = ApriGriglia(Banco(0, TipoCella.BancoTesto), Scrive(1, "ciao "), Scrive(2, "mamma"), Comando(3, "Leggi", "Leggi"));
                 Assert.Contains(utente.bancoTestoView, Figli(utente.gv));
@@ -245,7 +202,7 @@ namespace Dialogo.Tests
                 StandIn.Tap(CellaConTesto(utente, "Leggi"));
 
                 Assert.Equal("ciao mamma", utente.bancoTestoView.Text);
-                Assert.Equal(new[] { "ciao mamma" }, Detti());
+                Assert.Equal(new[] { "ciao mamma" }, TestHost.Spoken());
             }
         }
 
@@ -254,7 +211,7 @@ namespace Dialogo.Tests
         public void Job15_BancoSimboliSalvaLaFrase()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var utente = ApriGriglia(Banco(0, TipoCella.BancoSimboli), Scrive(1, "io"), Scrive(2, "mangio"), Comando(3, "salva", "Salva Documento"));
 
@@ -272,7 +229,7 @@ namespace Dialogo.Tests
         public void Job16_BancoCalcoliDalleCelle()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var utente = ApriGriglia(Banco(0, TipoCella.BancoCalcoli), Scrive(1, "12"), Comando(2, "diviso", "Divisione"), Scrive(3, "5"), Comando(4, "uguale", "Risolvi"));
 
@@ -289,7 +246,7 @@ namespace Dialogo.Tests
         public void Job17_BancoMultimediaSenzaFileAudio()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var utente = ApriGriglia(Banco(0, TipoCella.BancoMultimedia), Comando(1, "audio", "Elenca Audio"));
                 Assert.Contains(utente.bancoMultimediaView, Figli(utente.gv));
@@ -308,7 +265,7 @@ namespace Dialogo.Tests
             var conf = StandIn.Application.Resources.Configuration;
             var lingua = conf.Locale;
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             try
             {
                 conf.Locale = new Java.Util.Locale("it", "IT");
@@ -324,11 +281,11 @@ namespace Dialogo.Tests
 
                 StandIn.Tap(CellaConTesto(utente, "can"));
                 var predette = utente.griglia.GetOnlyPredictionCells();
-                Aspetta(() => predette[1].testo != "");
+                TestHost.Until(() => predette[1].testo != "");
                 Assert.Equal(new[] { "cane", "canto" }, predette.Select(c => c.testo));
 
                 StandIn.Tap(predette[1]);
-                Assert.StartsWith("canto", utente.bancoTestoView.Text);
+                Assert.Equal("canto ", utente.bancoTestoView.Text);
             }
             finally { conf.Locale = lingua; }
         }
@@ -338,7 +295,7 @@ namespace Dialogo.Tests
         public void Job19_CambioBancoDaTestiACalcoli()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var utente = ApriGriglia(Banco(0, TipoCella.BancoTesto), Comando(1, "calcoli", "Banco Calcoli"), Scrive(2, "9"));
 
@@ -359,7 +316,7 @@ namespace Dialogo.Tests
         public void Job20_SbloccoConPasswordApreIlMenu()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 DialogUtils.principale.pass = "segreta";
                 var utente = ApriGriglia(Parla(0, "Acqua", "Ho sete"));
@@ -378,7 +335,7 @@ namespace Dialogo.Tests
         public void Job20_PasswordSbagliata_RestaSulLatoUtente()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var utente = ApriGriglia(Parla(0, "Acqua", "Ho sete"));
 
@@ -397,7 +354,7 @@ namespace Dialogo.Tests
         public void Job20_SbloccoVersoLEditorDellaGriglia()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var utente = ApriGriglia(Parla(0, "Acqua", "Ho sete"));
 
@@ -417,7 +374,7 @@ namespace Dialogo.Tests
         public void Job20_DaScorciatoia_LaPasswordChiude()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var intent = new Intent().PutExtra("AsShortcut", true).PutExtra("Path", Strutture + "Casa").PutExtra("Nome", "Casa");
                 var utente = ApriGriglia(intent, Parla(0, "Acqua", "Ho sete"));
@@ -437,14 +394,13 @@ namespace Dialogo.Tests
         public void Job21_TutorialEPasswordIniziale()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var utente = ApriGriglia(new Intent().PutExtra("Loaded", true), Parla(0, "Acqua", "Ho sete"));
                 var mano = StandIn.Dialogs.Select(d => d.Window.FindViewById(DialogoLite.Resource.Id.hand)).FirstOrDefault(v => v != null);
                 Assert.NotNull(mano);
                 TestHost.Click((View)mano.Parent);   // a tap ends the animation
-                Aspetta(() => StandIn.FindView(DialogoLite.Resource.Id.hand) == null);
-                Assert.Null(StandIn.FindView(DialogoLite.Resource.Id.hand));
+                TestHost.Until(() => StandIn.FindView(DialogoLite.Resource.Id.hand) == null);
 
                 ScorriInBasso(utente);
                 Assert.Contains(StandIn.Dialogs.OfType<AlertDialog>(), d => d.Message == "La password iniziale è admin.");
@@ -456,7 +412,7 @@ namespace Dialogo.Tests
         public void Job22_SenzaSintesiVocaleProponeLInstallazione()
         {
             using (TestHost.Exclusive())
-            using (new NuoviDati())
+            using (TestHost.FreshData())
             {
                 var utente = ApriGriglia(Parla(0, "Acqua", "Ho sete"));
 

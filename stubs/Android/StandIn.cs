@@ -19,7 +19,7 @@ namespace Android.App
         // ---------------------------------------------------------------- paths and package
 
         /// <summary>Root of the device's storage: env DIALOGO_DATA, default $HOME/.dialogo.</summary>
-        public static string DataRoot
+        internal static string DataRoot
         {
             get
             {
@@ -108,15 +108,8 @@ namespace Android.App
         /// <summary>Raised when an activity is resumed (it is now on screen).</summary>
         public static event Action<Activity> ActivityResumed;
 
-        /// <summary>Raised for each line the device shows or says (toasts, dialogs, speech...).</summary>
-        public static event Action<string> Output;
-
-        /// <summary>Writes one line of what the device shows or says to standard output and to Output.</summary>
-        public static void Report(string line)
-        {
-            Console.WriteLine(line);
-            Output?.Invoke(line);
-        }
+        /// <summary>Writes one line of what the device shows or says (toasts, speech, intents...) to standard output.</summary>
+        internal static void Report(string line) => Console.WriteLine(line);
 
         internal static void ToastShown(string text)
         {
@@ -206,9 +199,6 @@ namespace Android.App
             RunUntilIdle(waitMillis);
         }
 
-        /// <summary>Virtual milliseconds since the stand-in started (SystemClock for the app).</summary>
-        public static long Now => Looper.MainLooper.Now;
-
         /// <summary>Android's traversal: gives the views of every shown window their sizes and places, and
         /// draws the windows on screen (the top activity and the dialogs) where a view was invalidated.</summary>
         static void LayoutScreens()
@@ -274,10 +264,10 @@ namespace Android.App
                 if (existing != null)
                 {
                     foreach (var above in stack.Skip(stack.IndexOf(existing) + 1).Reverse().ToList()) Destroy(above);
-                    if (existing.State == Activity.LifeState.Resumed) { existing.OnPause(); existing.State = Activity.LifeState.Paused; }
+                    Pause(existing);
                     existing.Intent = intent;
                     existing.OnNewIntent(intent);
-                    Resume(existing, true);
+                    Resume(existing);
                     return;
                 }
             }
@@ -285,14 +275,14 @@ namespace Android.App
             activity.Intent = intent;
             activity.ResultTo = requestCode >= 0 ? caller : null;
             activity.RequestCode = requestCode;
-            if (previous != null && previous.State == Activity.LifeState.Resumed) { previous.OnPause(); previous.State = Activity.LifeState.Paused; }
+            if (previous != null) Pause(previous);
             stack.Add(activity);
             activity.OnCreate(null);
             activity.State = Activity.LifeState.Created;
-            if (activity.IsFinishing) { Destroy(activity); if (previous != null) Resume(previous, false); return; }
+            if (activity.IsFinishing) { Destroy(activity); if (previous != null) Resume(previous); return; }
             activity.OnStart();
             activity.OnPostCreate(null);
-            Resume(activity, false);
+            Resume(activity);
             if (previous != null && previous.State == Activity.LifeState.Paused && stack.Contains(previous))
             {
                 previous.OnStop();
@@ -300,7 +290,7 @@ namespace Android.App
             }
         }
 
-        static void Resume(Activity activity, bool restart)
+        static void Resume(Activity activity)
         {
             if (!stack.Contains(activity) || activity.IsFinishing) return;
             if (activity.State == Activity.LifeState.Stopped) { activity.OnRestart(); activity.OnStart(); }
@@ -318,19 +308,27 @@ namespace Android.App
             {
                 if (!stack.Contains(activity)) return;
                 bool wasTop = CurrentActivity == activity;
-                if (activity.State == Activity.LifeState.Resumed) { activity.OnPause(); activity.State = Activity.LifeState.Paused; }
+                Pause(activity);
                 stack.Remove(activity);
                 var below = wasTop && stack.Count > 0 ? stack[stack.Count - 1] : null;
                 if (activity.ResultTo != null && stack.Contains(activity.ResultTo))
                     activity.ResultTo.OnActivityResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
-                if (below != null) Resume(below, true);
+                if (below != null) Resume(below);
                 Destroy(activity);
             });
         }
 
+        /// <summary>A resumed activity leaves the screen's focus: OnPause.</summary>
+        static void Pause(Activity activity)
+        {
+            if (activity.State != Activity.LifeState.Resumed) return;
+            activity.OnPause();
+            activity.State = Activity.LifeState.Paused;
+        }
+
         static void Destroy(Activity activity)
         {
-            if (activity.State == Activity.LifeState.Resumed) { activity.OnPause(); activity.State = Activity.LifeState.Paused; }
+            Pause(activity);
             if (activity.State == Activity.LifeState.Paused) activity.OnStop();
             activity.State = Activity.LifeState.Destroyed;
             stack.Remove(activity);

@@ -203,12 +203,18 @@ namespace DialogoBuilderLib
 				Base.GrigliaUtils.copiata = copiata;
 			}
 
-			colonne.Text = Resources.GetString(Resource.String.vColumns) + "(" + griglia.grigliaVuota.nColonneAttuali + ")";
-			righe.Text = Resources.GetString(Resource.String.vRows) + "(" + griglia.grigliaVuota.nRigheAttuali + ")";
+			MostraRigheColonne();
 
 			Base.GrigliaUtils.state = ModalitàCreaGriglia.NORMALE;
 			ChangeButtons(false);
 			AskForLic();
+		}
+
+		//numero attuale di colonne e di righe della griglia nelle etichette dei bottoni
+		void MostraRigheColonne()
+		{
+			colonne.Text = Resources.GetString(Resource.String.vColumns) + "(" + griglia.grigliaVuota.nColonneAttuali + ")";
+			righe.Text = Resources.GetString(Resource.String.vRows) + "(" + griglia.grigliaVuota.nRigheAttuali + ")";
 		}
 
 		//rimette nell'editor una griglia letta da file (o una griglia vuota se non c'è)
@@ -574,8 +580,7 @@ namespace DialogoBuilderLib
 					{
 						OperationController.AddOperationOnHistory(OperationType.RESET_GRIGLIA, griglia);
 						arrangeGrid(grigliaView, righeIniziali, colonneIniziali);
-						colonne.Text = Resources.GetString(Resource.String.vColumns) + "(" + griglia.grigliaVuota.nColonneAttuali + ")";
-						righe.Text = Resources.GetString(Resource.String.vRows) + "(" + griglia.grigliaVuota.nRigheAttuali + ")";
+						MostraRigheColonne();
 					}
 				}, this);
 			}
@@ -769,10 +774,7 @@ namespace DialogoBuilderLib
 
 				GrigliaActivity a = GrigliaUtils.parent;
 				if (a != null && a.colonne != null)
-				{
-					a.colonne.Text = a.Resources.GetString(Resource.String.vColumns) + "(" + griglia.grigliaVuota.nColonneAttuali + ")";
-					a.righe.Text = a.Resources.GetString(Resource.String.vRows) + "(" + griglia.grigliaVuota.nRigheAttuali + ")";
-				}
+					a.MostraRigheColonne();
 			}
 		}
 	}

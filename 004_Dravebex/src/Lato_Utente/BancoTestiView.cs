@@ -32,7 +32,7 @@ namespace DraveBex
         /// <summary>
         /// Testi precedenti alle cancellazioni, per "Annulla Cancella"
         /// </summary>
-        public List<string> storicoCancellazioni = new List<string>();
+        private List<string> storicoCancellazioni = new List<string>();
 
         public event EventHandler<SheetBenchSelectionChangedEventArgs> SelectionChanged;
 
@@ -135,9 +135,16 @@ namespace DraveBex
             SelectionChanged?.Invoke(this, args);
         }
 
+        private Settings impostazioni;
+
+        /// <summary>
+        /// Impostazioni aperte una volta sola: aprirle deriva la chiave di cifratura; i valori si leggono a ogni richiesta
+        /// </summary>
         private Settings Impostazioni()
         {
-            return new Settings(Context, "DATA", new SettingsOb(SecurityController.Salt, Context.PackageName, Android.Provider.Settings.Secure.GetString(Context.ContentResolver, Android.Provider.Settings.Secure.AndroidId)));
+            if (impostazioni == null)
+                impostazioni = new Settings(Context, "DATA", new SettingsOb(SecurityController.Salt, Context.PackageName, Android.Provider.Settings.Secure.GetString(Context.ContentResolver, Android.Provider.Settings.Secure.AndroidId)));
+            return impostazioni;
         }
 
         public void CancellaCarattere()

@@ -17,7 +17,6 @@ namespace Android.App
 
         public FragmentManager FragmentManager => Activity?.FragmentManager;
 
-        public bool IsAdded => Activity != null;
 
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;

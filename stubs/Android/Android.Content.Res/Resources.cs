@@ -102,33 +102,22 @@ namespace Android.Content.Res
             throw new NotFoundException("String array resource ID #0x" + id.ToString("x") + " (" + name + ")");
         }
 
-        /// <summary>The file of a drawable resource (drawable*/name.*), or null.</summary>
-        internal static string DrawablePath(int id)
+        /// <summary>The file of a file resource (kind*/name.*: layout, xml, drawable, mipmap, raw), when its kind
+        /// is one of kinds (any kind if none is given); null when the app has no such file.</summary>
+        internal static string FilePath(int id, params string[] kinds)
         {
             var r = Android.Runtime.ResourceIdManager.Lookup(id);
-            if (r == null || (r.Value.Kind != "drawable" && r.Value.Kind != "mipmap")) return null;
-            return FilePath(r.Value.Kind, r.Value.Name);
-        }
-
-        /// <summary>The file of a file resource (kind*/name.*: drawable, mipmap, raw), or null.</summary>
-        static string FilePath(string kind, string name)
-        {
             string root = Android.App.StandIn.ResourcesRoot;
-            if (!Directory.Exists(root)) return null;
-            foreach (var dir in Directory.GetDirectories(root, kind + "*").OrderBy(d => d, StringComparer.Ordinal))
-                foreach (var f in Directory.GetFiles(dir, name + ".*"))
+            if (r == null || (kinds.Length > 0 && !kinds.Contains(r.Value.Kind)) || !Directory.Exists(root)) return null;
+            foreach (var dir in Directory.GetDirectories(root, r.Value.Kind + "*").OrderBy(d => d, StringComparer.Ordinal))
+                foreach (var f in Directory.GetFiles(dir, r.Value.Name + ".*"))
                     return f;
             return null;
         }
 
         /// <summary>The content of a drawable or raw resource file.</summary>
-        public Stream OpenRawResource(int id)
-        {
-            var r = Android.Runtime.ResourceIdManager.Lookup(id);
-            string path = r == null ? null : FilePath(r.Value.Kind, r.Value.Name);
-            if (path == null) throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
-            return File.OpenRead(path);
-        }
+        public Stream OpenRawResource(int id) =>
+            File.OpenRead(FilePath(id) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x")));
 
         public Android.Graphics.Drawables.Drawable GetDrawable(int id) =>
             LoadDrawable(id) ?? throw new NotFoundException("Drawable resource ID #0x" + id.ToString("x"));
@@ -137,7 +126,7 @@ namespace Android.Content.Res
         /// AnimationDrawable of its frames; null when the app has no such drawable.</summary>
         internal Android.Graphics.Drawables.Drawable LoadDrawable(int id)
         {
-            string path = DrawablePath(id);
+            string path = FilePath(id, "drawable", "mipmap");
             if (path == null) return null;
             if (!path.EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
                 return new Android.Graphics.Drawables.BitmapDrawable(this, Android.Graphics.BitmapFactory.DecodeFile(path));
@@ -149,9 +138,8 @@ namespace Android.Content.Res
             animation.OneShot = (string)root.Attribute(XName.Get("oneshot", ns)) == "true";
             foreach (var item in root.Elements("item"))
             {
-                string frame = (string)item.Attribute(XName.Get("drawable", ns));
-                int frameId = frame != null && frame.StartsWith("@drawable/") ? Android.Runtime.ResourceIdManager.IdOf("drawable", frame.Substring(10)) : 0;
-                animation.AddFrame(GetDrawable(frameId), (int?)item.Attribute(XName.Get("duration", ns)) ?? 0);
+                int frame = Android.Runtime.ResourceIdManager.IdOfReference((string)item.Attribute(XName.Get("drawable", ns)), "drawable");
+                animation.AddFrame(GetDrawable(frame), (int?)item.Attribute(XName.Get("duration", ns)) ?? 0);
             }
             return animation;
         }

@@ -10,7 +10,5 @@ namespace Android.Content
         public string PackageName { get; }
 
         public string ClassName { get; }
-
-        public string FlattenToString() => PackageName + "/" + ClassName;
     }
 }

@@ -35,8 +35,6 @@ namespace Android.Content
             return new Java.IO.File(path);
         }
 
-        public virtual Java.IO.File FilesDir => Folder("data", PackageName, "files");
-
         public virtual Java.IO.File GetDir(string name, FileCreationMode mode) => Folder("data", PackageName, "app_" + name);
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferencesFile.Open(this, name);

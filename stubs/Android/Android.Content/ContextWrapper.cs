@@ -1,14 +1,7 @@
-// Stand-in for Android.Content.ContextWrapper (Mono.Android): a Context delegating to a base context.
+// Stand-in for Android.Content.ContextWrapper (Mono.Android): the Context base of Activity and Application.
 namespace Android.Content
 {
     public class ContextWrapper : Context
     {
-        public ContextWrapper() { }
-
-        public ContextWrapper(Context @base) { BaseContext = @base; }
-
-        public Context BaseContext { get; private set; }
-
-        protected void AttachBaseContext(Context @base) { BaseContext = @base; }
     }
 }

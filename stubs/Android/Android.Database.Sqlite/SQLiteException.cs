@@ -4,7 +4,5 @@ namespace Android.Database.Sqlite
 {
     public class SQLiteException : Java.Lang.RuntimeException
     {
-        public SQLiteException() { }
-        public SQLiteException(string message) : base(message) { }
     }
 }

@@ -10,8 +10,6 @@ namespace Android.Graphics.Drawables
 
         public bool OneShot { get; set; }
 
-        public int NumberOfFrames => frames.Count;
-
         public void AddFrame(Drawable frame, int duration) { frames.Add((frame, duration)); }
 
         public void Start() { IsRunning = true; }

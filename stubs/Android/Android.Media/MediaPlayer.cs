@@ -1,5 +1,5 @@
-// Stand-in for Android.Media.MediaPlayer (Mono.Android): plays nothing; it keeps its data source and state,
-// and never reports preparation or completion (no Completion event is raised).
+// Stand-in for Android.Media.MediaPlayer (Mono.Android): plays nothing, so it is never playing and
+// never reports preparation or completion (no Completion event is raised).
 using System;
 
 namespace Android.Media
@@ -11,24 +11,22 @@ namespace Android.Media
             void OnPrepared(MediaPlayer mp);
         }
 
-        private string dataSource;
-
         public MediaPlayer() { }
 
         public event EventHandler Completion;
 
-        public bool IsPlaying { get; private set; }
+        public bool IsPlaying => false;
         public int AudioSessionId { get; } = 1;
         public int Duration => 0;
         public int CurrentPosition => 0;
 
-        public void SetDataSource(string path) { dataSource = path; }
+        public void SetDataSource(string path) { }
         public void Prepare() { }
         public void Start() { }
-        public void Pause() { IsPlaying = false; }
-        public void Stop() { IsPlaying = false; }
-        public void Reset() { IsPlaying = false; dataSource = null; }
-        public void Release() { IsPlaying = false; dataSource = null; }
+        public void Pause() { }
+        public void Stop() { }
+        public void Reset() { }
+        public void Release() { }
         public void SeekTo(int msec) { }
         public void SetOnPreparedListener(IOnPreparedListener listener) { }
     }

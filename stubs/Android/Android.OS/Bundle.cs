@@ -34,16 +34,9 @@ namespace Android.OS
         public string GetString(string key, string defaultValue) => Read(key, defaultValue);
         public int GetInt(string key) => Read(key, 0);
         public int GetInt(string key, int defaultValue) => Read(key, defaultValue);
-        public long GetLong(string key) => Read(key, 0L);
-        public long GetLong(string key, long defaultValue) => Read(key, defaultValue);
-        public float GetFloat(string key) => Read(key, 0f);
-        public float GetFloat(string key, float defaultValue) => Read(key, defaultValue);
-        public double GetDouble(string key) => Read(key, 0d);
-        public double GetDouble(string key, double defaultValue) => Read(key, defaultValue);
         public bool GetBoolean(string key) => Read(key, false);
         public bool GetBoolean(string key, bool defaultValue) => Read(key, defaultValue);
         public string[] GetStringArray(string key) => Read<string[]>(key, null);
         public IList<string> GetStringArrayList(string key) => Read<IList<string>>(key, null);
-        public Java.Lang.Object GetParcelable(string key) => GetValue(key) as Java.Lang.Object;
     }
 }

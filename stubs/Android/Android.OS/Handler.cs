@@ -36,8 +36,6 @@ namespace Android.OS
 
         public bool SendEmptyMessage(int what) => SendMessageDelayed(ObtainMessage(what), 0);
 
-        public bool SendEmptyMessageDelayed(int what, long delayMillis) => SendMessageDelayed(ObtainMessage(what), delayMillis);
-
         public bool SendMessageDelayed(Message msg, long delayMillis)
         {
             msg.Target = this;

@@ -33,8 +33,6 @@ namespace Android.OS
 
         public static Looper MainLooper => main;
 
-        public static Looper MyLooper() => IsMainThread ? main : null;
-
         public static void Prepare() { }
 
         internal static bool IsMainThread => System.Threading.Thread.CurrentThread == main.OwnerThread;

@@ -1,7 +1,6 @@
 // Stand-in for Android.Preferences.PreferenceFragment (Mono.Android): a fragment showing the
 // preferences of an xml resource (res/xml/<name>.xml), kept by key.
 using System.Collections.Generic;
-using System.IO;
 using System.Xml.Linq;
 
 namespace Android.Preferences
@@ -15,10 +14,8 @@ namespace Android.Preferences
 
         public void AddPreferencesFromResource(int preferencesResId)
         {
-            var r = Android.Runtime.ResourceIdManager.Lookup(preferencesResId);
-            string path = r == null ? null : Path.Combine(Android.App.StandIn.ResourcesRoot, "xml", r.Value.Name + ".xml");
-            if (path == null || !File.Exists(path))
-                throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + preferencesResId.ToString("x"));
+            string path = Android.Content.Res.Resources.FilePath(preferencesResId, "xml")
+                ?? throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + preferencesResId.ToString("x"));
             foreach (var e in XDocument.Load(path).Root.DescendantsAndSelf())
             {
                 string key = e.Attribute(XName.Get("key", Android.Views.LayoutInflater.AndroidNs))?.Value;

@@ -116,6 +116,11 @@ namespace Android.Runtime
             return byName.TryGetValue(kind, out var names) && names.TryGetValue(name, out int id) ? id : 0;
         }
 
+        /// <summary>Stand-in: the id that a reference "@kind/name" in a resource file stands for; 0 when the value is
+        /// no such reference or names nothing.</summary>
+        internal static int IdOfReference(string value, string kind) =>
+            value != null && value.StartsWith("@" + kind + "/") ? IdOf(kind, value.Substring(kind.Length + 2)) : 0;
+
         /// <summary>Stand-in: the kind and name of a resource id, or null.</summary>
         internal static (string Kind, string Name)? Lookup(int id)
         {

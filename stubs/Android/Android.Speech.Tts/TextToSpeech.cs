@@ -1,7 +1,6 @@
-// Stand-in for Android.Speech.Tts.TextToSpeech (Mono.Android): a speech engine that "speaks" by writing
-// "TTS: <text>" to standard output (and recording it in Spoken). Initialisation is reported to the
+// Stand-in for Android.Speech.Tts.TextToSpeech (Mono.Android): a speech engine that "speaks" by reporting
+// "TTS: <text>" through the stand-in's output (StandIn.Report) and recording it in Spoken. Initialisation is reported to the
 // OnInit listener through the main looper, as the real service does once it is bound.
-using System;
 using System.Collections.Generic;
 using Android.Content;
 
@@ -56,7 +55,7 @@ namespace Android.Speech.Tts
             if (shutdown) return OperationResult.Error;
             if (text == null) return OperationResult.Success;
             lock (Spoken) Spoken.Add(text);
-            Console.WriteLine("TTS: " + text);
+            Android.App.StandIn.Report("TTS: " + text);
             return OperationResult.Success;
         }
 

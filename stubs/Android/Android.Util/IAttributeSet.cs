@@ -3,11 +3,7 @@ namespace Android.Util
 {
     public interface IAttributeSet
     {
-        int AttributeCount { get; }
-        string GetAttributeName(int index);
-        string GetAttributeValue(int index);
         string GetAttributeValue(string @namespace, string name);
         int GetAttributeIntValue(string @namespace, string attribute, int defaultValue);
-        bool GetAttributeBooleanValue(string @namespace, string attribute, bool defaultValue);
     }
 }

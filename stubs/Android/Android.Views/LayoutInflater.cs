@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
@@ -28,12 +27,8 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var r = Android.Runtime.ResourceIdManager.Lookup(resource);
-            if (r == null || r.Value.Kind != "layout")
-                throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + resource.ToString("x"));
-            string path = Path.Combine(Android.App.StandIn.ResourcesRoot, "layout", r.Value.Name + ".xml");
-            if (!File.Exists(path))
-                throw new Android.Content.Res.Resources.NotFoundException("Layout file not found: layout/" + r.Value.Name + ".xml");
+            string path = Android.Content.Res.Resources.FilePath(resource, "layout")
+                ?? throw new Android.Content.Res.Resources.NotFoundException("Layout resource ID #0x" + resource.ToString("x"));
             return Inflate(XDocument.Load(path).Root, root, attachToRoot);
         }
 
@@ -63,9 +58,7 @@ namespace Android.Views
             {
                 if (child.Name.LocalName == "include")
                 {
-                    string layout = (string)child.Attribute("layout");
-                    int id = layout != null && layout.StartsWith("@layout/") ? Android.Runtime.ResourceIdManager.IdOf("layout", layout.Substring(8)) : 0;
-                    var included = Inflate(id, parent, false);
+                    var included = Inflate(Android.Runtime.ResourceIdManager.IdOfReference((string)child.Attribute("layout"), "layout"), parent, false);
                     string incId = child.Attribute(XName.Get("id", AndroidNs))?.Value;
                     if (incId != null) included.Id = ResolveId(incId);
                     parent.AddView(included, included.LayoutParameters);
@@ -163,15 +156,6 @@ namespace Android.Views
             return (int)Math.Round(dp * DisplayMetrics.Device.Density);
         }
 
-        internal static Android.Graphics.Color ParseColor(string v)
-        {
-            string hex = v.TrimStart('#');
-            if (hex.Length == 3 || hex.Length == 4) hex = string.Concat(hex.Select(c => new string(c, 2)));
-            uint argb = uint.Parse(hex, NumberStyles.HexNumber);
-            if (hex.Length == 6) argb |= 0xFF000000;
-            return new Android.Graphics.Color(unchecked((int)argb));
-        }
-
         /// <summary>The attributes of one layout element.</summary>
         sealed class XmlAttributeSet : Java.Lang.Object, IAttributeSet
         {
@@ -179,18 +163,11 @@ namespace Android.Views
 
             public XmlAttributeSet(XElement e) { attributes = e.Attributes().Where(a => !a.IsNamespaceDeclaration).ToList(); }
 
-            public int AttributeCount => attributes.Count;
-            public string GetAttributeName(int index) => attributes[index].Name.LocalName;
-            public string GetAttributeValue(int index) => attributes[index].Value;
-
             public string GetAttributeValue(string @namespace, string name) =>
                 attributes.FirstOrDefault(a => a.Name.LocalName == name && (@namespace == null || a.Name.NamespaceName == @namespace || a.Name.NamespaceName == ""))?.Value;
 
             public int GetAttributeIntValue(string @namespace, string attribute, int defaultValue) =>
                 int.TryParse(GetAttributeValue(@namespace, attribute), out int v) ? v : defaultValue;
-
-            public bool GetAttributeBooleanValue(string @namespace, string attribute, bool defaultValue) =>
-                bool.TryParse(GetAttributeValue(@namespace, attribute), out bool v) ? v : defaultValue;
         }
     }
 }

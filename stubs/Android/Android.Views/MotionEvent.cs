@@ -7,14 +7,12 @@ namespace Android.Views
         MotionEvent() { }
 
         public MotionEventActions Action { get; private set; }
-        public MotionEventActions ActionMasked => Action & MotionEventActions.Mask;
         public float RawX { get; private set; }
         public float RawY { get; private set; }
         public float X { get; private set; }
         public float Y { get; private set; }
         public long DownTime { get; private set; }
         public long EventTime { get; private set; }
-        public int PointerCount => 1;
 
         public float GetX() => X;
         public float GetY() => Y;

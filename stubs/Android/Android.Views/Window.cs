@@ -55,8 +55,6 @@ namespace Android.Views
 
         public void AddFlags(WindowManagerFlags flags) { Attributes.Flags |= flags; }
 
-        public void ClearFlags(WindowManagerFlags flags) { Attributes.Flags &= ~flags; }
-
         public void SetSoftInputMode(SoftInput mode) { Attributes.SoftInputMode = mode; }
 
         public bool RequestFeature(WindowFeatures featureId) => true;

@@ -23,7 +23,6 @@ namespace Android.Webkit
             PluginState(string name) { this.name = name; }
 
             public static readonly PluginState On = new PluginState("ON");
-            public static readonly PluginState OnDemand = new PluginState("ON_DEMAND");
             public static readonly PluginState Off = new PluginState("OFF");
 
             public override string ToString() => name;

@@ -40,9 +40,7 @@ namespace Android.Widget
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-        public event EventHandler<NothingSelectedEventArgs> NothingSelected;
 
-        public IOnItemClickListener OnItemClickListener { get; set; }
         public IOnItemSelectedListener OnItemSelectedListener { get; set; }
 
         /// <summary>Makes one child view per item, as the adapter says.</summary>
@@ -64,13 +62,12 @@ namespace Android.Widget
             if (SelectedItemPosition >= adapter.Count) SelectedItemPosition = adapter.Count - 1;
         }
 
-        /// <summary>A tap on an item: ItemClick and the click listener hear of it.</summary>
+        /// <summary>A tap on an item: ItemClick hears of it.</summary>
         public bool PerformItemClick(View view, int position, long id)
         {
-            bool handled = false;
-            if (OnItemClickListener != null) { OnItemClickListener.OnItemClick(this, view, position, id); handled = true; }
-            if (ItemClick != null) { ItemClick(this, new ItemClickEventArgs(this, view, position, id)); handled = true; }
-            return handled;
+            if (ItemClick == null) return false;
+            ItemClick(this, new ItemClickEventArgs(this, view, position, id));
+            return true;
         }
 
         public virtual void SetSelection(int position)
@@ -79,7 +76,6 @@ namespace Android.Widget
             if (adapter == null || position < 0 || position >= adapter.Count)
             {
                 OnItemSelectedListener?.OnNothingSelected(this);
-                NothingSelected?.Invoke(this, new NothingSelectedEventArgs(this));
                 return;
             }
             var v = GetChildAt(position);
@@ -87,8 +83,6 @@ namespace Android.Widget
             OnItemSelectedListener?.OnItemSelected(this, v, position, id);
             ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, v, position, id));
         }
-
-        public interface IOnItemClickListener { void OnItemClick(AdapterView parent, View view, int position, long id); }
 
         public interface IOnItemSelectedListener
         {
@@ -108,12 +102,6 @@ namespace Android.Widget
         public class ItemSelectedEventArgs : ItemClickEventArgs
         {
             public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) : base(parent, view, position, id) { }
-        }
-
-        public class NothingSelectedEventArgs : EventArgs
-        {
-            public NothingSelectedEventArgs(AdapterView parent) { Parent = parent; }
-            public AdapterView Parent { get; }
         }
     }
 }

@@ -14,8 +14,6 @@ namespace Android.Widget
 
         public ICursor Cursor { get; private set; }
 
-        public void ChangeCursor(ICursor cursor) { Cursor = cursor; NotifyDataSetChanged(); }
-
         public override int Count => Cursor?.Count ?? 0;
 
         public override Java.Lang.Object GetItem(int position)

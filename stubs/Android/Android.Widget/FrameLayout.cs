@@ -19,6 +19,25 @@ namespace Android.Widget
 
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
 
+        /// <summary>For ScrollView (vertical) and HorizontalScrollView: how far the one child reaches past the frame along the scrolled axis.</summary>
+        internal int MaxScroll(bool vertical) => ChildCount == 0 ? 0
+            : System.Math.Max(0, vertical ? GetChildAt(0).Height - (Height - PaddingTop - PaddingBottom) : GetChildAt(0).Width - (Width - PaddingLeft - PaddingRight));
+
+        /// <summary>For ScrollView (vertical) and HorizontalScrollView: the child is measured as long as it wants along the scrolled axis.</summary>
+        internal void MeasureScrolling(int widthMeasureSpec, int heightMeasureSpec, bool vertical)
+        {
+            int unbounded = MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified);
+            foreach (var c in Children)
+            {
+                var lp = c.LayoutParameters;
+                c.Measure(vertical ? GetChildMeasureSpec(widthMeasureSpec, PaddingLeft + PaddingRight, lp?.Width ?? ViewGroup.LayoutParams.MatchParent) : unbounded,
+                    vertical ? unbounded : GetChildMeasureSpec(heightMeasureSpec, PaddingTop + PaddingBottom, lp?.Height ?? ViewGroup.LayoutParams.MatchParent));
+            }
+            int h = ChildCount > 0 ? GetChildAt(0).MeasuredHeight : 0;
+            int w = ChildCount > 0 ? GetChildAt(0).MeasuredWidth : 0;
+            SetMeasuredDimension(GetDefaultSize(w + PaddingLeft + PaddingRight, widthMeasureSpec), GetDefaultSize(h + PaddingTop + PaddingBottom, heightMeasureSpec));
+        }
+
         public new class LayoutParams : MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }

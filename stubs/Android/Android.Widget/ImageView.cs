@@ -13,26 +13,19 @@ namespace Android.Widget
 
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            string src = attrs?.GetAttributeValue(LayoutInflater.AndroidNs, "src");
-            if (src != null && src.StartsWith("@drawable/")) SetImageResource(Android.Runtime.ResourceIdManager.IdOf("drawable", src.Substring(10)));
+            int src = Android.Runtime.ResourceIdManager.IdOfReference(attrs?.GetAttributeValue(LayoutInflater.AndroidNs, "src"), "drawable");
+            if (src != 0) SetImageResource(src);
         }
 
         public ImageView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
 
         public Drawable Drawable { get; private set; }
 
-        /// <summary>The drawable resource set with SetImageResource (0 if none).</summary>
-        internal int ImageResource { get; private set; }
-
-        public void SetImageDrawable(Drawable drawable) { Drawable = drawable; ImageResource = 0; RequestLayout(); Invalidate(); }
+        public void SetImageDrawable(Drawable drawable) { Drawable = drawable; RequestLayout(); Invalidate(); }
 
         public void SetImageBitmap(Bitmap bm) => SetImageDrawable(bm == null ? null : new BitmapDrawable(Context?.Resources, bm));
 
-        public void SetImageResource(int resId)
-        {
-            SetImageDrawable(Resources.LoadDrawable(resId));
-            ImageResource = resId;
-        }
+        public void SetImageResource(int resId) => SetImageDrawable(Resources.LoadDrawable(resId));
 
         internal override int ContentWidth => Drawable != null ? System.Math.Max(0, Drawable.IntrinsicWidth) : 0;
         internal override int ContentHeight => Drawable != null ? System.Math.Max(0, Drawable.IntrinsicHeight) : 0;

@@ -23,20 +23,12 @@ namespace Android.Widget
             }
         }
 
-        public void Check(int id)
-        {
-            foreach (RadioButton b in Buttons())
-                b.Checked = b.Id == id;
-        }
-
         internal void UncheckOthers(RadioButton checkedButton)
         {
             foreach (RadioButton b in Buttons())
                 if (b != checkedButton && b.Checked)
                     b.Checked = false;
         }
-
-        public void ClearCheck() { Check(View.NoId); }
 
         System.Collections.Generic.IEnumerable<RadioButton> Buttons()
         {

@@ -136,8 +136,6 @@ namespace Android.Widget
             /// <summary>A rule relative to a sibling, given by its id.</summary>
             public void AddRule(LayoutRules verb, int subject) { rules[verb] = subject; }
 
-            public void RemoveRule(LayoutRules verb) { rules.Remove(verb); }
-
             public int GetRule(LayoutRules verb) => rules.TryGetValue(verb, out int v) ? v : 0;
         }
     }

@@ -1,5 +1,5 @@
-// Stand-in for Android.Widget.SearchView (Mono.Android): a search box; SetQuery with submit raises
-// QueryTextSubmit, every change of the text raises QueryTextChange.
+// Stand-in for Android.Widget.SearchView (Mono.Android): a search box; every change of the text raises
+// QueryTextChange (the stand-in has no keyboard, so nothing submits a query: QueryTextSubmit is never raised).
 using System;
 using Android.App;
 using Android.Content;
@@ -37,13 +37,6 @@ namespace Android.Widget
         public event EventHandler<QueryTextSubmitEventArgs> QueryTextSubmit;
 
         public event EventHandler<SuggestionClickEventArgs> SuggestionClick;
-
-        public void SetQuery(string text, bool submit)
-        {
-            searchSrcText.Text = text ?? "";
-            if (submit)
-                QueryTextSubmit?.Invoke(this, new QueryTextSubmitEventArgs(false, Query));
-        }
 
         public class QueryTextChangeEventArgs : EventArgs
         {

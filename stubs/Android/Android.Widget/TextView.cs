@@ -31,7 +31,7 @@ namespace Android.Widget
             string size = attrs.GetAttributeValue(LayoutInflater.AndroidNs, "textSize");
             if (size != null) TextSize = LayoutInflater.ParseDimension(size);
             string color = attrs.GetAttributeValue(LayoutInflater.AndroidNs, "textColor");
-            if (color != null && color.StartsWith("#")) CurrentTextColor = LayoutInflater.ParseColor(color).ToArgb();
+            if (color != null && color.StartsWith("#")) CurrentTextColor = Android.Graphics.Color.ParseColor(color).ToArgb();
         }
 
         /// <summary>A text attribute: literal, or @string/name read from the app's strings.</summary>

@@ -59,7 +59,7 @@ namespace AzureBlobManager
             }
             catch (Exception e)
             {
-                Console.WriteLine("BlobDownloader: " + e.Message);
+                Android.App.StandIn.Report("BlobDownloader: " + e.Message);
                 try { if (File.Exists(localPath)) File.Delete(localPath); } catch { }
                 return false;
             }

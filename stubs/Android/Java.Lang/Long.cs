@@ -10,8 +10,6 @@ namespace Java.Lang
 
         public Long(long value) { this.value = value; }
 
-        public long LongValue() => value;
-
         public static explicit operator long(Long l) => l.value;
 
         public static Long Decode(string nm)

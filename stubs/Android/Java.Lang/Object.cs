@@ -1,5 +1,5 @@
 // Stand-in for Java.Lang.Object (Mono.Android): the base of every Java peer.
-// Partial: the JNI members the jeval binding uses live in stubs/Android/Jni/.
+// Partial: the JNI members the jeval binding uses live in Object.Jni.cs.
 using System;
 
 namespace Java.Lang
@@ -7,8 +7,6 @@ namespace Java.Lang
     public partial class Object : IDisposable
     {
         public Object() { }
-
-        public virtual string ToString_() => ToString();
 
         public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
 

@@ -4,7 +4,5 @@ namespace Java.Net
 {
     public class MalformedURLException : Java.IO.IOException
     {
-        public MalformedURLException() { }
-        public MalformedURLException(string message) : base(message) { }
     }
 }

@@ -1,13 +1,11 @@
-// Stand-in for Java.Nio.Buffer (Mono.Android): position, limit and capacity of a java.nio buffer.
+// Stand-in for Java.Nio.Buffer (Mono.Android): position and limit of a java.nio buffer.
 namespace Java.Nio
 {
     public abstract class Buffer : Java.Lang.Object
     {
         private int position, limit;
 
-        protected Buffer(int capacity) { Capacity_ = capacity; limit = capacity; }
-
-        private int Capacity_ { get; }
+        protected Buffer(int capacity) { limit = capacity; }
 
         public int Position() => position;
         public Buffer Position(int newPosition)

@@ -4,6 +4,5 @@ namespace Org.Json
 {
     public class JSONException : Java.Lang.Exception
     {
-        public JSONException(string message) : base(message) { }
     }
 }

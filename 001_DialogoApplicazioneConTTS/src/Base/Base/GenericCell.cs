@@ -124,8 +124,8 @@ namespace Base
 			cv.stilePredefinito = style.ID;
 			if (style.ID == -1 && style.shape != null)
 				cv.stile = style.shape;
-			else if (DialogUtils.getStileById(style.ID) != null)
-				cv.stile = DialogUtils.getStileById(style.ID);
+			else
+				cv.stile = DialogUtils.getStileById(style.ID) ?? cv.stile;
 			cv.riempiForma = style.fillShape;
 
 			cv.scrittura_banco = writeOnBench;

@@ -16,6 +16,7 @@ using Android;
 using Java.Util.Zip;
 using Java.Net;
 using Android.Telecom;
+//using StructureHelper;
 using Android.Gestures;
 using Android.App;
 

@@ -24,16 +24,13 @@ namespace DialogoBuilderLib
 		public string ActualPath;
 
 		Activity context;
-		LinearLayout container;
 		Action<string> callback;
 		GridView imagesGridView;
 		TextView lblPath;
-		int dim;
 
 		public LocalImageNavigation(Activity ctx, string dir, LinearLayout container, Action<string> callback)
 		{
 			context = ctx;
-			this.container = container;
 			this.callback = callback;
 			ActualPath = dir.TrimEnd('/');
 			if (ActualPath == "")
@@ -57,7 +54,7 @@ namespace DialogoBuilderLib
 			};
 
 			imagesGridView = imageLine.FindViewById<GridView>(Resource.Id.files);
-			dim = container.LayoutParameters.Height / 4;
+			int dim = container.LayoutParameters.Height / 4;
 			imagesGridView.SetColumnWidth(dim);
 			localImageAdapter = new LocalImageAdapter(ctx, GetFiles(), dim, Resource.Layout.FileLayout, this);
 			imagesGridView.Adapter = localImageAdapter;

@@ -16,12 +16,10 @@ namespace DraveBex
     {
         private Action<Result> callback;
         private AlertDialogo popup;
-        private MainLoadActivity mainParent;
 
         public SignInDialogPopup(MainLoadActivity ctx, Action<Result> callback) : base(ctx)
         {
             this.callback = callback;
-            mainParent = ctx;
         }
 
         public override void Show()

@@ -2,6 +2,7 @@ namespace Base
 {
 	using Android.Content;
 	using Android.Util;
+	//using Views;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;

@@ -171,7 +171,7 @@ namespace Base
 		}
 
 		/// <summary>Rettangolo interno alla forma riservato ai contenuti.</summary>
-		protected virtual RectF AreaContenuti(RectF area, float spessore)
+		private RectF AreaContenuti(RectF area, float spessore)
 		{
 			float margine = spessore + Math.Min(area.Width(), area.Height()) * 0.05f;
 			return new RectF(area.Left + margine, area.Top + margine, area.Right - margine, area.Bottom - margine);

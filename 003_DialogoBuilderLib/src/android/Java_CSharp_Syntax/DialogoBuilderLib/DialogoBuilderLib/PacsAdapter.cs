@@ -29,7 +29,6 @@ namespace DialogoBuilderLib
 
 		public PacsDatabase db;
 		public PacsAdapterMode Mode { get; set; }
-		NavigationMode navigationMode = NavigationMode.FirstChar;
 		ColorFilter colorFilter = ColorFilter.Colors;
 		AnimationFilter animationFilter = AnimationFilter.None;
 
@@ -73,7 +72,6 @@ namespace DialogoBuilderLib
 
 		public void ChangeNavigationMode(NavigationMode mode)
 		{
-			navigationMode = mode;
 			if (mode == NavigationMode.Category)
 			{
 				Mode = PacsAdapterMode.ShowingCategories;
