@@ -6,11 +6,12 @@ using ToLowerCase = Net.Sourceforge.Jeval.Function.String.ToLowerCase;
 
 public class JevalTests
 {
-    // The expression rules are the Java side's (a stand-in here): one expression shows the binding carries it.
+    // The expression rules are the Java side's (a stand-in here): the binding carries precedence and brackets.
     [Fact]
     public void Evaluate_GivesJevalResults()
     {
         Assert.Equal("14.0", new Evaluator().Evaluate("2+3*4"));
+        Assert.Equal("20.0", new Evaluator().Evaluate("(2+3)*4"));
     }
 
     [Fact]
