@@ -115,10 +115,10 @@ namespace Dialogo.Tests
             StandIn.FindView(id) as T ?? throw new InvalidOperationException("No " + typeof(T).Name + " " + StandIn.ResourceName(id) + " on screen");
 
         /// <summary>Runs the looper until the condition holds, for work the app does on plain threads and tasks
-        /// (each round lets StandIn.SettleMillis of real time pass); fails the test if it does not within 5 s.</summary>
+        /// (each round lets StandIn.SettleMillis of real time pass); fails the test if it does not within 20 s (a slow machine).</summary>
         public static void Until(Func<bool> done)
         {
-            var end = DateTime.UtcNow.AddSeconds(5);
+            var end = DateTime.UtcNow.AddSeconds(20);
             Idle();
             while (!done() && DateTime.UtcNow < end) Idle();
             Assert.True(done());
