@@ -153,6 +153,7 @@ namespace Android.App
         {
             var q = Looper.MainLooper;
             q.OwnerThread = System.Threading.Thread.CurrentThread;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(Looper.MainContext.Instance);
             var deadline = DateTime.UtcNow.AddMilliseconds(waitMillis);
             int settleRounds = 0;
             while (true)

@@ -83,5 +83,14 @@ namespace Android.OS
         }
 
         internal void Clear() { lock (Gate) queue.Clear(); }
+
+        /// <summary>The main thread's SynchronizationContext, as Xamarin.Android installs one: what the main
+        /// thread awaits goes on, after the await, as a message of the main looper.</summary>
+        internal sealed class MainContext : System.Threading.SynchronizationContext
+        {
+            internal static readonly MainContext Instance = new MainContext();
+            public override void Post(System.Threading.SendOrPostCallback d, object state) => main.Enqueue(() => d(state), 0, null, null);
+            public override System.Threading.SynchronizationContext CreateCopy() => this;
+        }
     }
 }
