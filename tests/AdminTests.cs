@@ -156,8 +156,8 @@ namespace Dialogo.Tests
         static void ScegliDlgs(string nome)
         {
             TestHost.Click(R.Id.btnbackup);
-            TestHost.Click(TestHost.Row(R.Id.files, n => n == "Dialog"));
-            TestHost.Click(TestHost.Row(R.Id.files, n => n.StartsWith(nome.Substring(0, 5))));
+            TestHost.TapRow(R.Id.files, n => n == "Dialog");
+            TestHost.TapRow(R.Id.files, n => n.StartsWith(nome.Substring(0, 5)));
             TestHost.Click(R.Id.btnConferma);
         }
 
@@ -213,7 +213,7 @@ namespace Dialogo.Tests
                 Menu("Prova", "Seconda");
                 TestHost.Click(R.Id.btnmodificastrutture);
                 TestHost.Until(() => TestHost.Find<GridView>(R.Id.structs).ChildCount == 2);
-                TestHost.Click(TestHost.Row(R.Id.structs, n => n == "Prova"));
+                TestHost.TapRow(R.Id.structs, n => n == "Prova");
                 var elimina = TestHost.Find<LinearLayout>(R.Id.line_b);
                 Assert.Equal(ViewStates.Visible, elimina.Visibility);
                 TestHost.Click(TestHost.Search<Button>(elimina, b => b.Text == Testo(R.String.popupBtnDelete)));

@@ -134,9 +134,9 @@ namespace Dialogo.Tests
             return null;
         }
 
-        /// <summary>The clickable part of the row (FileLayout) whose name matches in a file or structure list
-        /// popup, once the popup's worker thread has filled the list.</summary>
-        public static View Row(int listId, Func<string, bool> name)
+        /// <summary>Taps the row (FileLayout) whose name matches in a file or structure list popup, as the finger
+        /// does, once the popup's worker thread has filled the list.</summary>
+        public static void TapRow(int listId, Func<string, bool> name)
         {
             View row = null;
             Until(() =>
@@ -146,7 +146,7 @@ namespace Dialogo.Tests
                     .FirstOrDefault(v => name(v.FindViewById<TextView>(DialogoLite.Resource.Id.nomeFile).Text));
                 return row != null;
             });
-            return row.FindViewById(DialogoLite.Resource.Id.lineFile);
+            StandIn.Tap(row);
         }
 
         /// <summary>Clicks the view with that id, then runs the looper until idle.</summary>

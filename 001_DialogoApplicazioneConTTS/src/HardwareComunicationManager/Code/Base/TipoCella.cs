@@ -3,7 +3,7 @@ namespace Base
 	/// <summary>
 	/// Tipo di contenuto di una cella (CellaView.tipo).
 	/// Le celle normali valgono 0, i banchi sono positivi, LiveView -1 e Predizione -2;
-	/// Vuota (cella in modifica) è l'ultimo valore. Nomi diversi con lo stesso significato condividono il valore.
+	/// Vuota (cella in modifica) è la cella normale. Nomi diversi con lo stesso significato condividono il valore.
 	/// </summary>
 	public enum TipoCella
 	{
@@ -13,6 +13,7 @@ namespace Base
 		Cella = Normale,
 		Generica = Normale,
 		libera = Normale,
+		Vuota = Normale,
 
 		// banchi di lavoro
 		BancoTesto = 1,
@@ -52,9 +53,6 @@ namespace Base
 		vocaleTTSAndroid = -10,
 		testoEvidenziato = -11,
 		audioDaFile = -12,
-		navigazione = -13,
-
-		// cella temporanea in modifica
-		Vuota = 5
+		navigazione = -13
 	}
 }
