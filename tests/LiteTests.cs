@@ -2,6 +2,7 @@
 // and the Lite admin menu behind the integrity check, started through the Android stand-in.
 using System;
 using System.IO;
+using System.Reflection;
 using Android.App;
 using Android.Content;
 using Base;
@@ -58,6 +59,22 @@ namespace Dialogo.Tests
                 Assert.Equal("Prova", DialogUtils.principale.strutturaAttiva);
                 var utente = Assert.IsType<LiteLatoUtente>(TestHost.Current);
                 Assert.Equal("Prova", utente.griglia.name);
+            }
+        }
+
+        // The Lite admin home decides itself when an interstitial ad runs (4 openings in 10, at most one a
+        // minute): opened within a minute of the last ad, it loads none.
+        [Fact]
+        public void EntroUnMinutoDallUltimaPubblicitaIlMenuNonNeCaricaAltre()
+        {
+            using (TestHost.Exclusive())
+            using (TestHost.FreshData())
+            {
+                TestHost.SaveStructure("Prova");
+                var menu = TestHost.Start<LiteMainActivity>();
+
+                var annuncio = typeof(LiteMainActivity).GetField("interstitialAd", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.Null(annuncio.GetValue(menu));
             }
         }
 

@@ -22,6 +22,7 @@ namespace DialogoBuilderLib
     {
         public const int ContentId = 1001;
         public const int SfondoId = 1002;
+        public const int BancoId = 1003;
         public const int ComandiId = 1004;
 
         float _viewX, _viewY;
@@ -48,9 +49,15 @@ namespace DialogoBuilderLib
             zeri.Clear();
         }
 
+        //pressione lunga: i banchi testi, simboli e calcoli aprono il loro stile (BancoActivity), le altre celle i contenuti
         public override void LongClickOnCell()
         {
-            if (Base.GrigliaUtils.cellaSelezionata != null)
+            if (Base.GrigliaUtils.cellaSelezionata == null)
+                return;
+            TipoCella t = Base.GrigliaUtils.cellaSelezionata.tipo;
+            if (t == TipoCella.TextBench || t == TipoCella.SymbolBench || t == TipoCella.CalcBench)
+                StartActivityForResult(new Intent(this, typeof(BancoActivity)), BancoId);
+            else
                 modCont_Click();
         }
 

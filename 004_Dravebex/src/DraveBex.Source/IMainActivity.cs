@@ -45,13 +45,13 @@ namespace DraveBex
         protected virtual void Advertise() { }
 
         /// <summary>
-        /// Verifiche all'apertura del menu: licenza, verifica in background, pubblicità
+        /// Verifiche all'apertura del menu: licenza e verifica in background
+        /// (la pubblicità la decidono le activity Lite)
         /// </summary>
         protected void Verify()
         {
             AskForLic();
             StartVerificationBackground(0);
-            Advertise();
         }
 
         /// <summary>

@@ -172,9 +172,14 @@ namespace Android.Views
             }
         }
 
-        /// <summary>Gives a touch to the topmost visible child under it (in that child's coordinates), else to this view.</summary>
+        /// <summary>Whether this group takes the touch from its children (as a list does once the finger moves).</summary>
+        public virtual bool OnInterceptTouchEvent(MotionEvent e) => false;
+
+        /// <summary>Gives a touch to the topmost visible child under it (in that child's coordinates), else to this
+        /// view; a touch that this group intercepts is its own.</summary>
         public override bool DispatchTouchEvent(MotionEvent e)
         {
+            if (!OnInterceptTouchEvent(e))
             for (int i = children.Count - 1; i >= 0; i--)
                 {
                     var c = children[i];

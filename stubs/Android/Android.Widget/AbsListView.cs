@@ -1,5 +1,5 @@
 // Stand-in for Android.Widget.AbsListView (Mono.Android): a scrolling list of item views, laid out in
-// a column (the stand-in lays out every item; scrolling only records the position asked for).
+// a column (the stand-in lays out every item; scrolling records the position asked for or dragged to).
 using System;
 using Android.Content;
 using Android.Util;
@@ -38,8 +38,7 @@ namespace Android.Widget
             if (fromTop) target = c.Top - offset;
             else if (c.Top < ScrollY) target = c.Top;
             else if (c.Bottom > ScrollY + Height) target = c.Bottom - Height;
-            int max = Math.Max(0, GetChildAt(ChildCount - 1).Bottom + PaddingBottom - Height);
-            target = Math.Max(0, Math.Min(target, max));
+            target = Math.Max(0, Math.Min(target, MaxScroll));
             if (target == ScrollY) return;
             ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Fling));
             // the move's frames: the list is laid out again (a layout pass runs between two messages) before it ends
@@ -48,6 +47,41 @@ namespace Android.Widget
                 ScrollTo(ScrollX, target);
                 ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Idle));
             }));
+        }
+
+        int MaxScroll => ChildCount == 0 ? 0 : Math.Max(0, GetChildAt(ChildCount - 1).Bottom + PaddingBottom - Height);
+
+        float touchY;
+        bool dragged;
+
+        // As Android's list: a press goes to the item under it, but once the finger moves the list takes the
+        // touch and scrolls with the finger (TOUCH_SCROLL); where it is let go the list rests (IDLE).
+        public override bool OnInterceptTouchEvent(MotionEvent e)
+        {
+            if (e.Action == MotionEventActions.Down) { touchY = e.Y; dragged = false; }
+            return dragged || e.Action == MotionEventActions.Move;
+        }
+
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            switch (e.Action)
+            {
+                case MotionEventActions.Down:
+                    touchY = e.Y;
+                    dragged = false;
+                    break;
+                case MotionEventActions.Move:
+                    if (!dragged) ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.TouchScroll));
+                    dragged = true;
+                    ScrollTo(ScrollX, Math.Max(0, Math.Min(MaxScroll, ScrollY + (int)(touchY - e.Y))));
+                    touchY = e.Y;
+                    break;
+                case MotionEventActions.Up:
+                    if (dragged) ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Idle));
+                    dragged = false;
+                    break;
+            }
+            return true;
         }
 
         /// <summary>The item under a point of the list (in its coordinates), or -1 (INVALID_POSITION).</summary>
