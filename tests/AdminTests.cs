@@ -227,6 +227,97 @@ namespace Dialogo.Tests
             }
         }
 
+        // The viewer's preview (admin home -> view structures or grids -> the rows tapped), then one of its buttons.
+        static void Anteprima(int visualizza, int bottone, params string[] righe)
+        {
+            TestHost.Click(visualizza);
+            foreach (var riga in righe)
+                TestHost.TapRow(R.Id.structs, n => n == riga);
+            TestHost.Click(TestHost.Search<Button>(TestHost.Find<LinearLayout>(R.Id.line_b), b => b.Text == Testo(bottone)));
+        }
+
+        // 29. "Edit" in the viewer: a grid opens in the grid editor, a structure in the structure editor.
+        [Fact]
+        public void VisualizzaModificaApreLEditor()
+        {
+            using (TestHost.Exclusive())
+            using (TestHost.FreshData())
+            {
+                Menu("Prova");
+                Anteprima(R.Id.btnmodificagriglia, R.String.popupBtnEdit, "Prova", "Prova");
+                Assert.Equal("Prova", Assert.IsType<LiteGrigliaActivity>(TestHost.Current).griglia.name);
+
+                Menu();
+                Anteprima(R.Id.btnmodificastrutture, R.String.popupBtnEdit, "Prova");
+                Assert.Equal("Prova", Assert.IsType<LiteCreaStrutturaActivity>(TestHost.Current).attuale.Name);
+            }
+        }
+
+        // 29. "Export": the structure is written as <name>.dlgs in the external storage, and imports back.
+        [Fact]
+        public void VisualizzaEsportaUnDlgsCheSiReimporta()
+        {
+            using (TestHost.Exclusive())
+            using (TestHost.FreshData())
+            {
+                Menu("Prova");
+                Anteprima(R.Id.btnmodificastrutture, R.String.popupBtnExport, "Prova");
+                string dlgs = Android.OS.Environment.ExternalStorageDirectory.Path + "/Prova.dlgs";
+                Assert.Contains(Testo(R.String.tMsgExportSuccessOn) + " " + dlgs, StandIn.Toasts);
+
+                TestHost.Click(R.Id.btnclose);
+                Directory.Delete(Strutture + "Prova", true);
+                Menu();
+                TestHost.Click(R.Id.btnbackup);
+                TestHost.TapRow(R.Id.files, n => n.StartsWith("Prova"));
+                TestHost.Click(R.Id.btnConferma);
+
+                Assert.Contains(Testo(R.String.tMsgImportSuccess), StandIn.Toasts);
+                Assert.Equal("Prova", Structure.Carica(Strutture + "Prova/Prova.dsrt").Name);
+                Assert.True(File.Exists(Strutture + "Prova/Griglie/Prova/Prova.dgr"));
+            }
+        }
+
+        // 29. "Duplicate": the copy, under the name asked, is a structure of its own, and the list shows it.
+        [Fact]
+        public void VisualizzaDuplicaCopiaLaStrutturaColNuovoNome()
+        {
+            using (TestHost.Exclusive())
+            using (TestHost.FreshData())
+            {
+                Menu("Prova");
+                Anteprima(R.Id.btnmodificastrutture, R.String.popupBtnClone, "Prova");
+                TestHost.Type(R.Id.txtnome, "Copia");
+                TestHost.Click(R.Id.btnsalva);
+
+                TestHost.Until(() => TestHost.Find<GridView>(R.Id.structs).ChildCount == 2);
+                Assert.Equal("Copia", Structure.Carica(Strutture + "Copia/Copia.dsrt").Name);
+                Assert.True(File.Exists(Strutture + "Copia/Griglie/Copia/Copia.dgr"));
+                Assert.True(File.Exists(Strutture + "Prova/Griglie/Prova/Prova.dgr"));
+                Assert.Contains("Copia", DialogUtils.nomiStrutture);
+            }
+        }
+
+        // 29. "Shortcut": the home screen's launcher is asked for a shortcut that starts the structure past the
+        // loading (the stand-in records the request; no test launches it).
+        [Fact]
+        public void VisualizzaCollegamentoLoChiedeAlLauncher()
+        {
+            using (TestHost.Exclusive())
+            using (TestHost.FreshData())
+            {
+                Menu("Prova");
+                Anteprima(R.Id.btnmodificastrutture, R.String.popupBtnShortcut, "Prova");
+
+                var richiesta = Assert.Single(StandIn.OutsideIntents, i => i.Action == "com.android.launcher.action.INSTALL_SHORTCUT");
+                Assert.Equal("Prova", richiesta.GetStringExtra("android.intent.extra.shortcut.NAME"));
+                var avvio = (Intent)richiesta.GetParcelableExtra("android.intent.extra.shortcut.INTENT");
+                Assert.True(avvio.GetBooleanExtra("IgnoraCaricamento", false));
+                Assert.Equal(Strutture + "Prova", avvio.GetStringExtra("Path"));
+                Assert.Equal("Prova", avvio.GetStringExtra("Nome"));
+            }
+        }
+
         // 30. Settings: "ask password" is saved in config.xml, letters-to-predict in the preferences.
         [Fact]
         public void ImpostazioniSalvanoRichiestaPasswordELettere()
