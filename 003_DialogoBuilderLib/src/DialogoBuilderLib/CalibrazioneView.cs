@@ -18,7 +18,6 @@ namespace DialogoBuilderLib
 		int numeroPunti;
 		int attuale = -1;
 		Action conclusa;
-		Paint paint = new Paint();
 
 		public CalibrazioneView(Context context, int numeroPunti, Action conclusa) : base(context)
 		{

@@ -151,7 +151,7 @@ namespace DraveBex
                         if (id >= 0)
                         {
                             owner.puntamentoOculare = new Scansione.SelezioneAPuntamentoTask(owner.parent, id);
-                            var avvio = owner.puntamentoOculare.Execute();
+                            owner.puntamentoOculare.Execute();
                         }
                     }
                 }
