@@ -78,18 +78,5 @@ namespace DialogoBuilderLib
 			paint.AntiAlias = true;
 			canvas.DrawCircle(p.X * w, p.Y * h, Math.Max(4, Math.Min(w, h) / 40f), paint);
 		}
-
-		//riepilogo della calibrazione: i punti guardati, su sfondo nero
-		public Bitmap Riepilogo()
-		{
-			int w = Width > 0 ? Width : 320;
-			int h = Height > 0 ? Height : 200;
-			Bitmap bmp = Bitmap.CreateBitmap(w, h, Bitmap.Config.Argb8888);
-			Canvas canvas = new Canvas(bmp);
-			canvas.DrawColor(Color.Black);
-			foreach (PointF p in punti)
-				DisegnaPunto(canvas, p, w, h, Color.Green);
-			return bmp;
-		}
 	}
 }

@@ -7,7 +7,7 @@ namespace DialogoBuilderLib
 {
 	/// <summary>
 	/// Scheda della calibrazione rapida: mostra i punti (5, 9 o 16 secondo calibrationType) da guardare
-	/// e, finiti i punti, segna la calibrazione fatta e ne disegna il riepilogo. Senza eye tracker torna indietro.
+	/// e, finiti i punti, torna indietro. Senza eye tracker torna subito indietro.
 	/// </summary>
 	public class QuickCalFragment : QLFragment
 	{
@@ -46,10 +46,10 @@ namespace DialogoBuilderLib
 			}
 		}
 
+		//nessuna chiamata al dispositivo dà qui un risultato della calibrazione: finiti i punti non si segnano
+		//né la calibrazione fatta (isCalibrated) né il suo riepilogo (scoresBitmap)
 		protected virtual void Conclusa()
 		{
-			isCalibrated = true;
-			scoresBitmap = vista.Riepilogo();
 			FragmentManager.PopBackStack();
 		}
 	}
