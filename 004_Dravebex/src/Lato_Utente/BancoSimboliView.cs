@@ -32,6 +32,7 @@ namespace DraveBex
             this.ctx = ctx;
             Orientation = Orientation.Horizontal;
             editor = new EditText(ctx);
+            elenco = new ElencoDocumenti(this, "DocSimboli", TipoCella.Simboli, CaricaDocumento, DocumentoSimboli.Delete);
             AssegnaNuovaCella(ctx, c, bordo);
         }
 
@@ -229,33 +230,27 @@ namespace DraveBex
         /// </summary>
         public void VisualizzaDocumenti(Activity ctx)
         {
-            ChiudiDocumenti();
-            elenco = new ElencoDocumenti(ctx, this, GrigliaUtils.pathBase + "/DocSimboli", TipoCella.Simboli);
+            elenco.Mostra(ctx);
             Mode = SheetBenchMode.Displaying;
         }
 
         public void ChiudiDocumenti()
         {
-            if (elenco != null)
-                elenco.Chiudi();
-            elenco = null;
+            elenco.Chiudi();
             if (Mode == SheetBenchMode.Displaying)
                 Mode = SheetBenchMode.Editing;
         }
 
         public void ScorriDocumenti(bool su)
         {
-            if (elenco == null)
-                return;
-            if (su) elenco.Su(); else elenco.Giu();
+            elenco.Scorri(su);
         }
 
         public void CaricaSelezionato()
         {
-            string nome = elenco != null ? elenco.Selezionato : "";
-            ChiudiDocumenti();
-            if (nome != "")
-                CaricaDocumento(nome);
+            if (Mode == SheetBenchMode.Displaying)
+                Mode = SheetBenchMode.Editing;
+            elenco.CaricaSelezionato();
         }
 
         /// <summary>
@@ -264,12 +259,7 @@ namespace DraveBex
         public void CancellaDocumento(Activity ctx)
         {
             if (Mode == SheetBenchMode.Displaying)
-            {
-                string nome = elenco != null ? elenco.Selezionato : "";
-                if (nome != "")
-                    DocumentoSimboli.Delete(nome);
-                VisualizzaDocumenti(ctx);
-            }
+                elenco.CancellaSelezionato(ctx);
             else
             {
                 if (DocumentoAttuale.nome != "")

@@ -45,6 +45,7 @@ namespace DraveBex
             Text = "";
             label = new TextView(ctx);
             editor = new EditText(ctx);
+            elenco = new ElencoDocumenti(this, "DocTesti", TipoCella.Testo, CaricaDocumento, DocumentoTesto.Delete);
             AssegnaCella(ctx, cella, bordo);
         }
 
@@ -272,16 +273,13 @@ namespace DraveBex
         /// </summary>
         public void VisualizzaDocumenti(Activity ctx)
         {
-            ChiudiDocumenti();
-            elenco = new ElencoDocumenti(ctx, this, GrigliaUtils.pathBase + "/DocTesti", TipoCella.Testo);
+            elenco.Mostra(ctx);
             Mode = SheetBenchMode.Displaying;
         }
 
         public void ChiudiDocumenti()
         {
-            if (elenco != null)
-                elenco.Chiudi();
-            elenco = null;
+            elenco.Chiudi();
             if (Mode == SheetBenchMode.Displaying)
                 Mode = SheetBenchMode.Editing;
         }
@@ -291,9 +289,7 @@ namespace DraveBex
         /// </summary>
         public void ScorriDocumenti(bool su)
         {
-            if (elenco == null)
-                return;
-            if (su) elenco.Su(); else elenco.Giu();
+            elenco.Scorri(su);
         }
 
         /// <summary>
@@ -301,10 +297,9 @@ namespace DraveBex
         /// </summary>
         public void CaricaSelezionato()
         {
-            string nome = elenco != null ? elenco.Selezionato : "";
-            ChiudiDocumenti();
-            if (nome != "")
-                CaricaDocumento(nome);
+            if (Mode == SheetBenchMode.Displaying)
+                Mode = SheetBenchMode.Editing;
+            elenco.CaricaSelezionato();
         }
 
         /// <summary>
@@ -313,12 +308,7 @@ namespace DraveBex
         public void CancellaDocumento(Activity ctx)
         {
             if (Mode == SheetBenchMode.Displaying)
-            {
-                string nome = elenco != null ? elenco.Selezionato : "";
-                if (nome != "")
-                    DocumentoTesto.Delete(nome);
-                VisualizzaDocumenti(ctx);
-            }
+                elenco.CancellaSelezionato(ctx);
             else
             {
                 ActualDocument.Elimina();
