@@ -5,30 +5,30 @@ using Android.Widget;
 
 namespace DialogoBuilderLib
 {
-	/// <summary>
-	/// Scheda dell'aggiornamento della calibrazione: ripete solo il punto centrale di una calibrazione già fatta.
-	/// </summary>
-	public class UpdateCalFragment : QuickCalFragment
-	{
-		public UpdateCalFragment()
-		{
-			objectName = "UpdateCal";
-		}
+    /// <summary>
+    /// Scheda dell'aggiornamento della calibrazione: ripete solo il punto centrale di una calibrazione già fatta.
+    /// </summary>
+    public class UpdateCalFragment : QuickCalFragment
+    {
+        public UpdateCalFragment()
+        {
+            objectName = "UpdateCal";
+        }
 
-		public override void OnResume()
-		{
-			if (!isCalibrated)
-			{
-				Toast.MakeText(Activity, Resource.String.tMsgCalibrationFail, ToastLength.Short).Show();
-				FragmentManager.PopBackStack();
-				return;
-			}
-			base.OnResume();
-		}
+        public override void OnResume()
+        {
+            if (!isCalibrated)
+            {
+                Toast.MakeText(Activity, Resource.String.tMsgCalibrationFail, ToastLength.Short).Show();
+                FragmentManager.PopBackStack();
+                return;
+            }
+            base.OnResume();
+        }
 
-		protected override int PuntiDaCalibrare()
-		{
-			return 1;
-		}
-	}
+        protected override int PuntiDaCalibrare()
+        {
+            return 1;
+        }
+    }
 }
