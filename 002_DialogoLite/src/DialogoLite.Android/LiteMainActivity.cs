@@ -23,7 +23,7 @@ using Android.Net;
 //using DraveBex.Dialogo_R;
 using Android.Gms.Ads;
 using Base;
-using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the editor state is Base's
+using GrigliaUtils = Base.GrigliaUtils; // Base e DialogoBuilderLib hanno entrambi un GrigliaUtils: lo stato dell'editor è quello di Base
 using Android.Graphics;
 
 namespace DialogoLite

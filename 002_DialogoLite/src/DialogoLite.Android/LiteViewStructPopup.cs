@@ -6,7 +6,7 @@ using Android.Widget;
 using Base;
 using DialogoBuilderLib;
 using DraveBex;
-using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the editor state is Base's
+using GrigliaUtils = Base.GrigliaUtils; // Base e DialogoBuilderLib hanno entrambi un GrigliaUtils: lo stato dell'editor è quello di Base
 
 namespace DialogoLite
 {

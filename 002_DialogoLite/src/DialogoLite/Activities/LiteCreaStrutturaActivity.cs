@@ -11,7 +11,7 @@ using DraveBex;
 using DialogoBuilderLib;
 using Android.Views.InputMethods;
 using Base;
-using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the editor state is Base's
+using GrigliaUtils = Base.GrigliaUtils; // Base e DialogoBuilderLib hanno entrambi un GrigliaUtils: lo stato dell'editor è quello di Base
 
 namespace DialogoLite
 {

@@ -45,7 +45,7 @@ namespace DialogoBuilderLib
         SaltaAStruttura,
         SaltaAGrigliaConLink,
         SaltaAGrigliaSenzaLink,
-        // names used by the Lite app (002) for the same jumps
+        // nomi usati dall'app Lite (002) per gli stessi salti
         Struttura = SaltaAStruttura,
         GrigliaCollegamenti = SaltaAGrigliaConLink,
         Griglia = SaltaAGrigliaSenzaLink,
@@ -85,7 +85,7 @@ namespace DialogoBuilderLib
     {
         Importa,
         Esporta,
-        Import = Importa // name used by the Lite app (002)
+        Import = Importa // nome usato dall'app Lite (002)
     }
 
 #if DUPLICATI_DI_DRAVEBEX

@@ -7,7 +7,7 @@ using Android.OS;
 using Android.Widget;
 using Android.Graphics;
 using Base;
-using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the editor state is Base's
+using GrigliaUtils = Base.GrigliaUtils; // Base e DialogoBuilderLib hanno entrambi un GrigliaUtils: lo stato dell'editor è quello di Base
 using System.Linq;
 using DraveBex;
 using DialogoBuilderLib;

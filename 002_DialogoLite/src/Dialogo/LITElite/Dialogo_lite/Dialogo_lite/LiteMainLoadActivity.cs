@@ -14,7 +14,7 @@ using Android.Graphics.Drawables;
 using Android.Text;
 using DraveBex;
 using Base;
-using GrigliaUtils = Base.GrigliaUtils; // Base and DialogoBuilderLib both name a GrigliaUtils: the editor state is Base's
+using GrigliaUtils = Base.GrigliaUtils; // Base e DialogoBuilderLib hanno entrambi un GrigliaUtils: lo stato dell'editor è quello di Base
 using Android.Graphics;
 using Android.Content.Res;
 using System.IO;
