@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
@@ -31,27 +32,45 @@ namespace Android.App
             }
         }
 
-        /// <summary>The app's Resources folder: env DIALOGO_RESOURCES, default AppContext.BaseDirectory/Resources.</summary>
-        public static string ResourcesRoot
+        /// <summary>The app's Resources folder: AppContext.BaseDirectory/Resources.</summary>
+        public static string ResourcesRoot => Path.Combine(AppContext.BaseDirectory, "Resources");
+
+        /// <summary>The installed package: the package zip (*.apk) that the app's build puts in
+        /// AppContext.BaseDirectory; null when there is none.</summary>
+        internal static string PackageFile
         {
             get
             {
-                string env = System.Environment.GetEnvironmentVariable("DIALOGO_RESOURCES");
-                return !string.IsNullOrEmpty(env) ? env : Path.Combine(AppContext.BaseDirectory, "Resources");
+                string[] apks = Directory.GetFiles(AppContext.BaseDirectory, "*.apk");
+                if (apks.Length > 1)
+                    throw new InvalidOperationException("More than one package zip in " + AppContext.BaseDirectory + ": "
+                        + string.Join(", ", apks.Select(Path.GetFileName)));
+                return apks.Length == 1 ? apks[0] : null;
+            }
+        }
+
+        /// <summary>The AndroidManifest.xml of the installed package (PackageFile); null when there is none.</summary>
+        internal static XDocument PackageManifest()
+        {
+            string apk = PackageFile;
+            if (apk == null) return null;
+            using (var zip = ZipFile.OpenRead(apk))
+            {
+                var entry = zip.GetEntry("AndroidManifest.xml");
+                if (entry == null) return null;
+                using (var s = entry.Open()) return XDocument.Load(s);
             }
         }
 
         static string packageName;
 
-        /// <summary>The app's package, from Resources/AndroidManifest.xml (default com.calvitro.dialogo).</summary>
+        /// <summary>The app's package, from the AndroidManifest.xml of the installed package (default com.calvitro.dialogo).</summary>
         public static string PackageName
         {
             get
             {
                 if (packageName != null) return packageName;
-                string manifest = Path.Combine(ResourcesRoot, "AndroidManifest.xml");
-                string name = null;
-                if (File.Exists(manifest)) name = (string)XDocument.Load(manifest).Root?.Attribute("package");
+                string name = (string)PackageManifest()?.Root?.Attribute("package");
                 return packageName = string.IsNullOrEmpty(name) ? "com.calvitro.dialogo" : name;
             }
         }

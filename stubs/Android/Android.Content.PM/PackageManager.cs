@@ -1,8 +1,9 @@
 // Stand-in for Android.Content.PM.PackageManager (Mono.Android): the installed packages. The
 // stand-in device has the app alone: its package (Android.App.StandIn.PackageName), installed from
-// the package zip that the app's build makes (AppContext.BaseDirectory/<package>.apk). What it
-// reports comes from that install: the manifest's debuggable flag (a Debug build of the app is
-// debuggable, as Xamarin makes it) and the certificates in the zip's META-INF signature blocks.
+// the package zip that the app's build makes (Android.App.StandIn.PackageFile, the *.apk in
+// AppContext.BaseDirectory). What it reports comes from that install: the debuggable flag of the
+// zip's AndroidManifest.xml (when the manifest does not say, a Debug build of the app is debuggable,
+// as Xamarin makes it) and the certificates in the zip's META-INF signature blocks.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -18,7 +19,7 @@ namespace Android.Content.PM
     {
         internal static readonly PackageManager App = new Device();
 
-        static string SourceDir(string packageName) => Path.Combine(AppContext.BaseDirectory, packageName + ".apk");
+        static string SourceDir(string packageName) => Android.App.StandIn.PackageFile ?? Path.Combine(AppContext.BaseDirectory, packageName + ".apk");
 
         public ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags)
         {
@@ -39,16 +40,12 @@ namespace Android.Content.PM
             return info;
         }
 
-        /// <summary>android:debuggable of the manifest; when the manifest does not say, a Debug build of the app is debuggable.</summary>
+        /// <summary>android:debuggable of the installed package's manifest; when the manifest does not say, a Debug build of the app is debuggable.</summary>
         static bool IsDebuggable()
         {
-            string manifest = Path.Combine(Android.App.StandIn.ResourcesRoot, "AndroidManifest.xml");
-            if (File.Exists(manifest))
-            {
-                var app = System.Xml.Linq.XDocument.Load(manifest).Root?.Element("application");
-                string v = app?.Attribute(System.Xml.Linq.XName.Get("debuggable", Android.Views.LayoutInflater.AndroidNs))?.Value;
-                if (v != null) return v == "true";
-            }
+            var app = Android.App.StandIn.PackageManifest()?.Root?.Element("application");
+            string v = app?.Attribute(System.Xml.Linq.XName.Get("debuggable", Android.Views.LayoutInflater.AndroidNs))?.Value;
+            if (v != null) return v == "true";
             var asm = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == "DialogoLite") ?? Assembly.GetEntryAssembly();
             var d = asm?.GetCustomAttribute<DebuggableAttribute>();
             return d != null && d.IsJITTrackingEnabled;
