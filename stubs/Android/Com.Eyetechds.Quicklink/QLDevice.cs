@@ -33,42 +33,31 @@ namespace Com.Eyetechds.Quicklink
         }
 
         // Members of the device used by the builder's eye-tracker admin tabs (settings, indicators, info).
-        readonly System.Collections.Generic.Dictionary<string, string> settings = new System.Collections.Generic.Dictionary<string, string>();
-
         public QLDeviceInfo Info { get; } = new QLDeviceInfo();
 
         public QLError LastError { get; private set; } = QLError.QL_ERROR_OK;
 
-        /// <summary>Gives the device the values of the settings.</summary>
+        /// <summary>Gives the device the values of the settings; nothing is kept here.</summary>
         public bool ImportSettings(QLSettings s)
         {
-            foreach (var kv in s.values)
-                if (kv.Value != null)
-                    settings[kv.Key] = kv.Value;
-            return true;
+            return false;
         }
 
-        /// <summary>Reads the device's values of the settings added to s.</summary>
+        /// <summary>Reads the device's values of the settings added to s; s is left as it is.</summary>
         public bool ExportSettings(QLSettings s)
         {
-            foreach (string key in new System.Collections.Generic.List<string>(s.values.Keys))
-                s.values[key] = settings.TryGetValue(key, out string v) ? v : null;
-            return true;
+            return false;
         }
 
-        readonly System.Collections.Generic.Dictionary<int, QLIndicatorMode> indicators = new System.Collections.Generic.Dictionary<int, QLIndicatorMode>();
-
+        /// <summary>Sets an indicator of the device; nothing is kept here.</summary>
         public QLError SetIndicator(QLIndicatorType type, QLIndicatorMode mode, QLColor color)
         {
-            var m = new QLIndicatorMode();
-            m.Set(mode.Get());
-            indicators[type.Get()] = m;
             return QLError.QL_ERROR_OK;
         }
 
+        /// <summary>Reads an indicator of the device; mode is left as it is.</summary>
         public QLError GetIndicator(QLIndicatorType type, QLIndicatorMode mode, QLColor color)
         {
-            mode.Set(indicators.TryGetValue(type.Get(), out var m) ? m.Get() : 0);
             return QLError.QL_ERROR_OK;
         }
 
