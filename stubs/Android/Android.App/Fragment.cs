@@ -11,8 +11,6 @@ namespace Android.App
 
         public Activity Activity { get; internal set; }
 
-        public Android.Content.Context Context => Activity;
-
         public View View { get; internal set; }
 
         public FragmentManager FragmentManager => Activity?.FragmentManager;

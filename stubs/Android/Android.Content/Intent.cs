@@ -75,11 +75,7 @@ namespace Android.Content
 
         public sealed class ShortcutIconResource : Java.Lang.Object, Android.OS.IParcelable
         {
-            public string PackageName { get; set; }
-            public string ResourceName { get; set; }
-
-            public static ShortcutIconResource FromContext(Context context, int resourceId) =>
-                new ShortcutIconResource { PackageName = context.PackageName, ResourceName = Android.Runtime.ResourceIdManager.NameOf(resourceId) };
+            public static ShortcutIconResource FromContext(Context context, int resourceId) => new ShortcutIconResource();
         }
     }
 }

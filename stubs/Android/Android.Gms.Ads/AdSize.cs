@@ -3,10 +3,7 @@ namespace Android.Gms.Ads
 {
     public class AdSize : Java.Lang.Object
     {
-        public AdSize(int width, int height) { Width = width; Height = height; }
-
-        public int Width { get; }
-        public int Height { get; }
+        public AdSize(int width, int height) { }
 
         public static AdSize FullBanner { get; } = new AdSize(468, 60);
     }

@@ -12,9 +12,7 @@ namespace Android.Gms.Ads
 
         public AdSize AdSize { get; set; }
 
-        public AdRequest Request { get; private set; }
-
-        /// <summary>Keeps the request; no ad is served.</summary>
-        public void LoadAd(AdRequest adRequest) { Request = adRequest; }
+        /// <summary>No ad is served.</summary>
+        public void LoadAd(AdRequest adRequest) { }
     }
 }

@@ -14,12 +14,10 @@ namespace Android.Gms.Ads
 
         public AdListener AdListener { get; set; }
 
-        public AdRequest Request { get; private set; }
-
         public bool IsLoaded => false;
 
-        /// <summary>Keeps the request; no ad is served.</summary>
-        public void LoadAd(AdRequest adRequest) { Request = adRequest; }
+        /// <summary>No ad is served.</summary>
+        public void LoadAd(AdRequest adRequest) { }
 
         /// <summary>Shows the ad when one is loaded; none ever is.</summary>
         public void Show() { }
