@@ -24,7 +24,6 @@ namespace Android.Graphics
         public static bool operator !=(Color a, Color b) => a.argb != b.argb;
         public override bool Equals(object obj) => obj is Color c && c.argb == argb;
         public override int GetHashCode() => argb;
-        public override string ToString() => string.Format("Color [A={0}, R={1}, G={2}, B={3}]", A, R, G, B);
 
         public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
         public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue, 255);

@@ -18,10 +18,6 @@ namespace Android.Graphics
         public float CenterX() => (Left + Right) * 0.5f;
         public float CenterY() => (Top + Bottom) * 0.5f;
 
-        public override bool Equals(object obj) => obj is RectF r && r.Left == Left && r.Top == Top && r.Right == Right && r.Bottom == Bottom;
-        public override int GetHashCode() => (Left, Top, Right, Bottom).GetHashCode();
-        public override string ToString() => "RectF(" + Left + ", " + Top + ", " + Right + ", " + Bottom + ")";
-
         internal SkiaSharp.SKRect ToSk() => new SkiaSharp.SKRect(Left, Top, Right, Bottom);
     }
 }

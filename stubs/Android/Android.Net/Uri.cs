@@ -38,10 +38,6 @@ namespace Android.Net
             public Uri Build() => new StringUri(text);
         }
 
-        public override bool Equals(object obj) => obj is Uri u && u.text == text;
-
-        public override int GetHashCode() => text.GetHashCode();
-
         sealed class StringUri : Uri
         {
             public StringUri(string text) : base(text) { }

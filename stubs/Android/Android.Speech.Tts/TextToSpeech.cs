@@ -17,7 +17,6 @@ namespace Android.Speech.Tts
         {
             public string Name;
             public string Label;
-            public override string ToString() => "EngineInfo{name=" + Name + "}";
         }
 
         public static class Engine

@@ -19,13 +19,10 @@ namespace Android.Webkit
 
         public sealed class PluginState : Java.Lang.Object
         {
-            readonly string name;
-            PluginState(string name) { this.name = name; }
+            PluginState() { }
 
-            public static readonly PluginState On = new PluginState("ON");
-            public static readonly PluginState Off = new PluginState("OFF");
-
-            public override string ToString() => name;
+            public static readonly PluginState On = new PluginState();
+            public static readonly PluginState Off = new PluginState();
         }
     }
 }

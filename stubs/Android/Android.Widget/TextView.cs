@@ -169,7 +169,6 @@ namespace Android.Widget
             public Editable(TextView owner) { this.owner = owner; }
             public int Length() => owner.text.Length;
             public char CharAt(int index) => owner.text[index];
-            public override string ToString() => owner.text;
             public void Clear() => owner.SetText("");
         }
     }

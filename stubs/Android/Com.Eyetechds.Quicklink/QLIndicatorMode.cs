@@ -8,11 +8,5 @@ namespace Com.Eyetechds.Quicklink
         public int Get() => value;
 
         public void Set(int value) { this.value = value; }
-
-        public override bool Equals(object obj) => obj is QLIndicatorMode m && m.value == value;
-
-        public override int GetHashCode() => value;
-
-        public override string ToString() => value.ToString();
     }
 }

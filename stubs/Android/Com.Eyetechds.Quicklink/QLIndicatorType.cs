@@ -8,7 +8,5 @@ namespace Com.Eyetechds.Quicklink
         public int Get() => value;
 
         public void Set(int value) { this.value = value; }
-
-        public override string ToString() => value.ToString();
     }
 }

@@ -11,7 +11,6 @@ namespace Java.IO
         internal override System.IO.Stream BaseStream => buffer;
 
         public byte[] ToByteArray() => buffer.ToArray();
-        public override string ToString() => System.Text.Encoding.UTF8.GetString(buffer.ToArray());
 
         // Closing a ByteArrayOutputStream has no effect: its bytes stay readable.
         public override void Close() { }

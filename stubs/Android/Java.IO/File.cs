@@ -95,8 +95,6 @@ namespace Java.IO
             return SysDir.EnumerateFileSystemEntries(Path).Select(e => new File(this, SysPath.GetFileName(e))).ToArray();
         }
 
-        public override bool Equals(object obj) => obj is File f && f.Path == Path;
-        public override int GetHashCode() => Path.GetHashCode() ^ 1234321;
         public override string ToString() => Path;
     }
 }

@@ -20,9 +20,5 @@ namespace Java.Lang
                 throw new NumberFormatException("For input string: \"" + s + "\"");
             return v;
         }
-
-        public override string ToString() => value.ToString(CultureInfo.InvariantCulture);
-        public override bool Equals(object obj) => obj is Integer i && i.value == value;
-        public override int GetHashCode() => value;
     }
 }

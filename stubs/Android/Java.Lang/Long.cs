@@ -29,9 +29,5 @@ namespace Java.Lang
             }
             catch (System.Exception) { throw new NumberFormatException("For input string: \"" + nm + "\""); }
         }
-
-        public override string ToString() => value.ToString(CultureInfo.InvariantCulture);
-        public override bool Equals(object obj) => obj is Long l && l.value == value;
-        public override int GetHashCode() => value.GetHashCode();
     }
 }

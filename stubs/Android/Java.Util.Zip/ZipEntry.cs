@@ -25,7 +25,5 @@ namespace Java.Util.Zip
             Comment = e.Comment,
             Crc = e.Crc32,
         };
-
-        public override string ToString() => Name;
     }
 }

@@ -11,9 +11,5 @@ namespace Java.Util
         public long Time { get; set; }
 
         internal DateTime ToLocal() => DateTimeOffset.FromUnixTimeMilliseconds(Time).LocalDateTime;
-
-        public override bool Equals(object obj) => obj is Date d && d.Time == Time;
-        public override int GetHashCode() => Time.GetHashCode();
-        public override string ToString() => ToLocal().ToString("ddd MMM dd HH:mm:ss yyyy", System.Globalization.CultureInfo.InvariantCulture);
     }
 }

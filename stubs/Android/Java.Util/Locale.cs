@@ -40,14 +40,5 @@ namespace Java.Util
             }
             set { defaultLocale = value ?? throw new Java.Lang.NullPointerException(); }
         }
-
-        public override string ToString()
-        {
-            if (Variant.Length > 0) return Language + "_" + Country + "_" + Variant;
-            return Country.Length > 0 ? Language + "_" + Country : Language;
-        }
-
-        public override bool Equals(object obj) => obj is Locale l && l.Language == Language && l.Country == Country && l.Variant == Variant;
-        public override int GetHashCode() => ToString().GetHashCode();
     }
 }

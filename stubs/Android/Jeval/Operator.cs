@@ -92,7 +92,5 @@ namespace Jeval
                 return compare(string.CompareOrdinal(leftOperand, rightOperand)) ? "1.0" : "0.0";
             throw new EvaluationException("Invalid operation for a string.");
         }
-
-        public override string ToString() => symbol;
     }
 }
