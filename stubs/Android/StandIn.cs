@@ -37,17 +37,7 @@ namespace Android.App
 
         /// <summary>The installed package: the package zip (*.apk) that the app's build puts in
         /// AppContext.BaseDirectory; null when there is none.</summary>
-        internal static string PackageFile
-        {
-            get
-            {
-                string[] apks = Directory.GetFiles(AppContext.BaseDirectory, "*.apk");
-                if (apks.Length > 1)
-                    throw new InvalidOperationException("More than one package zip in " + AppContext.BaseDirectory + ": "
-                        + string.Join(", ", apks.Select(Path.GetFileName)));
-                return apks.Length == 1 ? apks[0] : null;
-            }
-        }
+        internal static string PackageFile => Directory.GetFiles(AppContext.BaseDirectory, "*.apk").SingleOrDefault();
 
         /// <summary>The AndroidManifest.xml of the installed package (PackageFile); null when there is none.</summary>
         internal static XDocument PackageManifest()
