@@ -55,7 +55,8 @@ namespace Android.Widget
         bool dragged;
 
         // As Android's list: a press goes to the item under it, but once the finger moves the list takes the
-        // touch and scrolls with the finger (TOUCH_SCROLL); where it is let go the list rests (IDLE).
+        // touch (every touch passes here first) and scrolls with the finger (TOUCH_SCROLL); where it is let go
+        // the list rests (IDLE).
         public override bool OnInterceptTouchEvent(MotionEvent e)
         {
             if (e.Action == MotionEventActions.Down) { touchY = e.Y; dragged = false; }
@@ -66,10 +67,6 @@ namespace Android.Widget
         {
             switch (e.Action)
             {
-                case MotionEventActions.Down:
-                    touchY = e.Y;
-                    dragged = false;
-                    break;
                 case MotionEventActions.Move:
                     if (!dragged) ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.TouchScroll));
                     dragged = true;
