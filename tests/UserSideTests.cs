@@ -161,21 +161,35 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 12: touch selection with a dwell time: a quick tap selects nothing, a finger held longer than
-        // the pre-selection time selects the cell, which speaks.
+        // Job 12: touch with a pre-selection time, chosen in the input options: "Tocco singolo" (where the screen
+        // opens) with the time list dragged three rows on, saved with "done"; on the user side a quick tap
+        // on a cell selects nothing, a finger held on another cell longer than the time selects it at the
+        // first touch, and it speaks.
         [Fact]
-        public void Job12_SelezioneAlTocco_ConTempoDiPreselezione()
+        public void Job12_ToccoSingolo_ConTempoDiPreselezioneDalleOpzioni()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
             {
-                Scansione.scansioneAttiva = new ScanParameters { tipo = TipoScansione.SingleTouch, timescanMs = 300 };
-                var utente = ApriGriglia(Parla(0, "Acqua", "Ho sete"));
-                var cella = CellaConTesto(utente, "Acqua");
+                SalvaStrutturaAttiva("Casa");
+                SalvaGriglia("Casa", "Casa", 1, 2, Parla(0, "Acqua", "Ho sete"), Parla(1, "Pane", "Ho fame"));
+                TestHost.Start<LiteMainActivity>();
+                TestHost.Click(DialogoLite.Resource.Id.btncondividi);
+                int prima = Scansione.scansioneAttiva.timescanMs;
+                var tempi = TestHost.Search<DialogListView>(TestHost.Find<View>(DialogoLite.Resource.Id.line_sizelist), l => true);
+                Tocca(tempi, MotionEventActions.Down, 5, 5 + 3 * tempi.GetChildAt(0).Height);
+                Tocca(tempi, MotionEventActions.Move, 5, 5);
+                Tocca(tempi, MotionEventActions.Up, 5, 5);
+                TestHost.Idle();
+                TestHost.Click(DialogoLite.Resource.Id.line_fatto);
+                Assert.Equal(prima + 300, ScanParameters.caricaScansione().timescanMs);
 
-                StandIn.Tap(cella);
+                var utente = TestHost.Start<LiteLatoUtente>();
+                TestHost.Wait(1000);
+                StandIn.Tap(CellaConTesto(utente, "Acqua"));
                 Assert.Empty(TestHost.Spoken());
 
+                var cella = CellaConTesto(utente, "Pane");
                 Tocca(cella, MotionEventActions.Down, 5, 5);
                 var riquadro = (ScanView)cella.Parent;
                 for (int i = 0; i < 250 && !riquadro.selezionata; i++)
@@ -183,7 +197,7 @@ namespace Dialogo.Tests
                 Assert.True(riquadro.selezionata);
                 Tocca(cella, MotionEventActions.Up, 5, 5);
                 TestHost.Idle();
-                Assert.Equal(new[] { "Ho sete" }, TestHost.Spoken());
+                Assert.Equal(new[] { "Ho fame" }, TestHost.Spoken());
             }
         }
 

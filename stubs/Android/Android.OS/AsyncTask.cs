@@ -1,6 +1,7 @@
 // Stand-in for Android.OS.AsyncTask and AsyncTask<TParams,TProgress,TResult> (Mono.Android):
 // OnPreExecute on the caller, the background work on a real worker thread, then
-// OnProgressUpdate / OnPostExecute / OnCancelled posted to the main looper.
+// OnProgressUpdate / OnPostExecute / OnCancelled posted to the main looper (OnCancelled also for a
+// task cancelled before it ran).
 using System;
 
 namespace Android.OS
@@ -21,8 +22,11 @@ namespace Android.OS
 
         public bool Cancel(bool mayInterruptIfRunning)
         {
-            if (Status == AsyncTaskStatus.Finished) return false;
+            if (Status == AsyncTaskStatus.Finished || cancelled) return false;
             cancelled = true;
+            // as Android's future: a task that never ran still gets OnCancelled on the main thread
+            if (Status == AsyncTaskStatus.Pending)
+                MainHandler.Post(() => { Status = AsyncTaskStatus.Finished; OnCancelled(); });
             return true;
         }
 

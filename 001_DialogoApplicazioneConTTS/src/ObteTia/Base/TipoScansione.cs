@@ -7,8 +7,8 @@ namespace Base
     {
         NONE = 0,
         Disabilitata = NONE,
+        SingleTouch = NONE,
         TOUCH = 1,
-        SingleTouch = TOUCH,
         MetodoGrafico = TOUCH,
         SEQUENTIAL = 2,
         Sequenziale = SEQUENTIAL,
