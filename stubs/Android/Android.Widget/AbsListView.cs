@@ -51,35 +51,16 @@ namespace Android.Widget
 
         int MaxScroll => ChildCount == 0 ? 0 : Math.Max(0, GetChildAt(ChildCount - 1).Bottom + PaddingBottom - Height);
 
-        float touchY;
-        bool dragged;
+        FingerScroll finger;
 
-        // As Android's list: a press goes to the item under it, but once the finger moves the list takes the
-        // touch (every touch passes here first) and scrolls with the finger (TOUCH_SCROLL); where it is let go
-        // the list rests (IDLE).
-        public override bool OnInterceptTouchEvent(MotionEvent e)
-        {
-            if (e.Action == MotionEventActions.Down) { touchY = e.Y; dragged = false; }
-            return dragged || e.Action == MotionEventActions.Move;
-        }
+        // As Android's list: once the finger moves the list takes the touch and scrolls with it (TOUCH_SCROLL);
+        // where it is let go the list rests (IDLE).
+        FingerScroll Finger => finger ??= new FingerScroll(this, true, () => MaxScroll,
+            s => ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, s)));
 
-        public override bool OnTouchEvent(MotionEvent e)
-        {
-            switch (e.Action)
-            {
-                case MotionEventActions.Move:
-                    if (!dragged) ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.TouchScroll));
-                    dragged = true;
-                    ScrollTo(ScrollX, Math.Max(0, Math.Min(MaxScroll, ScrollY + (int)(touchY - e.Y))));
-                    touchY = e.Y;
-                    break;
-                case MotionEventActions.Up:
-                    if (dragged) ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(this, ScrollState.Idle));
-                    dragged = false;
-                    break;
-            }
-            return true;
-        }
+        public override bool OnInterceptTouchEvent(MotionEvent e) => Finger.Intercept(e);
+
+        public override bool OnTouchEvent(MotionEvent e) => Finger.Touch(e);
 
         /// <summary>The item under a point of the list (in its coordinates), or -1 (INVALID_POSITION).</summary>
         public int PointToPosition(int x, int y)

@@ -3,7 +3,7 @@ namespace Base
 	/// <summary>
 	/// Tipo di contenuto di una cella (CellaView.tipo).
 	/// Le celle normali valgono 0, i banchi sono positivi, LiveView -1 e Predizione -2;
-	/// Vuota (cella in modifica) è la cella normale. Nomi diversi con lo stesso significato condividono il valore.
+	/// Vuota (cella in modifica) e Salta (cella dell'anteprima dei livelli) sono la cella normale. Nomi diversi con lo stesso significato condividono il valore.
 	/// </summary>
 	public enum TipoCella
 	{
@@ -14,6 +14,7 @@ namespace Base
 		Generica = Normale,
 		libera = Normale,
 		Vuota = Normale,
+		Salta = Normale,
 
 		// banchi di lavoro
 		BancoTesto = 1,
@@ -43,7 +44,6 @@ namespace Base
 		// celle speciali
 		LiveView = -1,
 		Predizione = -2,
-		Salta = -3,
 		StampaCancella = -4,
 		Eyetracker = -5,
 		Button = -6,
