@@ -240,20 +240,37 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 17: the multimedia bench lists the device's audio through the media store; with none on the
-        // device it says so.
+        // Job 17: the multimedia bench lists the device's audio through the media store: with none on the
+        // device it says so; with two files on the external storage it lists both; "Riproduci Audio" plays
+        // one (its title on the bench) and "Pausa" pauses it.
         [Fact]
-        public void Job17_BancoMultimediaSenzaFileAudio()
+        public void Job17_BancoMultimediaElencaRiproduceEMetteInPausa()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
             {
-                var utente = ApriGriglia(Banco(0, TipoCella.BancoMultimedia), Comando(1, "audio", "Elenca Audio"));
-                Assert.Contains(utente.bancoMultimediaView, Figli(utente.gv));
+                string musica = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryMusic).Path;
+                string mare = Path.Combine(musica, "Mare.mp3");
+                var utente = ApriGriglia(Banco(0, TipoCella.BancoMultimedia), Comando(1, "audio", "Elenca Audio"),
+                    Cella(2, 2, 0, "mare", TipoCella.Normale, Cmd("Riproduci Audio", mare)), Comando(3, "pausa", "Pausa"));
+                var banco = utente.bancoMultimediaView;
+                Assert.Contains(banco, Figli(utente.gv));
 
                 StandIn.Tap(CellaConTesto(utente, "audio"));
-
                 Assert.Contains("Nessun file audio trovato.", StandIn.Toasts);
+
+                Directory.CreateDirectory(musica);
+                File.WriteAllBytes(Path.Combine(musica, "Ciao.mp3"), new byte[64]);
+                File.WriteAllBytes(mare, new byte[64]);
+                StandIn.Tap(CellaConTesto(utente, "audio"));
+                var elenco = Figli(banco).OfType<ListView>().Single();
+                Assert.Equal(new[] { "Ciao", "Mare" }, Figli(elenco).Select(r => r.FindViewById<TextView>(DialogoLite.Resource.Id.cmdname).Text));
+
+                StandIn.Tap(CellaConTesto(utente, "mare"));
+                Assert.True(banco.IsPlaying);
+                Assert.NotNull(TestHost.Search<TextView>(banco, t => t.Text.EndsWith(": Mare")));
+                StandIn.Tap(CellaConTesto(utente, "pausa"));
+                Assert.False(banco.IsPlaying);
             }
         }
 

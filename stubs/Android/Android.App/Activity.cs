@@ -40,8 +40,9 @@ namespace Android.App
 
         public IWindowManager WindowManager { get; } = new DeviceWindowManager();
 
-        /// <summary>A managed cursor over a content provider; the stand-in device has none (null).</summary>
-        public Android.Database.ICursor ManagedQuery(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => null;
+        /// <summary>A managed cursor over a content provider: the ContentResolver's query.</summary>
+        public Android.Database.ICursor ManagedQuery(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) =>
+            ContentResolver.Query(uri, projection, selection, selectionArgs, sortOrder);
 
         /// <summary>The progress shown in the title bar (0..10000).</summary>
         public int TitleProgress { get; private set; }

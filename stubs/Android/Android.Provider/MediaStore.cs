@@ -1,5 +1,5 @@
 // Stand-in for Android.Provider.MediaStore (Mono.Android): the media provider's contract (names and
-// URIs). The stand-in device has no media provider, so queries on these URIs find nothing.
+// URIs). Queries on the audio and video URIs go to the stand-in's media provider (Android.Content.ContentResolver).
 namespace Android.Provider
 {
     public sealed class MediaStore : Java.Lang.Object

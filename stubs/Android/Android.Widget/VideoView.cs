@@ -1,6 +1,8 @@
-// Stand-in for Android.Widget.VideoView (Mono.Android): a video surface. The stand-in device plays no
-// video: it keeps the path it is given, is never playing, and never reports itself prepared.
+// Stand-in for Android.Widget.VideoView (Mono.Android): a video surface over a MediaPlayer (the stand-in's,
+// which plays nothing): a path given prepares it, and the prepared listener hears of it on the main
+// looper; it is playing from Start() until Pause() or StopPlayback().
 using Android.Content;
+using Android.Media;
 using Android.Util;
 using Android.Views;
 
@@ -8,19 +10,27 @@ namespace Android.Widget
 {
     public class VideoView : SurfaceView, MediaController.IMediaPlayerControl
     {
+        readonly MediaPlayer player = new MediaPlayer();
+
         public VideoView(Context context) : base(context) { }
 
         public VideoView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public string VideoPath { get; private set; }
 
-        public void SetVideoPath(string path) { VideoPath = path; }
+        public void SetVideoPath(string path)
+        {
+            VideoPath = path;
+            player.Reset();
+            player.SetDataSource(path);
+            player.Prepare();
+        }
 
-        public void SetOnPreparedListener(Android.Media.MediaPlayer.IOnPreparedListener l) { }
+        public void SetOnPreparedListener(MediaPlayer.IOnPreparedListener l) { player.SetOnPreparedListener(l); }
 
-        public void Start() { }
-        public void Pause() { }
-        public void StopPlayback() { }
+        public void Start() { player.Start(); }
+        public void Pause() { player.Pause(); }
+        public void StopPlayback() { player.Stop(); }
         public void SeekTo(int msec) { }
         public bool CanPause() => false;
         public bool CanSeekBackward() => false;
@@ -29,6 +39,6 @@ namespace Android.Widget
         public int BufferPercentage => 0;
         public int CurrentPosition => 0;
         public int Duration => -1;
-        public bool IsPlaying => false;
+        public bool IsPlaying => player.IsPlaying;
     }
 }
