@@ -6,6 +6,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Xml.Serialization;
 using Android.App;
 using Android.Content;
@@ -27,12 +28,12 @@ namespace Dialogo.Tests
         static string Testo(string nome) => StandIn.Application.Resources.GetString(StandIn.ResourceId("string", nome));
 
         // The loader's second stage as LiteMainLoadActivity.StartLoader makes it, with the loader screen's
-        // logo, text and progress bar.
+        // logo (laid out, as the screen lays it out), text and progress bar.
         static MainLoadActivity.SecondLoaderTask Caricatore(LiteMainLoadActivity schermo)
         {
             Type tipo = typeof(LiteMainLoadActivity).GetNestedType("LiteSecondLoaderTask", BindingFlags.NonPublic);
-            return (MainLoadActivity.SecondLoaderTask)Activator.CreateInstance(tipo,
-                new ImageView(schermo), new TextView(schermo), new ProgressBar(schermo), schermo);
+            var logo = new ImageView(schermo) { LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.WrapContent, LinearLayout.LayoutParams.WrapContent) };
+            return (MainLoadActivity.SecondLoaderTask)Activator.CreateInstance(tipo, logo, new TextView(schermo), new ProgressBar(schermo), schermo);
         }
 
         // A step of the loader's task (protected methods of the task).
@@ -44,22 +45,88 @@ namespace Dialogo.Tests
             return m.Invoke(task, argomenti);
         }
 
-        // Job 5: a default structure downloaded into the obb folder as a .dlgs (made here with the project's
-        // own export) is installed: copied to /sdcard/Dialog, unzipped into Strutture/<name>, the copy removed.
-        // A structure with no .dlgs in the obb folder is not installed.
+        // The app's servers replaced on this machine (stubs/Servers, on a free port) over the files of a new folder,
+        // and the device online to them (DIALOGO_NETWORK); offline again, the servers stopped, once disposed. They start
+        // and stop on a pool thread: the test thread carries the main looper's context, which nobody pumps while it waits.
+        sealed class Online : IDisposable
+        {
+            readonly string before = Environment.GetEnvironmentVariable("DIALOGO_NETWORK");
+            readonly Microsoft.AspNetCore.Builder.WebApplication servers;
+            public readonly string Files = TestHost.NewFolder();
+
+            public Online()
+            {
+                servers = Task.Run(() => Servers.Program.Start(Files, 0)).Result;
+                Environment.SetEnvironmentVariable("DIALOGO_NETWORK", servers.Urls.First());
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("DIALOGO_NETWORK", before);
+                Task.Run(async () => { await servers.StopAsync(); await servers.DisposeAsync(); }).Wait();
+                try { Directory.Delete(Files, true); } catch { }
+            }
+        }
+
+        // Job 3, online: the loader asks the update server for a version newer than its own (1.2.2): none while only
+        // 1.2.2 is served; with 1.3.0 served its -100 shows the "update found" alert, whose OK downloads the package
+        // to /sdcard/Dialog/update.apk, asks the package installer for it and closes the loader.
         [Fact]
-        public void Job5_InstallaLaStrutturaPredefinitaDallObb()
+        public void Job3_AggiornamentoTrovato_ScaricaEChiedeLInstallazione()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
+            using (var rete = new Online())
             {
+                Directory.CreateDirectory(rete.Files + "/update");
+                File.WriteAllText(rete.Files + "/update/Dialogo-1.2.2.apk", "1.2.2");
+                var schermo = new LiteMainLoadActivity();
+                var task = Caricatore(schermo);
+                Assert.False((bool)Passo(task, "ReleaseAvaiable"));
+                File.WriteAllText(rete.Files + "/update/Dialogo-1.3.0.apk", "1.3.0");
+                Assert.True((bool)Passo(task, "ReleaseAvaiable"));
+
+                Passo(task, "OnPostExecute", -100);
+                var alert = Assert.IsAssignableFrom<AlertDialog>(TestHost.TopDialog);
+                Assert.Equal(Testo("alertUpdateFoundedTitle"), alert.Title);
+                Assert.Equal(Testo("alertMsgUpdateFounded"), alert.Message);
+                TestHost.PressDialogButton(AlertDialog.ButtonPositive);
+
+                TestHost.Until(() => schermo.IsFinishing);
+                var install = Assert.Single(StandIn.OutsideIntents);
+                Assert.Equal(Intent.ActionView, install.Action);
+                Assert.Equal("application/vnd.android.package-archive", install.Type);
+                Assert.Equal(Sdcard + "/Dialog/update.apk", install.Data.Path);
+                Assert.Equal("1.3.0", File.ReadAllText(Sdcard + "/Dialog/update.apk"));
+            }
+        }
+
+        // Jobs 4 and 5, online: on a first start with no structures (-200) the loader asks to download the resources;
+        // its OK downloads the default structures that the blob storage serves into the obb folder (Bisogni, made here
+        // with the project's own export; Tastiera is not served and leaves no file), then the loader goes on. A
+        // downloaded structure is installed: copied to /sdcard/Dialog, unzipped into Strutture/<name>, the copy removed.
+        [Fact]
+        public void Job4e5_ScaricaEInstallaLaStrutturaPredefinita()
+        {
+            using (TestHost.Exclusive())
+            using (TestHost.FreshData())
+            using (var rete = new Online())
+            {
+                Java.Util.Locale.Default = new Java.Util.Locale("it", "IT");
                 TestHost.SaveStructure("Bisogni");
-                string obb = Sdcard + "/Android/obb/" + StandIn.PackageName;
-                Directory.CreateDirectory(obb);
-                Assert.True(DialogUtils.esportaStruttura(Strutture + "Bisogni", obb + "/Bisogni.dlgs", "1"));
+                Directory.CreateDirectory(rete.Files + "/defaultstructures");
+                Assert.True(DialogUtils.esportaStruttura(Strutture + "Bisogni", rete.Files + "/defaultstructures/Bisogni.dlgs", "1"));
                 Directory.Delete(Strutture + "Bisogni", true);
 
-                var task = Caricatore(new LiteMainLoadActivity());
+                var schermo = new LiteMainLoadActivity();
+                var task = Caricatore(schermo);
+                Passo(task, "TryToDownloadResouces", TestHost.Preferences(schermo), -200);
+                TestHost.PressDialogButton(AlertDialog.ButtonPositive);
+                TestHost.Until(() => schermo.IsFinishing);
+
+                string obb = Sdcard + "/Android/obb/" + StandIn.PackageName;
+                Assert.Equal(File.ReadAllBytes(rete.Files + "/defaultstructures/Bisogni.dlgs"), File.ReadAllBytes(obb + "/Bisogni.dlgs"));
+                Assert.False(File.Exists(obb + "/Tastiera.dlgs"));
                 Passo(task, "InstallDefaultStruct", "Bisogni");
                 Passo(task, "InstallDefaultStruct", "Tastiera");
 

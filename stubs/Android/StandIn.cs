@@ -2,11 +2,14 @@
 // (runs activities and their lifecycle, pumps the main looper, shows dialogs and toasts), in one
 // place, for stubs/Host and the tests. The main looper runs only when RunUntilIdle / AdvanceTime pump
 // it, in posting order, on a virtual clock (delayed messages run when AdvanceTime reaches them).
+// The device's network: offline, or online to the app's servers' replacement (stubs/Servers) named by DIALOGO_NETWORK.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Reflection;
 using System.Xml.Linq;
 using Android.Content;
@@ -410,6 +413,32 @@ namespace Android.App
 
         internal static Java.Lang.Object GetSystemService(Context context, string name) =>
             SystemServices.TryGetValue(name, out var make) ? make(context) : null;
+
+        // ---------------------------------------------------------------- network
+
+        /// <summary>The address of the app's servers' replacement on this machine (env DIALOGO_NETWORK, e.g.
+        /// http://127.0.0.1:5080): the device is online to it; null when unset: the device is offline.</summary>
+        internal static string Network
+        {
+            get
+            {
+                string env = System.Environment.GetEnvironmentVariable("DIALOGO_NETWORK");
+                return string.IsNullOrEmpty(env) ? null : env;
+            }
+        }
+
+        // Online, every http:// request of the app (HttpClient) goes through the replacement, as its proxy;
+        // offline, the machine's own proxy setting stays.
+        static StandIn() { HttpClient.DefaultProxy = new NetworkProxy(HttpClient.DefaultProxy); }
+
+        sealed class NetworkProxy : IWebProxy
+        {
+            readonly IWebProxy system;
+            public NetworkProxy(IWebProxy system) { this.system = system; }
+            public ICredentials Credentials { get; set; }
+            public System.Uri GetProxy(System.Uri destination) => Network != null ? new System.Uri(Network) : system.GetProxy(destination);
+            public bool IsBypassed(System.Uri host) => Network == null && system.IsBypassed(host);
+        }
 
         /// <summary>Broadcasts go to the system (media scanner, launcher): recorded only.</summary>
         internal static void Broadcast(Context from, Intent intent)

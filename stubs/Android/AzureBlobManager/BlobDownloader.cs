@@ -1,5 +1,6 @@
 // Stand-in for AzureBlobManager.BlobDownloader (the app's outside helper for Azure blob storage):
-// downloads a blob of a container over plain HTTP(S) from the container address it is given.
+// downloads a blob of a container over plain HTTP(S) from the container address it is given; on the stand-in
+// device's network (DIALOGO_NETWORK) from the replacement's /<container>/<blob> instead.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -18,13 +19,20 @@ namespace AzureBlobManager
             this.containerSasUrl = containerSasUrl;
         }
 
-        /// <summary>The blob's address: the container path, then the blob name, then the container's query (SAS token).</summary>
+        /// <summary>The blob's address: the container path, then the blob name, then the container's query (SAS token);
+        /// online to the replacement: its address, the container's name, then the blob name.</summary>
         string BlobUrl(string blobName)
         {
             int q = containerSasUrl.IndexOf('?');
-            string path = q < 0 ? containerSasUrl : containerSasUrl.Substring(0, q);
+            string path = (q < 0 ? containerSasUrl : containerSasUrl.Substring(0, q)).TrimEnd('/');
             string query = q < 0 ? "" : containerSasUrl.Substring(q);
-            return path.TrimEnd('/') + "/" + Uri.EscapeDataString(blobName) + query;
+            string network = Android.App.StandIn.Network;
+            if (network != null)
+            {
+                path = network.TrimEnd('/') + path.Substring(path.LastIndexOf('/'));
+                query = "";
+            }
+            return path + "/" + Uri.EscapeDataString(blobName) + query;
         }
 
         /// <summary>Downloads the blob to localPath, reporting progress; false (and no file) when it fails.</summary>
