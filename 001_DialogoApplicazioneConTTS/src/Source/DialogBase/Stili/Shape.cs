@@ -90,6 +90,24 @@ namespace Base
         /// <summary>Costruisce nel percorso il contorno della forma dentro il rettangolo dato.</summary>
         protected abstract void CreaForma(Path path, RectF r);
 
+        /// <summary>Chiude nel percorso un contorno di vertici punti attorno al centro del rettangolo, dal primo in alto
+        /// e a passi uguali, ciascuno a raggio(i) volte la larghezza e l'altezza del rettangolo dal centro.</summary>
+        protected static void CreaVertici(Path path, RectF r, int vertici, Func<int, float> raggio)
+        {
+            float cx = r.CenterX(), cy = r.CenterY();
+            for (int i = 0; i < vertici; i++)
+            {
+                double angolo = -Math.PI / 2 + i * 2 * Math.PI / vertici;
+                float x = cx + (float)Math.Cos(angolo) * r.Width() * raggio(i);
+                float y = cy + (float)Math.Sin(angolo) * r.Height() * raggio(i);
+                if (i == 0)
+                    path.MoveTo(x, y);
+                else
+                    path.LineTo(x, y);
+            }
+            path.Close();
+        }
+
         /// <summary>
         /// Disegna la forma su canvas e, se richiesto, l'immagine dentro la forma.
         /// </summary>

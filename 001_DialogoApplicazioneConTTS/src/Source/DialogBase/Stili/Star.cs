@@ -31,20 +31,7 @@ namespace Base
         protected override void CreaForma(Path path, RectF r)
         {
             // tipo 0: 5 punte ... tipo 3: 8 punte
-            int punte = type + 5;
-            float cx = r.CenterX(), cy = r.CenterY();
-            for (int i = 0; i < punte * 2; i++)
-            {
-                float fattore = i % 2 == 0 ? 0.5f : 0.22f;
-                double angolo = -Math.PI / 2 + i * Math.PI / punte;
-                float x = cx + (float)Math.Cos(angolo) * r.Width() * fattore;
-                float y = cy + (float)Math.Sin(angolo) * r.Height() * fattore;
-                if (i == 0)
-                    path.MoveTo(x, y);
-                else
-                    path.LineTo(x, y);
-            }
-            path.Close();
+            CreaVertici(path, r, (type + 5) * 2, i => i % 2 == 0 ? 0.5f : 0.22f);   // punte e rientranze alternate
         }
     }
 }
