@@ -110,6 +110,18 @@ namespace Dialogo.Tests
         /// <summary>Lets time pass (delayed messages run).</summary>
         public static void Wait(long millis) => StandIn.AdvanceTime(millis);
 
+        /// <summary>A finger put on the view at (5 + dx, 5 + dy), moved to (5, 5) (left by dx, up by dy), held there for
+        /// that long and let go; then the looper runs until idle.</summary>
+        public static void Drag(View v, int dx, int dy, int millis)
+        {
+            long t = Android.OS.SystemClock.UptimeMillis();
+            v.DispatchTouchEvent(MotionEvent.Obtain(t, t, MotionEventActions.Down, 5 + dx, 5 + dy, 0));
+            if (dx != 0 || dy != 0) v.DispatchTouchEvent(MotionEvent.Obtain(t, t + 10, MotionEventActions.Move, 5, 5, 0));
+            Wait(millis);
+            v.DispatchTouchEvent(MotionEvent.Obtain(t, t + millis, MotionEventActions.Up, 5, 5, 0));
+            Idle();
+        }
+
         /// <summary>The view with that id in the top dialog or the current screen; fails the test if absent.</summary>
         public static T Find<T>(int id) where T : View =>
             StandIn.FindView(id) as T ?? throw new InvalidOperationException("No " + typeof(T).Name + " " + StandIn.ResourceName(id) + " on screen");

@@ -177,10 +177,7 @@ namespace Dialogo.Tests
                 TestHost.Click(DialogoLite.Resource.Id.btncondividi);
                 int prima = Scansione.scansioneAttiva.timescanMs;
                 var tempi = TestHost.Search<DialogListView>(TestHost.Find<View>(DialogoLite.Resource.Id.line_sizelist), l => true);
-                Tocca(tempi, MotionEventActions.Down, 5, 5 + 3 * tempi.GetChildAt(0).Height);
-                Tocca(tempi, MotionEventActions.Move, 5, 5);
-                Tocca(tempi, MotionEventActions.Up, 5, 5);
-                TestHost.Idle();
+                TestHost.Drag(tempi, 0, 3 * tempi.GetChildAt(0).Height, 0);
                 TestHost.Click(DialogoLite.Resource.Id.line_fatto);
                 Assert.Equal(prima + 300, ScanParameters.caricaScansione().timescanMs);
 
