@@ -138,7 +138,7 @@ namespace DialogoBuilderLib
 				attuale.ShareInfo = new ShareInfo();
 				attuale.ShareInfo.Created(DateTime.Now);
 				attuale.Salva();
-				attuale.griglie = attuale.GetListOfGrids();
+				attuale.griglie = new GridList(this, Base.GrigliaUtils.pathStrutture); //le griglie con le loro celle, come nel ramo che riapre
 				pathXmlStruttura = Base.GrigliaUtils.pathStrutture + "/" + nome + ".dsrt";
 				if (!DialogUtils.nomiStrutture.Contains(nome))
 					DialogUtils.nomiStrutture.Add(nome);
