@@ -212,6 +212,8 @@ namespace Base
 						if(IsNear(tmp[c],tmp[a][b])){
 							tmp[a].AddRange(tmp[c]);
 							tmp.RemoveAt(c);
+							if(c<a) a--;
+							b=-1;
 							break;
 						}
 					}
