@@ -78,6 +78,7 @@ namespace Base
         {
             text = new Text();
             text.vertical = cellaView.verticale;
+            text.textContent = cellaView.testo;
             text.fontName = cellaView.Xml_tipoFont;
             text.fontSize = cellaView.Xml_sizeFont;
             text.argb_fontColor = cellaView.textColor.ToArgb();
