@@ -1570,7 +1570,7 @@ namespace Base
                     if (blocco)
                     {
                         Descansiona(svlist);
-                        if (numeroCella + 1 > numeroBlocchi)
+                        if (scansioneAttiva.numeroBlocchi * (numeroCella + 1) >= riga.Count)
                             new ScansioneRigheColonneABlocchiTask(parent, id).Execute();
                         else
                             new ScansioneBlocchiInterniTask(parent, id, numeroCella + 1, numeroBlocchi, riga, false).Execute();
