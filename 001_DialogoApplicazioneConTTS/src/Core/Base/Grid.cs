@@ -1447,13 +1447,13 @@ namespace Base
                         m.cloneContents();
                         
 
-                        for (int k = viewCelle.Count - 1; k > m.ID; --k)
+                        for (int k = viewCelle.Count - 1; m.Id != -1 && k > m.ID; --k)
                         {
                             viewCelle[k] = viewCelle[k - 1];
                             viewCelle[k].ID = k;
                         }
 
-                        if(viewCelle.Count > m.ID)
+                        if(m.Id != -1 && viewCelle.Count > m.ID)
                             viewCelle[m.ID] = m;
 
                         GrigliaUtils.parent.ReplaceOperation(true);
@@ -1637,11 +1637,12 @@ namespace Base
                         //double for per controllare se ci sono tutte le coordinate.
                         for (int i = 0; i < altezza; i++)
                         {
-                            scorri.Y = pY + i;
+                            int rigaY = pY + i;
                             for (int j = 0; j < lunghezza; j++)
                             {
-                                scorri.X = pX + j;
-                                if (!zeri.Contains(scorri))
+                                int colonnaX = pX + j;
+                                scorri = zeri.FirstOrDefault(z => z.Y == rigaY && z.X == colonnaX);
+                                if (scorri == null)
                                     return false;
                             }
                         }
@@ -2235,6 +2236,8 @@ namespace Base
                     cella = new CalcBench(v);
                 else if (v.tipo == TipoCella.BancoMultimedia)
                     cella = new MediaBench(v);
+                else
+                    continue;
 
                 if (cella.ShareInfo != null) cella.ShareInfo.Edited();
                 else
