@@ -155,6 +155,7 @@ namespace Base
 				return false;
 			if (email.Length >= 50)
 				return false;
+			invalid = false;
 			try
 			{
 				email = Regex.Replace(email, @"(@)(.+)$", DomainMapper,
