@@ -66,7 +66,7 @@ namespace Base
 
 		public static void DeleteJump(string jumpPath, string deletedGridName)
 		{
-			Delete(jumpPath, deletedGridName);
+			Delete(jumpPath + DIR, deletedGridName);
 		}
 
 		public static void DeleteAllJumps(string jumpPath)
