@@ -156,7 +156,7 @@ namespace Base
 			this.Ultimo = null;
 			this.tipo = TipoCella.Normale;
 			this.testo = "";
-			this.pathImmagine = null;
+			this.pathImmagine = "";
 			this.posizioneTesto = Position.Down;
 			this.Xml_tipoFont = "Default";
 			this.textColor = Color.Black;
@@ -2312,7 +2312,7 @@ namespace Base
 		{
 			this.tipo = TipoCella.Normale;
 			this.testo = "";
-			this.pathImmagine = null;
+			this.pathImmagine = "";
 			this.posizioneTesto = Position.Down;
 			this.Xml_tipoFont = "Default";
 			this.textColor = Color.Black;
