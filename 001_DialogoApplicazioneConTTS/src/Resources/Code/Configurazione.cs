@@ -62,6 +62,8 @@ namespace Base
                     this.requestPassword = temp.requestPassword;
                     this.strutturaAttiva = temp.strutturaAttiva;
                     this.autoEsecuzione = temp.autoEsecuzione;
+                    this.user = temp.user;
+                    this.ttsDefaultPackage = temp.ttsDefaultPackage;
                     myFileStream.Close();
                 }
                 catch
