@@ -299,7 +299,7 @@ namespace Base
         public void refresh(bool reload)
         {
             primoDisegno = reload;
-            OnDraw(new Canvas());
+            Invalidate();
         }
 
         // Metodo che crea le celle in base alle dimensioni e alle caratteristiche delle celle passate da JSON
