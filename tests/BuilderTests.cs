@@ -82,6 +82,9 @@ namespace Dialogo.Tests
             string[] backup = Directory.GetFiles(root + "/Backup", "*.dlgb");
             Assert.Single(backup);
 
+            new CaricaBackupDiProva(activity, root + "/Backup/manca.dlgb").Esegui();   // a backup no longer there leaves the data as it is
+            Assert.True(File.Exists(Base.GrigliaUtils.pathBase + "/Strutture/Prova/Griglie/Prova/Prova.dgr"));
+
             Directory.Delete(Base.GrigliaUtils.pathBase + "/Strutture", true);
             Assert.Equal(0, new CaricaBackupDiProva(activity, backup[0]).Esegui());
 

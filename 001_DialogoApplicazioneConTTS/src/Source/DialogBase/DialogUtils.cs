@@ -200,7 +200,7 @@ namespace Base
             string jumpsPath = pathGriglia + "/Jumps/";
             if (!System.IO.Directory.Exists(jumpsPath))
                 return;
-            string[] jumps = System.IO.Directory.GetDirectories(jumpsPath);
+            string[] jumps = System.IO.Directory.GetFiles(jumpsPath);
             foreach (string jump in jumps)
             {
                 string[] t = jump.Split('/');
@@ -1105,8 +1105,6 @@ namespace Base
         public static bool RipristinaBackup(string pathBackup, Activity parent) // Metodo che permette di scompattare un file ZIP con riferimento path, 
         {
             string path = parent.GetDir("Dialog", FileCreationMode.Private).Path;
-            if (System.IO.Directory.Exists(path + "/Dialog"))
-                System.IO.Directory.Delete(path + "/Dialog", true);
             try
             {
                 File folder = new File(path);
@@ -1119,6 +1117,8 @@ namespace Base
                 {
                     System.IO.FileStream fs = new System.IO.FileStream(pathBackup, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite);
                     ZipInputStream zs = new ZipInputStream(fs);
+                    if (System.IO.Directory.Exists(path + "/Dialog"))
+                        System.IO.Directory.Delete(path + "/Dialog", true);
                     ZipEntry entry;
                     while ((entry = zs.NextEntry) != null)
                     {
