@@ -17,7 +17,9 @@ namespace Base
 		public static string language = string.Empty;
 
 		bool isReady = false;
-		private SpeakState actualState = SpeakState.NotSpeaking;
+		private volatile SpeakState actualState = SpeakState.NotSpeaking;
+		private volatile int monitorGeneration = 0;
+		private readonly object stateLock = new object();
 		DateTime updateTime = DateTime.Now;
 
 		public event EventHandler<SpeakStateChangedEventArgs> SpeakStateChanged;
@@ -67,7 +69,11 @@ namespace Base
 
 		public override OperationResult Speak(string text, QueueMode queueMode, IDictionary<string, string> @params)
 		{
-			OnSpeakStateChanged(new SpeakStateChangedEventArgs(SpeakState.Ready));
+			lock (stateLock)
+			{
+				monitorGeneration++;
+				OnSpeakStateChanged(new SpeakStateChangedEventArgs(SpeakState.Ready));
+			}
 			OperationResult result = base.Speak(text, queueMode, @params);
 			StartMonitor();
 			return result;
@@ -76,9 +82,10 @@ namespace Base
 		private void StartMonitor()
 		{
 			updateTime = DateTime.Now;
+			int generation = monitorGeneration;
 			var thread = new Thread(() =>
 			{
-				while (actualState == SpeakState.Ready)
+				while (generation == monitorGeneration && actualState == SpeakState.Ready)
 				{
 					try
 					{
@@ -86,14 +93,14 @@ namespace Base
 					}
 					catch { }
 					if (IsSpeaking)
-						OnSpeakStateChanged(new SpeakStateChangedEventArgs(SpeakState.Speaking));
+						SetStateIfCurrent(generation, SpeakState.Speaking);
 					else
 					{
 						if (updateTime.AddSeconds(2).CompareTo(DateTime.Now) < 0)
-							OnSpeakStateChanged(new SpeakStateChangedEventArgs(SpeakState.NotSpeaking));
+							SetStateIfCurrent(generation, SpeakState.NotSpeaking);
 					}
 				}
-				while (actualState == SpeakState.Speaking)
+				while (generation == monitorGeneration && actualState == SpeakState.Speaking)
 				{
 					try
 					{
@@ -101,11 +108,20 @@ namespace Base
 					}
 					catch { }
 					if (!IsSpeaking)
-						OnSpeakStateChanged(new SpeakStateChangedEventArgs(SpeakState.NotSpeaking));
+						SetStateIfCurrent(generation, SpeakState.NotSpeaking);
 				}
-				OnSpeakStateChanged(new SpeakStateChangedEventArgs(SpeakState.NotSpeaking));
+				SetStateIfCurrent(generation, SpeakState.NotSpeaking);
 			});
 			thread.Start();
+		}
+
+		private void SetStateIfCurrent(int generation, SpeakState state)
+		{
+			lock (stateLock)
+			{
+				if (generation == monitorGeneration)
+					OnSpeakStateChanged(new SpeakStateChangedEventArgs(state));
+			}
 		}
 
 		protected override void Dispose(bool disposing)
