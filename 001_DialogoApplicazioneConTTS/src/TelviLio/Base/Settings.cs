@@ -55,7 +55,7 @@ namespace Base
 		public T GetValue<T>(String key, T defValue)
 		{
 			var type = typeof(T);
-			var value = GetString(key, defValue.ToString());
+			var value = GetString(key, defValue?.ToString());
 
 			if (type.IsEnum)
 			{
