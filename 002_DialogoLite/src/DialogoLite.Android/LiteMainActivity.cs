@@ -84,7 +84,11 @@ namespace DialogoLite
                         } 
                         catch 
                         {
-                            StartActivity (new Intent (Intent.ActionView, Android.Net.Uri.Parse ("vnd.youtube://watch?v=PGvFzjo-EeE")));
+                            try
+                            {
+                                StartActivity (new Intent (Intent.ActionView, Android.Net.Uri.Parse ("vnd.youtube://watch?v=PGvFzjo-EeE")));
+                            }
+                            catch { }
                         }
                     }
                 }, (Context)this);
