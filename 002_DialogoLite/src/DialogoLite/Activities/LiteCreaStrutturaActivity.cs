@@ -144,7 +144,7 @@ namespace DialogoLite
 			new Thread(new ThreadStart(() =>
 			{
 				bool loaded = false;
-				while (!loaded)
+				while (!loaded && !this.IsFinishing)
 				{
 					try
 					{
@@ -153,6 +153,8 @@ namespace DialogoLite
 					catch { }
 					this.RunOnUiThread(() => { loaded = interstitialAd.IsLoaded; });
 				}
+				if (!loaded)
+					return;
 				this.RunOnUiThread(() =>
 				{
 					VersionSettingManager.lastAd = DateTime.Now;
