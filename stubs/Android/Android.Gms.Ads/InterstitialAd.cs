@@ -16,6 +16,8 @@ namespace Android.Gms.Ads
 
         public bool IsLoaded => false;
 
+        public bool IsLoading => false;
+
         /// <summary>No ad is served.</summary>
         public void LoadAd(AdRequest adRequest) { }
 

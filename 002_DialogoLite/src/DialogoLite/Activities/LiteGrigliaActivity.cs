@@ -88,15 +88,21 @@ namespace DialogoLite
 			new Thread(new ThreadStart(() =>
 			{
 				bool loaded = false;
-				while (!loaded)
+				bool stop = false;
+				while (!loaded && !stop)
 				{
 					try
 					{
 						Thread.Sleep(50);
 					}
 					catch { }
-					this.RunOnUiThread(() => { loaded = interstitialAd.IsLoaded; });
+					this.RunOnUiThread(() =>
+					{
+						stop = IsFinishing || (!interstitialAd.IsLoaded && !interstitialAd.IsLoading);
+						loaded = !stop && interstitialAd.IsLoaded;
+					});
 				}
+				if (loaded)
 				this.RunOnUiThread(() =>
 				{
 					VersionSettingManager.lastAd = DateTime.Now;
