@@ -97,13 +97,15 @@ namespace DialogoLite
 			new Thread (new ThreadStart (delegate {
 
 				bool loaded = false;
-				while(!loaded){
+				while(!Volatile.Read(ref loaded) && !this.IsFinishing){
 					try{Thread.Sleep(50);}catch{}
 					this.RunOnUiThread(delegate {
-						loaded = interstitialAd.IsLoaded;
+						Volatile.Write(ref loaded, interstitialAd.IsLoaded);
 					});
 					
 				}
+				if(!Volatile.Read(ref loaded))
+					return;
 				this.RunOnUiThread(delegate {
 					VersionSettingManager.lastAd = DateTime.Now;
 					interstitialAd.Show ();
