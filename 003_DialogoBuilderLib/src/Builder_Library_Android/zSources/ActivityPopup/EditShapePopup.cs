@@ -311,7 +311,7 @@ namespace DialogoBuilderLib
                 coloreAttualeBordo.SetBackgroundColor(GrigliaUtils.cellaSelezionata.stile.bordo);
                 coloreAttualeSfondo1.SetBackgroundColor(GrigliaUtils.cellaSelezionata.stile.interno);
                 coloreAttualeSfondo2.SetBackgroundColor(GrigliaUtils.cellaSelezionata.stile.esterno);
-                spessoreBordo.Progress = GrigliaUtils.cellaSelezionata.stile.thickEdge - 2;
+                spessoreBordo.Progress = GrigliaUtils.cellaSelezionata.stile.thickEdge;
                 effettoSfondo.Progress = GrigliaUtils.cellaSelezionata.stile.effect;
                 estendi.Checked = GrigliaUtils.cellaSelezionata.stile.stretched;
                 coloreAttualeBordo.Invalidate();
@@ -414,7 +414,7 @@ namespace DialogoBuilderLib
                          sceltaTipo.Max = FormeCelle[CategoriaAttuale].stile.GetMaxType();
                          if (sceltaTipo.Max == 0) sceltaTipo.Visibility = ViewStates.Invisible;
                          else sceltaTipo.Visibility = ViewStates.Visible;
-                         sceltaTipo.Progress = 0;
+                         sceltaTipo.Progress = FormeCelle[CategoriaAttuale].stile.type;
                          sceltaTipo.Invalidate();
                      });
                  }
@@ -462,7 +462,7 @@ namespace DialogoBuilderLib
                     hs.SmoothScrollTo(lbls[6].Left, 0);
                         CategoriaAttuale = 6;
                 }
-                else if (lbls.Count<=8||pos < lbls[7].Left)
+                else if (anteprimeCelle.Count<=8||pos < anteprimeCelle[7].Left)
                 {
                     hs.SmoothScrollTo(lbls[7].Left, 0);
                         CategoriaAttuale = 7;
@@ -641,7 +641,7 @@ namespace DialogoBuilderLib
                     });
                 }
                 };
-            spessoreBordo.Progress = GrigliaUtils.cellaSelezionata.stile.thickEdge-2;
+            spessoreBordo.Progress = GrigliaUtils.cellaSelezionata.stile.thickEdge;
             effettoSfondo.Progress = GrigliaUtils.cellaSelezionata.stile.effect;
             coloreAttualeBordo.SetBackgroundColor(GrigliaUtils.cellaSelezionata.stile.bordo);
             coloreAttualeSfondo1.SetBackgroundColor(GrigliaUtils.cellaSelezionata.stile.interno);
@@ -723,6 +723,8 @@ namespace DialogoBuilderLib
                           c.clone();
                           dimFx = (int)(forme.LayoutParameters.Width * 0.4);
                           dimFy = forme.LayoutParameters.Height;
+                          dimCx = GrigliaUtils.cellaSelezionata.LayoutParameters.Width;
+                          dimCy = GrigliaUtils.cellaSelezionata.LayoutParameters.Height;
                           if (dimCx > dimCy)
                           {
                               float sproporzione = (float)dimCx / (float)dimFx;
@@ -769,6 +771,7 @@ namespace DialogoBuilderLib
                           anteprime.RemoveView(vuotodx);
                           if (anteprime.ChildCount > 9)
                           {
+                              nomi.RemoveView(lbls[8]);
                               lbls.RemoveAt(8);
                               anteprimeCelle.Remove((LinearLayout)anteprime.GetChildAt(9));
                               anteprime.RemoveViewAt(9);
