@@ -17,7 +17,7 @@ namespace DialogoBuilderLib {
         public PainterFill(Bitmap btm, Color penColor)
         {
             if (btm != null)
-              curr = Bitmap.CreateBitmap(btm);
+              curr = btm.Copy(Bitmap.Config.Argb8888, true);
             col = penColor.ToArgb();
             m_fillPaint.Color = penColor;
             // empty line around
@@ -83,7 +83,7 @@ namespace DialogoBuilderLib {
             int h = curr.Height;
             bool spanUp, spanDown;
             bool ct = false;
-            if (target != col)
+            if (target != (col | unchecked((int)0xff000000)))
             {// se il colore di riempimento non è uguale a quello di destinazione
 
                 Queue<Point> Q = new Queue<Point>();

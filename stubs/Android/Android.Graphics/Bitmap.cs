@@ -52,6 +52,9 @@ namespace Android.Graphics
             SK = null;
         }
 
+        // A new bitmap with this one's pixels (android.graphics.Bitmap.copy).
+        public Bitmap Copy(Config config, bool isMutable) => new Bitmap(Live.Copy(), config, isMutable);
+
         public int GetPixel(int x, int y) => (int)(uint)Live.GetPixel(x, y);
         public void SetPixel(int x, int y, int color) => Live.SetPixel(x, y, new SKColor((uint)color));
 
