@@ -268,6 +268,7 @@ namespace DialogoBuilderLib
 						});
 					})).Start ();
 					attuale = path;
+					registrazionePresente = true;
 					btnascolta.SetBackgroundResource (Resource.Drawable.buttondialog);
 
 					mr.Stop ();
@@ -434,7 +435,7 @@ namespace DialogoBuilderLib
 								System.Console.WriteLine("Error moving rec in the external dir");
 							}
 						})).Start ();
-						callback.Invoke ("Registrazione", nome, "");
+						callback.Invoke ("Registrazione", attuale == path ? nome : testo, "");
 						popup.Cancel ();
 						popup.Dismiss ();
 					} else {
