@@ -216,6 +216,8 @@ namespace DialogoBuilderLib
 
 						offsetIBForPixels += 4;
 					}
+					for (int i = 0; i < DFB.Length; i++)
+						displayedFrameBytes.Put (i, DFB[i]);
 
 
 

@@ -27,6 +27,12 @@ namespace Java.Nio
             return unchecked((sbyte)array[offset + p]);
         }
 
+        public ByteBuffer Put(int index, sbyte b)
+        {
+            array[offset + index] = unchecked((byte)b);
+            return this;
+        }
+
         // Bulk access used by Bitmap.CopyPixelsToBuffer/FromBuffer.
         internal void PutBytes(byte[] src)
         {
