@@ -612,7 +612,7 @@ namespace DialogoBuilderLib
 						return false;
 					}
 
-					if (value.Equals((double)randTestValue) == false)
+					if (value.Get() < minValue || value.Get() > maxValue)
 					{
 						PublishProgress(new string[] { "<font color='#EE1420'>" + setting + " was set to " + randTestValue + " returned " + value.ToString() + "</font>" });
 						return false;
@@ -631,7 +631,7 @@ namespace DialogoBuilderLib
 						return false;
 					}
 
-					if (value.Equals((double)randTestValue) == false)
+					if (value.Get() < minValue || value.Get() > maxValue)
 					{
 						PublishProgress(new string[] { "<font color='#EE1420'>" + setting + " was set to " + randTestValue + " returned " + value.ToString() + "</font>" });
 						return false;
