@@ -256,6 +256,7 @@ namespace DialogoBuilderLib
 			AlertDialog popup;
 			ProgressBar pb;
 			bool downloading;
+			bool annullato;
 			long max;
 			System.IO.MemoryStream ms;
 
@@ -324,10 +325,11 @@ namespace DialogoBuilderLib
 			protected override void OnPreExecute ()
 			{
 				popup.Show ();
-				downloading = true;
+				downloading = !annullato;
 			}
 
 			void AnnullaDownload(){
+				annullato = true;
 				downloading = false;
 			}
 
