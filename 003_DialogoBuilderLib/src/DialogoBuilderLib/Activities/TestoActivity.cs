@@ -515,6 +515,7 @@ namespace DialogoBuilderLib
             ct.bold = ModificaContenutiActivity.c.bold;
             ct.italic = ModificaContenutiActivity.c.italic;
             ct.underline = ModificaContenutiActivity.c.underline;
+            ct.barrato = ModificaContenutiActivity.c.barrato;
             ct.rapportoDimensioniAnteprima = ModificaContenutiActivity.c.rapportoDimensioniAnteprima;
 
             testosopra.Checked = ct.SovraImpressa;
@@ -862,6 +863,7 @@ namespace DialogoBuilderLib
                 ModificaContenutiActivity.c.bold = ct.bold;
                 ModificaContenutiActivity.c.italic = ct.italic;
                 ModificaContenutiActivity.c.underline = ct.underline;
+                ModificaContenutiActivity.c.barrato = ct.barrato;
             }
             catch (System.Exception exc)
             {
