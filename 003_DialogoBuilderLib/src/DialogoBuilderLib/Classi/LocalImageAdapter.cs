@@ -44,6 +44,7 @@ namespace DialogoBuilderLib
         {
             LocalImageAdapter father;
             public List<int> Filtered { get; private set; }
+            List<int> pending;
             public ImageFilter(LocalImageAdapter adapter)
             {
                 father = adapter;
@@ -74,7 +75,7 @@ namespace DialogoBuilderLib
                     return new FilterResults();
                 }
                 var results = new FilterResults();
-                Filtered.Clear();
+                var newFiltered = new List<int>();
                 int c = 0;
                 foreach (string item in father.FileNames)
                 {
@@ -94,15 +95,16 @@ namespace DialogoBuilderLib
 
                     if (string.IsNullOrEmpty(filterLower) || itemLower.ToLower().Contains(filterLower.ToLower()) || item == "" || item == "...")
                     {
-                        Filtered.Add(c);
+                        newFiltered.Add(c);
                     }
                     c++;
                 }
 
-                results.Count = Filtered.Count;
-                Java.Lang.Object[] oArray = new Java.Lang.Object[Filtered.Count];
+                results.Count = newFiltered.Count;
+                pending = newFiltered;
+                Java.Lang.Object[] oArray = new Java.Lang.Object[newFiltered.Count];
                 c = 0;
-                foreach (int i in Filtered)
+                foreach (int i in newFiltered)
                 {
                     oArray[c] = i;
                     c++;
@@ -115,6 +117,8 @@ namespace DialogoBuilderLib
 
             protected override void PublishResults(Java.Lang.ICharSequence constraint, FilterResults results)
             {
+                if (pending != null)
+                    Filtered = pending;
                 father.NotifyDataSetChanged();
             }
         }
@@ -197,6 +201,7 @@ namespace DialogoBuilderLib
                 }
             }
             String imageFile = navigation.ActualPath + "/" + FileNames[lookup];
+            icon.Tag = imageFile;
             Java.IO.File file = new Java.IO.File(imageFile);
             if (FileNames[lookup] == "..." || file.IsDirectory)
             {
@@ -263,7 +268,7 @@ namespace DialogoBuilderLib
                                 }
                                 try
                                 {
-                                    if (LocalImageNavigation.ImageCache.Get(FileNames[lookup]) != null && !((Bitmap)LocalImageNavigation.ImageCache.Get(FileNames[lookup])).IsRecycled)
+                                    if (imageFile == icon.Tag?.ToString() && LocalImageNavigation.ImageCache.Get(FileNames[lookup]) != null && !((Bitmap)LocalImageNavigation.ImageCache.Get(FileNames[lookup])).IsRecycled)
                                         icon.SetImageBitmap((Bitmap)LocalImageNavigation.ImageCache.Get(FileNames[lookup]));
                                 }
                                 catch (Exception e)
