@@ -40,6 +40,8 @@ namespace DialogoBuilderLib
             parent.RunOnUiThread(async () =>
             {
                 OnPreExecute();
+                if (gv == null)
+                    return;
                 await RunInBackground();
                 OnPostExecute(0);
             });
