@@ -464,6 +464,8 @@ namespace DialogoBuilderLib
                             {
                                 System.Console.WriteLine("sto ricaricando " + PadreAttuale);
                                 SetSonsOfSon(FigliDeiFigli);
+                                pd.Completed = true;
+                                pd.Dismiss();
                             });
                            
                         };
