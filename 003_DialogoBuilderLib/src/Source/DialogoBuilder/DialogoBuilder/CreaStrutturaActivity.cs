@@ -116,6 +116,7 @@ namespace DialogoBuilderLib
 			for (int i = startIndex + 1; i < length; i++)
 			{
 				LinearLayout linearLayoutCreatore = (LinearLayout)((ScrollView)this.anteprime[startIndex + 1]).GetChildAt(0);
+				GrigliaView gridDentro = linearLayoutCreatore.GetChildAt(1) as GrigliaView;
 				linearLayoutCreatore.RemoveAllViews();
 
 				((ScrollView)this.anteprime[startIndex + 1]).RemoveAllViews();
@@ -134,7 +135,6 @@ namespace DialogoBuilderLib
 					}
 					else
 					{
-						GrigliaView gridDentro = (GrigliaView)((LinearLayout)((ScrollView)this.anteprime[startIndex + 1]).GetChildAt(0)).GetChildAt(1);
 						gridDentro.Selected = false;
 					}
 
@@ -468,7 +468,7 @@ namespace DialogoBuilderLib
 							selectionHistory[PadreAttuale].Selected = false;
 
 							if(!renamed)
-								performCellClick(selectionHistory[PadreAttuale], attuale.griglie[((GrigliaView)((LinearLayout)((ScrollView)anteprime[PadreAttuale]).GetChildAt(0)).GetChildAt(1)).Id].name);
+								performCellClick(selectionHistory[PadreAttuale], attuale.griglie[id].name);
 
 							if (renamed)
 							{
