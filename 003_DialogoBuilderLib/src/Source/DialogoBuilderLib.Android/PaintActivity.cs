@@ -388,6 +388,7 @@ namespace DialogoBuilderLib
                #region AUTOCLICK
                if (estesa)
                {
+                    estesa = false;
                     line_estendi.CallOnClick();
                }
                #endregion
