@@ -436,7 +436,7 @@ namespace DialogoBuilderLib
                 if (requestCode == -1)
                 {
                     parent.attuale.griglie.Add(nuovo);
-                    parent.FiglioAttuale = parent.attuale.griglie.Count;
+                    parent.FiglioAttuale = parent.attuale.griglie.Count - 1;
                     parent.RunOnUiThread(() => { new CaricaGrigliaInTask(parent, parent.attuale.IndexOf(nuovoNome), nuovoNome, nuovo, parent.AggiungiGrigliaVuota(parent.attuale.IndexOf(nuovoNome), nuovo.name, parent.selectionHistory[parent.PadreAttuale].ID), parent.selectionHistory[parent.PadreAttuale].ID).Execute(); });
                 }
                 else
