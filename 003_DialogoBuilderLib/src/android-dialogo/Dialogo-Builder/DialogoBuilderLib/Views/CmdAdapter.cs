@@ -51,6 +51,7 @@ namespace DialogoBuilderLib
         public class CmdFilter : Android.Widget.Filter
         {
             public List<int> Filtered { get; private set; }
+            List<int> pending;
             CmdAdapter adapter;
             ComandiActivity cma;
 
@@ -86,7 +87,7 @@ namespace DialogoBuilderLib
 
                 FilterResults results = new FilterResults();
 
-                Filtered.Clear();
+                var filtered = new List<int>();
                 int i = 0;
                 foreach (var r in adapter.mstrings)
                 {
@@ -112,16 +113,17 @@ namespace DialogoBuilderLib
 
                     if (show || rnome == "")
                     {
-                        Filtered.Add(i);
+                        filtered.Add(i);
                     }
                     ++i;
                 }
 
 
-                results.Count = Filtered.Count;
-                Java.Lang.Object[] result = new Java.Lang.Object[Filtered.Count];
+                results.Count = filtered.Count;
+                pending = filtered;
+                Java.Lang.Object[] result = new Java.Lang.Object[filtered.Count];
                 i = 0;
-                foreach (int s in Filtered)
+                foreach (int s in filtered)
                 {
                     result[i] = s;
 
@@ -136,6 +138,8 @@ namespace DialogoBuilderLib
 
             protected override void PublishResults(ICharSequence constraint, FilterResults results)
             {
+                if (pending != null)
+                    Filtered = pending;
                 adapter.NotifyDataSetChanged();
                 adapter.mparent.nascondiListe();
                 foreach (DialogListView lv in cma.category.Values)
