@@ -546,9 +546,9 @@ namespace DialogoBuilderLib
 					{
 						var estesa = data.GetBooleanExtra("Estesa", false);
 						var PathImg = data.GetStringExtra("PathImg");
+						estendi.Checked = estesa;
 						Igrid.estendi = estesa;
 						riempi = estesa;
-						estendi.Checked = estesa;
 					}
 				}
 				RestorePreviewInterface();
