@@ -239,7 +239,7 @@ namespace DialogoBuilderLib
             LinearLayout.LayoutParams lp = new LinearLayout.LayoutParams(Smargin);
             int w = GrigliaUtils.cellaSelezionata.LayoutParameters.Width, h = GrigliaUtils.cellaSelezionata.LayoutParameters.Height, imageWidth = linemyframe.LayoutParameters.Width, imageHeight = linemyframe.LayoutParameters.Height;
 
-            if (w > h)
+            if (w >= h)
             {
                 float scaleW = (float)w / (float)imageWidth;
                 w = (int)(w / scaleW);
