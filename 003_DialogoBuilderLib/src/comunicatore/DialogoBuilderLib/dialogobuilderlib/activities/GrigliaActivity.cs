@@ -307,6 +307,7 @@ namespace DialogoBuilderLib
                                                                         (int) (celleAppunti.LayoutParameters.Height * 0.25));
                 cestino.SetY((int)(celleAppunti.LayoutParameters.Height*0.75));
                 cestino.Visibility = ViewStates.Invisible;
+                bool eliminando = false;
 
                 l.Touch += delegate (object sender, View.TouchEventArgs e)
                 {
@@ -364,8 +365,11 @@ namespace DialogoBuilderLib
                             break;
 
                         case MotionEventActions.Up:
+                            if (eliminando)
+                                break;
                             if (l.Alpha < 0.5)
                             {
+                                eliminando = true;
                                 Thread thread = new Thread(() =>
                                 {
                                     for (int i = 0; i < 30; i++)
