@@ -108,7 +108,7 @@ namespace DraveBex
 			if (File.Exists (pathXML)) {
 				this.OnProgressChanged (new PortingProgressEventArgs (actualProgress));
 				Structure sruttura = Structure.CaricaOldXML (pathStructure, pathXML);
-				int numberOfGrids = sruttura.griglie.ListaNomi.Count;
+				int numberOfGrids = sruttura != null ? sruttura.griglie.ListaNomi.Count : 0;
 				int step = diffProgress / (2 + numberOfGrids);
 				GrigliaUtils.pathStrutture = pathStructure;
 				if (sruttura != null) {
@@ -122,6 +122,7 @@ namespace DraveBex
 					this.OnProgressChanged (new PortingProgressEventArgs (actualProgress));
 				}
 				string pathGrids = pathStructure + "/Griglie/";
+				if (sruttura != null)
 				foreach (string griglie in sruttura.griglie.ListaNomi) {
 					this.PortingGrid (pathStructure, pathGrids + griglie, griglie);
 					actualProgress += step;
@@ -163,7 +164,7 @@ namespace DraveBex
 		{
 			if (File.Exists (pathStyle)) {
 				Shape stile = Shape.CaricaOldXml (pathStyle);
-				string name = stile.name;
+				string name = stile != null ? stile.name : null;
 				if (stile != null) {
 					if (stile.ShareInfo == null) {
 						stile.ShareInfo = new ShareInfo ();
