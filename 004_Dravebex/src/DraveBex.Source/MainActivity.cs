@@ -325,7 +325,7 @@ namespace DraveBex
         public static void setLayoutY(View v, int y)
         {
             ViewGroup.MarginLayoutParams marginParams = new ViewGroup.MarginLayoutParams(v.LayoutParameters);
-            marginParams.SetMargins(marginParams.LeftMargin, y + marginParams.Height, marginParams.Width, marginParams.BottomMargin);
+            marginParams.SetMargins(marginParams.LeftMargin, y, marginParams.RightMargin, marginParams.BottomMargin);
             RelativeLayout.LayoutParams layoutParams = new RelativeLayout.LayoutParams(marginParams);
             v.LayoutParameters = layoutParams;
         }
