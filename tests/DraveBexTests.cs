@@ -68,6 +68,14 @@ namespace Dialogo.Tests
             Assert.Equal("ciao MONDO", altro.Text);
             Assert.True(altro.ActualDocument.bold);
             Assert.False(altro.CaricaDocumento("inesistente"));
+
+            var terzo = new BancoTestiView(activity, cella, 2);
+            terzo.Scrivi("altro", UpperCases.Undefined);
+            terzo.SalvaDocumento();
+            terzo.ActualDocument.Rinomina(nome);   // a name in use: the other document stays, this one takes the next free name
+            Assert.Equal(nome + " (1)", terzo.ActualDocument.nome);
+            Assert.True(altro.CaricaDocumento(nome));
+            Assert.Equal("ciao MONDO", altro.Text);
         }
     }
 }

@@ -51,13 +51,15 @@ namespace DraveBex {
 
 		public void Rinomina(string newName) {
 			Java.IO.File pathbase = new Java.IO.File(GrigliaUtils.pathBase,"DocTesti");
-			if (System.IO.File.Exists(pathbase.Path + "/" + nome + ".xml")) {
+			if (System.IO.File.Exists(pathbase.Path + "/" + newName + ".xml")) {
 				int i = 1;
-				while (System.IO.File.Exists(pathbase.Path + "/" + nome + " (" + i + ").xml")) i++;
-				nome = nome + " (" + i + ")";
+				while (System.IO.File.Exists(pathbase.Path + "/" + newName + " (" + i + ").xml")) i++;
+				newName = newName + " (" + i + ")";
 			}
+			string vecchioNome = nome;
 			nome = newName;
 			Salva();
+			if (vecchioNome != nome) System.IO.File.Delete(pathbase.Path + "/" + vecchioNome + ".xml");
 		}
 
 		public void Salva() {
@@ -85,7 +87,7 @@ namespace DraveBex {
 				mySerializer.Serialize(myWriter, this);
 				myWriter.Flush();
 				myWriter.Close();
-			} catch { }
+			} catch { throw; }
 		}
 
 		public static DocumentoTesto Carica(string nome) {
