@@ -77,6 +77,7 @@ namespace DraveBex
             if (bitmaps != null)
                 if(bitmaps.Handle != IntPtr.Zero)
                     bitmaps.Dispose();
+            bitmaps = null;
             System.GC.Collect();
         }
 
@@ -795,6 +796,8 @@ namespace DraveBex
                                 {
                                     using (var bmp = await BitmapHelpers.LoadAndResizeBitmapAsync(images[position], dimension, dimension))
                                     {
+                                        if (bitmaps == null)
+                                            return;
                                         if (bmp != null)
                                         {
                                             bitmaps.Put(this.structs[position], bmp);
