@@ -55,6 +55,7 @@ namespace DraveBex
 			}
 			else
 			{
+				dataSame = !newAttributes.Equals(actualAttributes);
 				if (newAttributes.ColorMode != actualAttributes.ColorMode)
 				{
 					dataSame = true;
@@ -126,14 +127,17 @@ namespace DraveBex
 
 					} catch (Exception e) {
 						Console.WriteLine (e.ToString ());
+						throw;
 					}
 				}
+				if (!cancellationSignal.IsCanceled)
+					callback.OnWriteFinished(pages);  
 			} catch (Exception e) {
 				callback.OnWriteFailed(e.ToString());  
 			} finally {
 				pdfDoc.Close();  
+				pdfDoc = new PrintedPdfDocument(ctx, actualAttributes);
 			}
-			callback.OnWriteFinished(pages);  
 		}
 
 		public override void OnFinish()
