@@ -138,7 +138,7 @@ namespace DraveBex
 				if (indiceTag >= structureNames.Count)
 					indiceTag -= structureNames.Count;
 				if (indiceTag < 0 || indiceTag > structureNames.Count-1)
-					return;
+					break;
 				// DEFINING PROPERTIES
 				stepy = positionsY[1] - positionsY[0];
 				newPosY = 0;
