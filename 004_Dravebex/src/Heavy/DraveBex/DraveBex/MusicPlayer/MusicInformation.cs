@@ -39,6 +39,7 @@ namespace DraveBex
                         info.Add(cursor.GetString(i));
                     }
                 }
+                cursor.Close();
             }
             return info;
         }
@@ -59,9 +60,16 @@ namespace DraveBex
                 cursor = resolver.Query(trackURI, CoverInfo, where, whereVal, null);
                 if (cursor != null)
                 {
-                    cursor.MoveToFirst();
-                    int columnIndex = cursor.GetColumnIndex(CoverInfo[0]);
-                    albumId = (long)Java.Lang.Long.Decode(cursor.GetString(columnIndex));
+                    try
+                    {
+                        cursor.MoveToFirst();
+                        int columnIndex = cursor.GetColumnIndex(CoverInfo[0]);
+                        albumId = (long)Java.Lang.Long.Decode(cursor.GetString(columnIndex));
+                    }
+                    finally
+                    {
+                        cursor.Close();
+                    }
                 }
 
                 var uri = ContentUris.AppendId(sArtworkUri.BuildUpon(), albumId).Build();
