@@ -288,7 +288,8 @@ namespace DraveBex
         {
             if (ListaSimboli.Count == 0)
                 Aggiungi(CreaSimbolo(ctx, sizeFont, typeface, coloreTesto, "", ""));
-            ListaSimboli[ListaSimboli.Count - 1].testo.Text = predictionText;
+            string testoUltimo = ListaSimboli[ListaSimboli.Count - 1].testo.Text;
+            ListaSimboli[ListaSimboli.Count - 1].testo.Text = testoUltimo.Substring(0, testoUltimo.LastIndexOf(' ') + 1) + predictionText;
             Aggiungi(CreaSimbolo(ctx, sizeFont, typeface, coloreTesto, "", ""));
             TextOrSelectionChange();
         }
