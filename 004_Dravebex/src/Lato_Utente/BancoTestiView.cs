@@ -222,7 +222,7 @@ namespace DraveBex
         private void ApplicaStile()
         {
             TypefaceStyle stile = ActualDocument.bold ? (ActualDocument.italic ? TypefaceStyle.BoldItalic : TypefaceStyle.Bold) : (ActualDocument.italic ? TypefaceStyle.Italic : TypefaceStyle.Normal);
-            SetTypeface(Typeface, stile);
+            SetTypeface(Android.Graphics.Typeface.Create(Typeface, stile), stile);
             PaintFlags flags = PaintFlags & ~(PaintFlags.UnderlineText | PaintFlags.StrikeThruText);
             if (ActualDocument.underline) flags |= PaintFlags.UnderlineText;
             if (ActualDocument.strikethrought) flags |= PaintFlags.StrikeThruText;
