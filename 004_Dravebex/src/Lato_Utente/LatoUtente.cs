@@ -1252,7 +1252,7 @@ namespace DraveBex
                             break;
                     }
 
-                    bancoSimboliView.AddTextAtLastSymbol(c.testo.Replace('\n', ' '));
+                    bancoSimboliView.AddTextAtLastSymbol(testo.Replace('\n', ' '));
                     var any = bancoSimboliView.ListaSimboli.Count == 1;
                 }
 
