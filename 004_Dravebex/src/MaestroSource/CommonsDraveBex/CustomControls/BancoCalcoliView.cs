@@ -280,6 +280,7 @@ namespace DraveBex
             int selectionStart = SelectionStart;
             while (SelectionStart > 0 && Text.ToCharArray()[SelectionStart - 1] != ' ' && Text.ToCharArray()[SelectionStart - 1] != '\n')
             {
+                selectionStart = SelectionStart;
                 Text = Text.Remove(SelectionStart - 1, 1);
                 if (Text.Length >= selectionStart)
                 {
@@ -295,6 +296,7 @@ namespace DraveBex
             }
             if(SelectionStart > 0)
             {
+                selectionStart = SelectionStart;
                 Text = Text.Remove(SelectionStart - 1, 1);
                 if (Text.Length >= selectionStart)
                 {
