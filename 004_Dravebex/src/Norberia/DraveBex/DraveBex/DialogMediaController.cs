@@ -50,6 +50,7 @@ namespace DraveBex
             mRoot = this;
             mContext = context;
             mUseFastForward = true;
+            mHandler = new progHandler(this);
             Alpha = 0.8f;
         }
 
@@ -157,7 +158,7 @@ namespace DraveBex
                 {
                     mContainer.LayoutParameters = lp;
                     mContainer.SetX(0);
-                    mContainer.SetY(location[1] + mAnchor.Height - lp.Height);
+                    mContainer.SetY(location[1] + mAnchor.Height - mContainer.Height);
                 }      
                 mShowing = true;           
             }
