@@ -543,7 +543,7 @@ namespace DialogoBuilderLib
 		public static void setLayoutY(View v, int y)
 		{
 			ViewGroup.MarginLayoutParams p = new ViewGroup.MarginLayoutParams(v.LayoutParameters);
-			p.SetMargins(p.LeftMargin, y + p.Height, p.Width, p.BottomMargin);
+			p.SetMargins(p.LeftMargin, y, p.RightMargin, p.BottomMargin);
 			RelativeLayout.LayoutParams lp = new RelativeLayout.LayoutParams(p);
 			v.LayoutParameters = lp;
 		}
