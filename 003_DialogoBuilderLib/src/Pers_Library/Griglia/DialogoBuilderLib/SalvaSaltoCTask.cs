@@ -279,7 +279,7 @@ namespace DialogoBuilderLib
         {
             if (mode == TypeOfJump.SaltaAGrigliaSenzaLink)
             {
-                JumpLinkManager.DeleteAllJumps(GrigliaUtils.pathStrutture + "/Griglie/" + nuovoNome + "//Jumps/");
+                JumpLinkManager.DeleteAllJumps(GrigliaUtils.pathStrutture + "/Griglie/" + nuovoNome);
             }
             else
             {
@@ -311,7 +311,7 @@ namespace DialogoBuilderLib
         {
             if (mode == TypeOfJump.SaltaAGrigliaSenzaLink)
             {
-                JumpLinkManager.DeleteAllJumps(GrigliaUtils.pathStrutture + "/Griglie/" + nuovoNome + "//Jumps/");
+                JumpLinkManager.DeleteAllJumps(GrigliaUtils.pathStrutture + "/Griglie/" + nuovoNome);
             }
             else
             {
