@@ -477,7 +477,7 @@ namespace DialogoBuilderLib
             Ripristinabtn.Click += delegate
             {
                 anteprima.Text = Resources.GetString(Resource.String.vCellPreview);
-                c.pathImmagine = null;
+                c.pathImmagine = "";
                 if (DialogUtils.GetEstensione(c.pathImmagine) == "gif")
                     nonAnimare.Visibility = ViewStates.Visible;
                 else
