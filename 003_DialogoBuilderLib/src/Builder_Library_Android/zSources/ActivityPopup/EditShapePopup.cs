@@ -182,7 +182,7 @@ namespace DialogoBuilderLib
             int dimCy = GrigliaUtils.cellaSelezionata.LayoutParameters.Height;
             int dimFx = (int)(forme.LayoutParameters.Width * 0.4);
             int dimFy = forme.LayoutParameters.Height;
-            if (dimCx > dimCy)
+            if (dimCx >= dimCy)
             {
                 float sproporzione = (float)dimCx / (float)dimFx;
                 dimCx = (int)(dimCx / sproporzione);
@@ -725,7 +725,7 @@ namespace DialogoBuilderLib
                           dimFy = forme.LayoutParameters.Height;
                           dimCx = GrigliaUtils.cellaSelezionata.LayoutParameters.Width;
                           dimCy = GrigliaUtils.cellaSelezionata.LayoutParameters.Height;
-                          if (dimCx > dimCy)
+                          if (dimCx >= dimCy)
                           {
                               float sproporzione = (float)dimCx / (float)dimFx;
                               dimCx = (int)(dimCx / sproporzione);
