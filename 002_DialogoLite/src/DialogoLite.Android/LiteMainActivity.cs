@@ -363,7 +363,7 @@ namespace DialogoLite
             Thread waitThread = new Thread(() => 
                 {
                     bool loaded = false;
-                    while (!loaded)
+                    while (!loaded && !IsFinishing)
                     {
                         try
                         {
@@ -375,6 +375,8 @@ namespace DialogoLite
                                 loaded = interstitialAd.IsLoaded;
                             });
                     }
+                    if (!loaded)
+                        return;
                     RunOnUiThread(() =>
                         {
                             VersionSettingManager.lastAd = DateTime.Now;
