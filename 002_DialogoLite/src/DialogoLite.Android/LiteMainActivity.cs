@@ -84,7 +84,11 @@ namespace DialogoLite
                         } 
                         catch 
                         {
-                            StartActivity (new Intent (Intent.ActionView, Android.Net.Uri.Parse ("vnd.youtube://watch?v=PGvFzjo-EeE")));
+                            try
+                            {
+                                StartActivity (new Intent (Intent.ActionView, Android.Net.Uri.Parse ("vnd.youtube://watch?v=PGvFzjo-EeE")));
+                            }
+                            catch { }
                         }
                     }
                 }, (Context)this);
@@ -359,7 +363,7 @@ namespace DialogoLite
             Thread waitThread = new Thread(() => 
                 {
                     bool loaded = false;
-                    while (!loaded)
+                    while (!loaded && !IsFinishing)
                     {
                         try
                         {
@@ -371,6 +375,8 @@ namespace DialogoLite
                                 loaded = interstitialAd.IsLoaded;
                             });
                     }
+                    if (!loaded)
+                        return;
                     RunOnUiThread(() =>
                         {
                             VersionSettingManager.lastAd = DateTime.Now;
