@@ -13,7 +13,7 @@ namespace Dialogo.Tests
 {
     public class DraveBexTests
     {
-        // Job 16: the calculator bench evaluates the expression before "=" and appends the result.
+        // The calculator bench evaluates the expression before "=" and appends the result.
         [Fact]
         public void BancoCalcoli_Risolve_LEspressione()
         {
@@ -22,7 +22,7 @@ namespace Dialogo.Tests
             Assert.Equal("7*6= 42\n", banco.Text);
         }
 
-        // Job 18: word prediction through DictionaryDB: search by prefix (shortest first), learn words, order by use.
+        // Word prediction through DictionaryDB: search by prefix (shortest first), learn words, order by use.
         [Fact]
         public async Task DictionaryDB_Predice_ParoleInOrdineDiUso()
         {
@@ -45,7 +45,7 @@ namespace Dialogo.Tests
             Assert.Equal(new[] { "canto" }, await db.GetResults("ca", 3, 3));
         }
 
-        // Job 14: a text-bench document is saved in DocTesti and loaded back into a bench.
+        // A text-bench document is saved in DocTesti and loaded back into a bench.
         [Fact]
         public void BancoTesti_SalvaECaricaDocumento()
         {

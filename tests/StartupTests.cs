@@ -68,11 +68,11 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 3, online: the loader asks the update server for a version newer than its own (1.2.2): none while only
+        // Online: the loader asks the update server for a version newer than its own (1.2.2): none while only
         // 1.2.2 is served; with 1.3.0 served its -100 shows the "update found" alert, whose OK downloads the package
         // to /sdcard/Dialog/update.apk, asks the package installer for it and closes the loader.
         [Fact]
-        public void Job3_AggiornamentoTrovato_ScaricaEChiedeLInstallazione()
+        public void AggiornamentoTrovato_ScaricaEChiedeLInstallazione()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -101,12 +101,12 @@ namespace Dialogo.Tests
             }
         }
 
-        // Jobs 4 and 5, online: on a first start with no structures (-200) the loader asks to download the resources;
+        // Online: on a first start with no structures (-200) the loader asks to download the resources;
         // its OK downloads the default structures that the blob storage serves into the obb folder (Bisogni, made here
         // with the project's own export; Tastiera is not served and leaves no file), then the loader goes on. A
         // downloaded structure is installed: copied to /sdcard/Dialog, unzipped into Strutture/<name>, the copy removed.
         [Fact]
-        public void Job4e5_ScaricaEInstallaLaStrutturaPredefinita()
+        public void ScaricaEInstallaLaStrutturaPredefinita()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -138,10 +138,10 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 6: a structure of the first version (plain XML structure, grid and style) is ported at start to
+        // A structure of the first version (plain XML structure, grid and style) is ported at start to
         // the encrypted .dsrt / .dgr / .dsty, the XML files removed; the grid keeps its cells, the style its form.
         [Fact]
-        public void Job6_PortingDelleStruttureXmlInCifrate()
+        public void PortingDelleStruttureXmlInCifrate()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -180,10 +180,10 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 6: the Lite loader's PACS check renames the pictograms published with wrong names, fixes the
+        // The Lite loader's PACS check renames the pictograms published with wrong names, fixes the
         // category lists (Italian), and records each fix as done.
         [Fact]
-        public void Job6_ControlloPacsRinominaIFileSbagliati()
+        public void ControlloPacsRinominaIFileSbagliati()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -213,11 +213,11 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 4: the Lite loader wants the whole PACS library (900 colour, 900 black-and-white pictograms and
+        // The Lite loader wants the whole PACS library (900 colour, 900 black-and-white pictograms and
         // 25 categories); with a part missing it asks to download the missing resources. Its OK hands over to
         // the blob storage (network), which the test does not press.
         [Fact]
-        public void Job4_PacsIncompleto_ChiedeDiScaricareLeRisorse()
+        public void PacsIncompleto_ChiedeDiScaricareLeRisorse()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -244,10 +244,10 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 2, offline: with no connection for more than 30 days since the last check online (or never
+        // Offline: with no connection for more than 30 days since the last check online (or never
         // online, as on this device), the loader's result -3 asks to connect for the login and closes on OK.
         [Fact]
-        public void Job2_SenzaConnessione_IlCaricatoreChiedeIlLoginEChiude()
+        public void SenzaConnessione_IlCaricatoreChiedeIlLoginEChiude()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -263,10 +263,10 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 53: an error the project catches is written to /sdcard/Dialog/Errors/<time>.log: here the cell
+        // An error the project catches is written to /sdcard/Dialog/Errors/<time>.log: here the cell
         // editors' temporary save of a prediction cell (its serializable form is not a normal cell).
         [Fact]
-        public void Job53_UnErroreCatturatoFinisceNelLog()
+        public void UnErroreCatturatoFinisceNelLog()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())

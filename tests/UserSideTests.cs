@@ -101,11 +101,11 @@ namespace Dialogo.Tests
 
         static List<View> Figli(ViewGroup g) => Enumerable.Range(0, g.ChildCount).Select(g.GetChildAt).ToList();
 
-        // Job 10: the user side opens the active structure (config.xml) on its main grid; a tapped cell jumps
+        // The user side opens the active structure (config.xml) on its main grid; a tapped cell jumps
         // to a second grid ("Salta a Griglia"), whose cell says its text ("Leggi Testo") and goes back
         // ("Salta a Precedente").
         [Fact]
-        public void Job10_CellaToccataParlaESaltaAUnAltraGriglia()
+        public void CellaToccataParlaESaltaAUnAltraGriglia()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -133,11 +133,11 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 11: step scanning with two switches (the tablet's own keys, as the sensor dialog maps them),
+        // Step scanning with two switches (the tablet's own keys, as the sensor dialog maps them),
         // reading each highlighted cell aloud: "next" moves the highlight to the second cell, "exec" selects
         // it and it speaks. With no external switch the user side says that no sensor was found.
         [Fact]
-        public void Job11_ScansioneAPassiConDueSensori()
+        public void ScansioneAPassiConDueSensori()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -161,12 +161,12 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 12: touch with a pre-selection time, chosen in the input options: "Tocco singolo" (where the screen
+        // Touch with a pre-selection time, chosen in the input options: "Tocco singolo" (where the screen
         // opens) with the time list dragged three rows on, saved with "done"; on the user side a quick tap
         // on a cell selects nothing, a finger held on another cell longer than the time selects it at the
         // first touch, and it speaks.
         [Fact]
-        public void Job12_ToccoSingolo_ConTempoDiPreselezioneDalleOpzioni()
+        public void ToccoSingolo_ConTempoDiPreselezioneDalleOpzioni()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -198,9 +198,9 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 14: the text bench on screen: a cell writes its text on the bench, the "Leggi" cell reads the bench aloud.
+        // The text bench on screen: a cell writes its text on the bench, the "Leggi" cell reads the bench aloud.
         [Fact]
-        public void Job14_BancoTestiScriveELegge()
+        public void BancoTestiScriveELegge()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -217,9 +217,9 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 15: the symbol bench on screen: cells add their symbols, "Salva Documento" saves the sentence in DocSimboli.
+        // The symbol bench on screen: cells add their symbols, "Salva Documento" saves the sentence in DocSimboli.
         [Fact]
-        public void Job15_BancoSimboliSalvaLaFrase()
+        public void BancoSimboliSalvaLaFrase()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -235,9 +235,9 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 16: the calculator bench on screen: digits from cells, operation and "=" from command cells.
+        // The calculator bench on screen: digits from cells, operation and "=" from command cells.
         [Fact]
-        public void Job16_BancoCalcoliDalleCelle()
+        public void BancoCalcoliDalleCelle()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -251,11 +251,11 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 17: the multimedia bench lists the device's audio through the media store: with none on the
+        // The multimedia bench lists the device's audio through the media store: with none on the
         // device it says so; with two files on the external storage it lists both; "Riproduci Audio" plays
         // one (its title on the bench) and "Pausa" pauses it.
         [Fact]
-        public void Job17_BancoMultimediaElencaRiproduceEMetteInPausa()
+        public void BancoMultimediaElencaRiproduceEMetteInPausa()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -285,10 +285,10 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 18: word prediction on screen: after three letters on the text bench the prediction cells show
+        // Word prediction on screen: after three letters on the text bench the prediction cells show
         // the dictionary's words (shortest first); a tapped prediction completes the word on the bench.
         [Fact]
-        public void Job18_PredizioneCompletaLaParola()
+        public void PredizioneCompletaLaParola()
         {
             var conf = StandIn.Application.Resources.Configuration;
             var lingua = conf.Locale;
@@ -318,9 +318,9 @@ namespace Dialogo.Tests
             finally { conf.Locale = lingua; }
         }
 
-        // Job 19: a "Banco Calcoli" cell puts the calculator in the text bench's cell; the cells then write on it.
+        // A "Banco Calcoli" cell puts the calculator in the text bench's cell; the cells then write on it.
         [Fact]
-        public void Job19_CambioBancoDaTestiACalcoli()
+        public void CambioBancoDaTestiACalcoli()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -338,10 +338,10 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 20: the swipe along the bottom edge asks the password (config.xml); the right one opens the
+        // The swipe along the bottom edge asks the password (config.xml); the right one opens the
         // admin menu and closes the user side.
         [Fact]
-        public void Job20_SbloccoConPasswordApreIlMenu()
+        public void SbloccoConPasswordApreIlMenu()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -358,9 +358,9 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 20, error path: a wrong password keeps the user side and says so.
+        // Error path: a wrong password keeps the user side and says so.
         [Fact]
-        public void Job20_PasswordSbagliata_RestaSulLatoUtente()
+        public void PasswordSbagliata_RestaSulLatoUtente()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -377,9 +377,9 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 20, second button: with the password, "edit" opens the grid editor on the grid shown.
+        // Second button: with the password, "edit" opens the grid editor on the grid shown.
         [Fact]
-        public void Job20_SbloccoVersoLEditorDellaGriglia()
+        public void SbloccoVersoLEditorDellaGriglia()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -397,9 +397,9 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 20, shortcut mode: a structure opened from a home-screen shortcut has only "exit", behind the password.
+        // Shortcut mode: a structure opened from a home-screen shortcut has only "exit", behind the password.
         [Fact]
-        public void Job20_DaScorciatoia_LaPasswordChiude()
+        public void DaScorciatoia_LaPasswordChiude()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -416,10 +416,10 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 21: on the first start (Loaded) the tutorial shows the unlock gesture until tapped, and the
+        // On the first start (Loaded) the tutorial shows the unlock gesture until tapped, and the
         // first unlock tells the initial password.
         [Fact]
-        public void Job21_TutorialEPasswordIniziale()
+        public void TutorialEPasswordIniziale()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
@@ -435,9 +435,9 @@ namespace Dialogo.Tests
             }
         }
 
-        // Job 22: when the speech engine reports a failed start, the user side offers to install voice data.
+        // When the speech engine reports a failed start, the user side offers to install voice data.
         [Fact]
-        public void Job22_SenzaSintesiVocaleProponeLInstallazione()
+        public void SenzaSintesiVocaleProponeLInstallazione()
         {
             using (TestHost.Exclusive())
             using (TestHost.FreshData())
