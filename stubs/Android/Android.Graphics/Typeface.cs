@@ -38,8 +38,7 @@ namespace Android.Graphics
         public static readonly Typeface Serif = Family("serif", TypefaceStyle.Normal);
 
         // A face of the same family in the given style, as Typeface.create(family, style).
-        public static Typeface Create(Typeface family, TypefaceStyle style) =>
-            new Typeface(SKTypeface.FromFamilyName((family ?? Default).SK.FamilyName, ToSk(style)), style);
+        public static Typeface Create(Typeface family, TypefaceStyle style) => Family((family ?? Default).SK.FamilyName, style);
 
         // Reads the font from the app's assets (AssetManager); an absent or unreadable font fails as on Android.
         public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path)
