@@ -264,7 +264,6 @@ namespace DialogoBuilderLib
 							btnregistra.SetBackgroundResource (Resource.Drawable.buttonregistra);
 							btnregistra.Text = speakActivity.Resources.GetString (Resource.String.popupBtnNewRecording);
 							lblregistra.Text = speakActivity.Resources.GetString (Resource.String.popupLblRecordingComplete);
-							registrazionePresente = true;
 						});
 					})).Start ();
 					attuale = path;
