@@ -396,8 +396,7 @@ namespace DraveBex
 										Directory.Delete (folder, true);
 									}
 								}
-							} catch (System.Exception defaultImg) {
-								Directory.Delete (folder, true);
+							} catch (System.Exception) {
 							}
 						}
 					} catch {
