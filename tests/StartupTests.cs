@@ -96,7 +96,9 @@ namespace Dialogo.Tests
                 var install = Assert.Single(StandIn.OutsideIntents);
                 Assert.Equal(Intent.ActionView, install.Action);
                 Assert.Equal("application/vnd.android.package-archive", install.Type);
-                Assert.Equal(Sdcard + "/Dialog/update.apk", install.Data.Path);
+                // Android 9: the package goes to the installer through the app's FileProvider, readable by it
+                Assert.Equal("content://com.calvitro.dialogo.fileprovider/Dialog/update.apk", install.Data.ToString());
+                Assert.True(install.Flags.HasFlag(ActivityFlags.GrantReadUriPermission));
                 Assert.Equal("1.3.0", File.ReadAllText(Sdcard + "/Dialog/update.apk"));
             }
         }

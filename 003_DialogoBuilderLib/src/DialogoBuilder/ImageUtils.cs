@@ -42,7 +42,9 @@ namespace DialogoBuilderLib
 			_file.CreateNewFile ();
 
 			tmpfile = CreateFileTmp (_file.Name);
-			intent.PutExtra ("output", Android.Net.Uri.FromFile (tmpfile));
+			// da Android 7 la fotocamera riceve il file solo come content:// del FileProvider del manifest
+			intent.PutExtra ("output", Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.N ? Android.Support.V4.Content.FileProvider.GetUriForFile (reqActivity, reqActivity.PackageName + ".fileprovider", tmpfile) : Android.Net.Uri.FromFile (tmpfile));
+			intent.SetFlags (ActivityFlags.GrantWriteUriPermission);
 
 			reqActivity.StartActivityForResult (intent, PhotoId);
 		}

@@ -6,6 +6,8 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags
     {
+        GrantReadUriPermission = 0x00000001,
+        GrantWriteUriPermission = 0x00000002,
         NewTask = 0x10000000,
     }
 }

@@ -4,6 +4,7 @@ namespace Android.OS
     public enum BuildVersionCodes
     {
         Kitkat = 19,
+        N = 24,
         P = 28,
     }
 }
