@@ -488,11 +488,13 @@ namespace DialogoBuilderLib
                 ct.pathImmagine = ModificaContenutiActivity.c.pathImmagine;
                 ct.primoDisegno = true;
             }
+            CellaView origine = ModificaContenutiActivity.c; // testo e stile da modificare: quelli della cella, o quelli non salvati della cella temporanea
             if(savedInstanceState != null && savedInstanceState.GetBoolean("CellaTmp", false))
             {
                 System.Console.WriteLine("A tmp cell was found to be loaded.");
                 if(ct.LoadTmp(GrigliaUtils.parent.nomeGriglia))
                 {
+                    origine = ct;
                     System.Console.WriteLine("Loaded from tmp files");
                 }
             }
@@ -500,22 +502,22 @@ namespace DialogoBuilderLib
             ct.riempiForma = ModificaContenutiActivity.c.riempiForma;
             ct.notAnimate = ModificaContenutiActivity.c.notAnimate;
 
-            ct.testo = ModificaContenutiActivity.c.testo;
+            ct.testo = origine.testo;
 
-            Fonts.currSel = ModificaContenutiActivity.c.Xml_tipoFont;
-            sizeOfText = (int)ModificaContenutiActivity.c.Xml_sizeFont;
+            Fonts.currSel = origine.Xml_tipoFont;
+            sizeOfText = (int)origine.Xml_sizeFont;
 
-            ct.textColor = ModificaContenutiActivity.c.textColor;
+            ct.textColor = origine.textColor;
             textColor = ct.textColor;
 
-            ct.SovraImpressa = ModificaContenutiActivity.c.SovraImpressa;
-            this.positionOfText = ModificaContenutiActivity.c.posizioneTesto;
+            ct.SovraImpressa = origine.SovraImpressa;
+            this.positionOfText = origine.posizioneTesto;
 
-            ct.verticale = ModificaContenutiActivity.c.verticale;
-            ct.bold = ModificaContenutiActivity.c.bold;
-            ct.italic = ModificaContenutiActivity.c.italic;
-            ct.underline = ModificaContenutiActivity.c.underline;
-            ct.barrato = ModificaContenutiActivity.c.barrato;
+            ct.verticale = origine.verticale;
+            ct.bold = origine.bold;
+            ct.italic = origine.italic;
+            ct.underline = origine.underline;
+            ct.barrato = origine.barrato;
             ct.rapportoDimensioniAnteprima = ModificaContenutiActivity.c.rapportoDimensioniAnteprima;
 
             testosopra.Checked = ct.SovraImpressa;
