@@ -65,8 +65,8 @@ namespace Base
 			{
 				if (value != null)
 				{
-					listaNomi[index] = value.name;
 					Remove(index);
+					listaNomi[index] = value.name;
 					loaded.Add(value);
 				}
 				else
