@@ -154,7 +154,7 @@ namespace DialogoBuilderLib
 				System.Console.WriteLine(url);
 
 				string readyUrl = url;
-				if(view.Resources.Configuration.Locale.Language.ToUpper() == "ZH")
+				if(view.Resources.Configuration.Locale.Language.ToUpper() == "ZH" && url.Contains("bing.com"))
 					readyUrl = "http://cn.bing.com/images/search?";
 				if (readyUrl == "http://www.bing.com/" ||
 					readyUrl.Contains("http://www.bing.com/?scope=images") ||
