@@ -363,7 +363,8 @@ namespace DialogoLite
             Thread waitThread = new Thread(() => 
                 {
                     bool loaded = false;
-                    while (!loaded && !IsFinishing)
+                    bool stop = false;
+                    while (!loaded && !stop && !IsFinishing)
                     {
                         try
                         {
@@ -373,6 +374,7 @@ namespace DialogoLite
                         RunOnUiThread(() =>
                             {
                                 loaded = interstitialAd.IsLoaded;
+                                stop = !loaded && !interstitialAd.IsLoading;
                             });
                     }
                     if (!loaded)

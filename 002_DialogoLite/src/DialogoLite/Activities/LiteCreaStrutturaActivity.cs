@@ -144,14 +144,15 @@ namespace DialogoLite
 			new Thread(new ThreadStart(() =>
 			{
 				bool loaded = false;
-				while (!loaded && !this.IsFinishing)
+				bool stop = false;
+				while (!loaded && !stop && !this.IsFinishing)
 				{
 					try
 					{
 						Thread.Sleep(50);
 					}
 					catch { }
-					this.RunOnUiThread(() => { loaded = interstitialAd.IsLoaded; });
+					this.RunOnUiThread(() => { loaded = interstitialAd.IsLoaded; stop = !loaded && !interstitialAd.IsLoading; });
 				}
 				if (!loaded)
 					return;

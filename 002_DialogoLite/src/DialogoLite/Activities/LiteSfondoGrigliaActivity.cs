@@ -97,10 +97,12 @@ namespace DialogoLite
 			new Thread (new ThreadStart (delegate {
 
 				bool loaded = false;
-				while(!Volatile.Read(ref loaded) && !this.IsFinishing){
+				bool stop = false;
+				while(!Volatile.Read(ref loaded) && !Volatile.Read(ref stop) && !this.IsFinishing){
 					try{Thread.Sleep(50);}catch{}
 					this.RunOnUiThread(delegate {
 						Volatile.Write(ref loaded, interstitialAd.IsLoaded);
+						Volatile.Write(ref stop, !interstitialAd.IsLoaded && !interstitialAd.IsLoading);
 					});
 					
 				}
