@@ -2555,7 +2555,7 @@ namespace Base
 		{
 			for (int i = 0; i < this.comandi.Count; i++)
 			{
-				if (this.comandi[i][0] == "Leggi Testo" && this.comandi[i][1] == daRimpiazzare)
+				if ((this.comandi[i][0] == "Leggi Testo" || this.comandi[i][0] == "Riproduci Suono") && this.comandi[i][1] == daRimpiazzare)
 				{
 					if (comando != null)
 						this.comandi[i] = comando;

@@ -684,7 +684,7 @@ namespace DialogoBuilderLib
                             ct.posizioneTesto = Position.bottom;
                             ct.Xml_sizeFont = 11;
                         }
-                        posbottom.CallOnClick();
+                        (cellPrediction == true ? poscenter : posbottom).CallOnClick();
 
                         ct.Xml_tipoFont = "Default";
 
@@ -694,6 +694,7 @@ namespace DialogoBuilderLib
 
                         ct.SovraImpressa = true;
 
+                        ct.comandi.Remove(ct.haComandoRapido());
                         comandoRapido = null;
 
                         line_comandiCont.RemoveAllViews();
@@ -703,7 +704,7 @@ namespace DialogoBuilderLib
 
                         coloreAttuale.SetBackgroundColor(ct.textColor);
 
-                        sizeAdapter.performClick(((int)ct.Xml_sizeFont) + 2);
+                        sizeAdapter.performClick(((int)ct.Xml_sizeFont) + 1);
 
                         ct.bold = false;
                         ct.italic = false;
