@@ -43,13 +43,16 @@ namespace Android.App
         internal static string PackageFile => Directory.GetFiles(AppContext.BaseDirectory, "*.apk").SingleOrDefault();
 
         /// <summary>The AndroidManifest.xml of the installed package (PackageFile); null when there is none.</summary>
-        internal static XDocument PackageManifest()
+        internal static XDocument PackageManifest() => PackageXml("AndroidManifest.xml");
+
+        /// <summary>An XML file of the installed package (PackageFile), by its path in the zip; null when there is none.</summary>
+        internal static XDocument PackageXml(string entryName)
         {
             string apk = PackageFile;
             if (apk == null) return null;
             using (var zip = ZipFile.OpenRead(apk))
             {
-                var entry = zip.GetEntry("AndroidManifest.xml");
+                var entry = zip.GetEntry(entryName);
                 if (entry == null) return null;
                 using (var s = entry.Open()) return XDocument.Load(s);
             }

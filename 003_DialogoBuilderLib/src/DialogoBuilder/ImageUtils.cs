@@ -42,8 +42,7 @@ namespace DialogoBuilderLib
 			_file.CreateNewFile ();
 
 			tmpfile = CreateFileTmp (_file.Name);
-			// da Android 7 la fotocamera riceve il file solo come content:// del FileProvider del manifest
-			intent.PutExtra ("output", Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.N ? Android.Support.V4.Content.FileProvider.GetUriForFile (reqActivity, reqActivity.PackageName + ".fileprovider", tmpfile) : Android.Net.Uri.FromFile (tmpfile));
+			intent.PutExtra ("output", DialogUtils.UriPerAltreApp (reqActivity, tmpfile));
 			intent.SetFlags (ActivityFlags.GrantWriteUriPermission);
 
 			reqActivity.StartActivityForResult (intent, PhotoId);

@@ -64,9 +64,7 @@ namespace DraveBex
 				{
 					pb.Progress = 100;
 					Intent install = new Intent(Intent.ActionView);
-					// da Android 7 un file si passa alle altre app solo come content:// del FileProvider del manifest
-					Java.IO.File apk = new Java.IO.File(destinazione);
-					install.SetDataAndType(Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.N ? Android.Support.V4.Content.FileProvider.GetUriForFile(parent, parent.PackageName + ".fileprovider", apk) : Android.Net.Uri.FromFile(apk), "application/vnd.android.package-archive");
+					install.SetDataAndType(DialogUtils.UriPerAltreApp(parent, new Java.IO.File(destinazione)), "application/vnd.android.package-archive");
 					install.SetFlags(ActivityFlags.NewTask | ActivityFlags.GrantReadUriPermission);
 					parent.StartActivity(install);
 					parent.Finish();

@@ -3,7 +3,6 @@
 // <provider> of the manifest with that authority names its paths file (meta-data FILE_PROVIDER_PATHS,
 // "@xml/name", read from res/xml/name.xml); this stand-in knows the external-path roots only.
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 using Android.App;
@@ -21,9 +20,7 @@ namespace Android.Support.V4.Content
                 .FirstOrDefault(p => (string)p.Attribute(android + "authorities") == authority)
                 ?? throw new Java.Lang.IllegalArgumentException("Couldn't find meta-data for provider with authority " + authority);
             string paths = ((string)provider.Element("meta-data")?.Attribute(android + "resource"))?.Replace("@xml/", "res/xml/") + ".xml";
-            XDocument roots;
-            using (var zip = ZipFile.OpenRead(StandIn.PackageFile))
-            using (var s = zip.GetEntry(paths).Open()) roots = XDocument.Load(s);
+            XDocument roots = StandIn.PackageXml(paths);
             string full = Path.GetFullPath(file.AbsolutePath);
             foreach (var root in roots.Root.Elements("external-path"))
             {

@@ -187,6 +187,16 @@ namespace Base
                 return "";
         }
 
+        /// <summary>
+        /// Uri con cui un file dell'app si passa alle altre app: da Android 7 solo come content:// del FileProvider del manifest
+        /// </summary>
+        public static Android.Net.Uri UriPerAltreApp(Context ctx, File file)
+        {
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
+                return Android.Support.V4.Content.FileProvider.GetUriForFile(ctx, ctx.PackageName + ".fileprovider", file);
+            return Android.Net.Uri.FromFile(file);
+        }
+
         private static bool IsInsideFolder(string baseFolder, string target)
         {
             string basePath = System.IO.Path.GetFullPath(baseFolder).TrimEnd('/') + "/";
